@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty base type.
+/// </summary>
+public class BaseShowObj : MonoBehaviour
+{
+}

@@ -1,0 +1,17 @@
+using UnityEngine;
+
+/// <summary>
+/// Empty Unity script template.
+/// </summary>
+public class NewBehaviourScript : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+        
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
