@@ -387,94 +387,94 @@ public class NetBase : BriviNex.HtNetLinkWork,
 
 			byte[] dat = ConvertPtByteList2ArrForProtocol(msgdata);
 
-			ret_value = UserLoginProto.ClientRequest.ReceiveRequest.Parse(this, dat, sessionID);
+			ret_value = protocol.UserLoginProto.ClientRequest.ReceiveRequest.Parse(this, dat, sessionID);
 			if (!ret_value)
 			{
-				ret_value = FriendProto.ClientRequest.ReceiveRequest.Parse(NetFriend.instance, dat, sessionID);
+				ret_value = protocol.FriendProto.ClientRequest.ReceiveRequest.Parse(NetFriend.instance, dat, sessionID);
 			}
 			if (!ret_value)
 			{
-				ret_value = BehaviorProto.ClientRequest.ReceiveRequest.Parse(NetBehavior.instance, dat, sessionID);
+				ret_value = protocol.BehaviorProto.ClientRequest.ReceiveRequest.Parse(NetBehavior.instance, dat, sessionID);
 			}
 			if (!ret_value)
 			{
-				ret_value = UpdateProto.ClientRequest.ReceiveRequest.Parse(NetUpdate.instance, dat, sessionID);
+				ret_value = protocol.UpdateProto.ClientRequest.ReceiveRequest.Parse(NetUpdate.instance, dat, sessionID);
 			}
 			if (!ret_value)
 			{
-				ret_value = InteractionProto.ClientRequest.ReceiveRequest.Parse(NetInteraction.instance, dat, sessionID);
+				ret_value = protocol.InteractionProto.ClientRequest.ReceiveRequest.Parse(NetInteraction.instance, dat, sessionID);
 			}
 			if (!ret_value)
 			{
-				ret_value = MallProto.ClientRequest.ReceiveRequest.Parse(this, dat, sessionID);
+				ret_value = protocol.MallProto.ClientRequest.ReceiveRequest.Parse(this, dat, sessionID);
 			}
 			if (!ret_value)
 			{
-				ret_value = StreetProto.ClientRequest.ReceiveRequest.Parse(NetStreet.instance, dat, sessionID);
+				ret_value = protocol.StreetProto.ClientRequest.ReceiveRequest.Parse(NetStreet.instance, dat, sessionID);
 			}
 			if (!ret_value)
 			{
-				ret_value = VisitedLogProto.ClientRequest.ReceiveRequest.Parse(NetVisitedLog.instance, dat, sessionID);
+				ret_value = protocol.VisitedLogProto.ClientRequest.ReceiveRequest.Parse(NetVisitedLog.instance, dat, sessionID);
 			}
 			if (!ret_value)
 			{
-				ret_value = GameLogProto.ClientRequest.ReceiveRequest.Parse(NetGameLog.instance, dat, sessionID);
+				ret_value = protocol.GameLogProto.ClientRequest.ReceiveRequest.Parse(NetGameLog.instance, dat, sessionID);
 			}
 			if (!ret_value)
 			{
-				ret_value = BroadProto.ClientRequest.ReceiveRequest.Parse(NetBroad.instance, dat, sessionID);
+				ret_value = protocol.BroadProto.ClientRequest.ReceiveRequest.Parse(NetBroad.instance, dat, sessionID);
 			}
 			if (!ret_value)
 			{
-				ret_value = RankProto.ClientRequest.ReceiveRequest.Parse(NetRank.instance, dat, sessionID);
+				ret_value = protocol.RankProto.ClientRequest.ReceiveRequest.Parse(NetRank.instance, dat, sessionID);
 			}
 			if (!ret_value)
 			{
-				ret_value = PremierProto.ClientRequest.ReceiveRequest.Parse(NetPremier.instance, dat, sessionID);
+				ret_value = protocol.PremierProto.ClientRequest.ReceiveRequest.Parse(NetPremier.instance, dat, sessionID);
 			}
 			if (!ret_value)
 			{
-				ret_value = TaskProto.ClientRequest.ReceiveRequest.Parse(NetTask.instance, dat, sessionID);
+				ret_value = protocol.TaskProto.ClientRequest.ReceiveRequest.Parse(NetTask.instance, dat, sessionID);
 			}
 			if (!ret_value)
 			{
-				ret_value = GatherProto.ClientRequest.ReceiveRequest.Parse(NetGather.instance, dat, sessionID);
+				ret_value = protocol.GatherProto.ClientRequest.ReceiveRequest.Parse(NetGather.instance, dat, sessionID);
 			}
 			if (!ret_value)
 			{
-				ret_value = MailProto.ClientRequest.ReceiveRequest.Parse(NetMail.instance, dat, sessionID);
+				ret_value = protocol.MailProto.ClientRequest.ReceiveRequest.Parse(NetMail.instance, dat, sessionID);
 			}
 			if (!ret_value)
 			{
-				ret_value = PhotoProto.ClientRequest.ReceiveRequest.Parse(NetPhoto.instance, dat, sessionID);
+				ret_value = protocol.PhotoProto.ClientRequest.ReceiveRequest.Parse(NetPhoto.instance, dat, sessionID);
 			}
 			if (!ret_value)
 			{
-				ret_value = SearchProto.ClientRequest.ReceiveRequest.Parse(this, dat, sessionID);
+				ret_value = protocol.SearchProto.ClientRequest.ReceiveRequest.Parse(this, dat, sessionID);
 			}
 			if (!ret_value)
 			{
-				ret_value = ToyGameProto.ClientRequest.ReceiveRequest.Parse(NetToyGame.instance, dat, sessionID);
+				ret_value = protocol.ToyGameProto.ClientRequest.ReceiveRequest.Parse(NetToyGame.instance, dat, sessionID);
 			}
 			if (!ret_value)
 			{
-				ret_value = ChatProto.ClientRequest.ReceiveRequest.Parse(NetChat.instance, dat, sessionID);
+				ret_value = protocol.ChatProto.ClientRequest.ReceiveRequest.Parse(NetChat.instance, dat, sessionID);
 			}
 			if (!ret_value)
 			{
-				ret_value = MarryProto.ClientRequest.ReceiveRequest.Parse(NetMarry.instance, dat, sessionID);
+				ret_value = protocol.MarryProto.ClientRequest.ReceiveRequest.Parse(NetMarry.instance, dat, sessionID);
 			}
 			if (!ret_value)
 			{
-				ret_value = AdProto.ClientRequest.ReceiveRequest.Parse(NetAd.instance, dat, sessionID);
+				ret_value = protocol.AdProto.ClientRequest.ReceiveRequest.Parse(NetAd.instance, dat, sessionID);
 			}
 			if (!ret_value)
 			{
-				ret_value = GuildProto.ClientRequest.ReceiveRequest.Parse(NetGuild.instance, dat, sessionID);
+				ret_value = protocol.GuildProto.ClientRequest.ReceiveRequest.Parse(NetGuild.instance, dat, sessionID);
 			}
 			if (!ret_value)
 			{
-				ret_value = QzoneProto.ClientRequest.ReceiveRequest.Parse(NetQzone.instance, dat, sessionID);
+				ret_value = protocol.QzoneProto.ClientRequest.ReceiveRequest.Parse(NetQzone.instance, dat, sessionID);
 			}
 
 			if (!ret_value)
@@ -1860,7 +1860,7 @@ public class NetBase : BriviNex.HtNetLinkWork,
 	}
 
 	public void On_LS2C_OpenDogChestOK(byte getDog,
-										 global::PtCntUserDogInfo userdog,
+										 protocol.PtCntUserDogInfo userdog,
 										string onceHasDogBreeds,
 										short C_HasDogTitle,
 												int sessionID)
@@ -3033,7 +3033,7 @@ public class NetBase : BriviNex.HtNetLinkWork,
 	}
 
 	public void On_LS2C_TakeDayPresent4ChargeAwardOK(int activityID,
-	 global::PtCntActivityInfo activityinfo, int awardcash, int sessionID)
+	 protocol.PtCntActivityInfo activityinfo, int awardcash, int sessionID)
 	{
 		Debuger.Log("On_LS2C_TakeDayPresent4ChargeAwardOK");
 		
@@ -5331,7 +5331,7 @@ public class NetBase : BriviNex.HtNetLinkWork,
 	}
 	#endregion
 
-	public void On_LS2C_CntGiveAdScoreFail(global::PtKeyValueInfo errinfo, int addAdScore, string givefor, int sessionID)
+	public void On_LS2C_CntGiveAdScoreFail(protocol.PtKeyValueInfo errinfo, int addAdScore, string givefor, int sessionID)
 	{
 		UnityEngine.Debug.Log("On_LS2C_CntGiveAdScoreFail");
 		UnityEngine.Debug.Log("errinfoKey: " + errinfo.Key + "errinfoValue: " + errinfo.Value);
