@@ -1,6 +1,4 @@
 // The game's own generated protocol, missing from the first commit and written from its callers.
-using System;
-
 namespace protocol
 {
     public class PtKeyValueInfo : IProtoRecord
@@ -454,12 +452,11 @@ namespace protocol
 
     public enum EnumGoodsClass
     {
-        EGC_DogChest,
+        EGC_DogChest = 1,
     }
 
     public enum EnumUserRankType
     {
-        EURT_Level,
     }
 
     public enum EnumUserTaskState
