@@ -1,0 +1,33 @@
+// Stand-in for the Unity engine: Application, scene loading through EngineLoop.Scenes; reports a desktop player.
+using System;
+using System.IO;
+
+namespace UnityEngine
+{
+    public enum RuntimePlatform { WindowsPlayer, WindowsEditor, OSXEditor, WindowsWebPlayer, IPhonePlayer, Android }
+
+    public static class Application
+    {
+        public static string loadedLevelName { get; internal set; } = string.Empty;
+        public static RuntimePlatform platform { get { return RuntimePlatform.WindowsPlayer; } }
+        public static string dataPath { get { return DataFolder(); } }
+        public static string persistentDataPath { get { return DataFolder(); } }
+
+        internal static string DataFolder()
+        {
+            string path = Path.Combine(AppContext.BaseDirectory, "Data");
+            Directory.CreateDirectory(path);
+            return path;
+        }
+
+        // The scene loads at the end of the frame: roots not kept by DontDestroyOnLoad go, the scene table builds the new roots.
+        public static void LoadLevel(string name) { EngineLoop.pendingLevel = name; }
+        public static AsyncOperation LoadLevelAsync(string name)
+        {
+            EngineLoop.pendingLevel = name;
+            return EngineLoop.pendingOperation = new AsyncOperation();
+        }
+
+        public static void Quit() { Environment.Exit(0); }
+    }
+}

@@ -1,0 +1,25 @@
+// Stand-in for the Unity engine: Resources.Load reads files under Resources/ beside the program; a path with no file is a blank placeholder prefab.
+using System;
+using System.IO;
+
+namespace UnityEngine
+{
+    public static class Resources
+    {
+        public static Object Load(string path)
+        {
+            string dir = Path.Combine(AppContext.BaseDirectory, "Resources", Path.GetDirectoryName(path));
+            string[] files = Directory.Exists(dir) ? Directory.GetFiles(dir, Path.GetFileName(path) + ".*") : new string[0];
+            if (files.Length > 0) return new TextAsset { name = Path.GetFileName(path), bytes = File.ReadAllBytes(files[0]) };
+            GameObject placeholder = new GameObject(Path.GetFileName(path), false);
+            placeholder.placeholder = true;
+            return placeholder;
+        }
+    }
+
+    public class TextAsset : Object
+    {
+        public byte[] bytes { get; internal set; }
+        public string text { get { return System.Text.Encoding.UTF8.GetString(bytes); } }
+    }
+}
