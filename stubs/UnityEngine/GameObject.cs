@@ -124,7 +124,7 @@ namespace UnityEngine
         {
             if (destroyed) return;
             foreach (Transform child in transform.children.ToArray()) child.gameObject.DestroyNow();
-            foreach (Component c in components.ToArray()) c.DestroyNow();
+            for (int i = components.Count - 1; i > 0; i--) components[i].DestroyNow();
             transform.parent = null;
             EngineLoop.objects.Remove(this);
             destroyed = true;
