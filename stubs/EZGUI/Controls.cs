@@ -44,8 +44,8 @@ public abstract class AutoSpriteControlBase : MonoBehaviour, IUIObject
 
     public void SetSize(float width, float height) { this.width = width; this.height = height; }
 
-    /// <summary>What a touch does to this control's own state before it reports.</summary>
-    protected internal virtual void OnTap() { }
+    /// <summary>What a touch does to the control; by default it reports a change.</summary>
+    protected internal virtual void OnTap() { ValueChanged(); }
 
     protected internal virtual string State() { return ""; }
 
@@ -55,11 +55,10 @@ public abstract class AutoSpriteControlBase : MonoBehaviour, IUIObject
             changeDelegate(this);
     }
 
-    /// <summary>Reports a touch: the changed delegate, then the named method of the script,
-    /// with the control as argument when the method takes one.</summary>
-    protected internal void Fire()
+    /// <summary>Calls the named method of the script, with the control as argument when the
+    /// method takes one.</summary>
+    protected internal void InvokeMethod()
     {
-        ValueChanged();
         if (scriptWithMethodToInvoke == null || string.IsNullOrEmpty(methodToInvoke))
             return;
         MethodInfo plain = null;
@@ -112,7 +111,11 @@ public class UIStateToggleBtn : AutoSpriteControlBase
         ValueChanged();
     }
 
-    protected internal override void OnTap() { ToggleState(); }
+    protected internal override void OnTap()
+    {
+        ToggleState();
+        ValueChanged();
+    }
 
     protected internal override string State() { return " state " + state; }
 }
@@ -215,21 +218,14 @@ public class SimpleSprite : MonoBehaviour
 {
     public Texture2D texture;
     public float width, height;
-    public Vector2 pixelDimensions;
     public Rect uvRect;
-    bool hidden;
 
     public void SetTexture(Texture2D tex) { texture = tex; }
 
     public void SetSize(float width, float height) { this.width = width; this.height = height; }
 
-    public void Setup(float w, float h, Vector2 lowerLeftPixel, Vector2 pixelDimensions)
-    {
-        SetSize(w, h);
-        this.pixelDimensions = pixelDimensions;
-    }
+    public void Setup(float w, float h, Vector2 lowerLeftPixel, Vector2 pixelDimensions) { SetSize(w, h); }
 
     public void SetUVs(Rect uv) { uvRect = uv; }
 
-    public void Hide(bool tf) { hidden = tf; }
 }

@@ -17,7 +17,7 @@ public static class EZGUIHost
             return false;
         lastHitTime = Time.time;
         control.OnTap();
-        control.Fire();
+        control.InvokeMethod();
         return true;
     }
 
@@ -29,7 +29,8 @@ public static class EZGUIHost
             return false;
         lastHitTime = Time.time;
         field.Text = text;
-        field.Fire();
+        field.OnTap();
+        field.InvokeMethod();
         return true;
     }
 
