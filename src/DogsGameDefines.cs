@@ -30,7 +30,7 @@ public class DogsGameDefines
 		if (netSettings == null)
 		{
 			netSettings = new Dictionary<string, string>();
-			foreach (string line in Resources.Load<TextAsset>("NetSettings").text.Split('\n'))
+			foreach (string line in ((TextAsset)Resources.Load("NetSettings")).text.Split('\n'))
 			{
 				int eq = line.IndexOf('=');
 				if (eq > 0 && !line.TrimStart().StartsWith("#"))
@@ -393,10 +393,10 @@ public class DogsGameDefines
 	#endregion
 
 	/// <summary>
-	/// Log output is on in the editor and in debug builds.
+	/// Log output is off on the phones and on elsewhere.
 	/// </summary>
 	public static void SetEnableLog()
 	{
-		Debuger.EnableLog = Application.isEditor || Debug.isDebugBuild;
+		Debuger.EnableLog = Application.platform != RuntimePlatform.Android && Application.platform != RuntimePlatform.IPhonePlayer;
 	}
 }
