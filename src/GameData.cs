@@ -84,7 +84,6 @@ public class GameData
 	public bool NeverExChangeGoldFlag = true;
 	public bool IsClothInVisable;
 	public bool IsPGMoneySet;
-	public WWW set_image;
 
 	#region 账号
 
@@ -109,8 +108,8 @@ public class GameData
 
 	public void ClearLaseAccounInfo()
 	{
-		PlayerPrefs.DeleteKey("LastSucuessAccount");
-		PlayerPrefs.DeleteKey("LastSucessPassword");
+		PlayerPrefs.SetString("LastSucuessAccount", string.Empty);
+		PlayerPrefs.SetString("LastSucessPassword", string.Empty);
 	}
 
 	public void SetBindAcc(string loginName)
