@@ -145,6 +145,8 @@ namespace protocol
         public int PremierCup;
         public int DogSoul;
         public int GuildScore;
+        public int Gold;
+        public int GoldBag;
         public short C_HasDogTitle;
         public string OnceHasDogBreeds;
         public string TakeGoldBagTime;
@@ -155,8 +157,8 @@ namespace protocol
         public PtCntUserDogList DogList = new PtCntUserDogList();
         public PtCntUserAddBuffList AddBuffList = new PtCntUserAddBuffList();
 
-        public void Write(ProtoWriter w) { w.Write(UserID).Write(Level).Write(C_IsVip).Write(PremierCup).Write(DogSoul).Write(GuildScore).Write(C_HasDogTitle).Write(OnceHasDogBreeds).Write(TakeGoldBagTime).Write(ProtectEndTime).Write(MemberExpireTime).Write(GoodsBag).Write(GatherList).Write(DogList).Write(AddBuffList); }
-        public void Read(ProtoReader r) { UserID = r.ReadInt(); Level = r.ReadByte(); C_IsVip = r.ReadByte(); PremierCup = r.ReadInt(); DogSoul = r.ReadInt(); GuildScore = r.ReadInt(); C_HasDogTitle = r.ReadShort(); OnceHasDogBreeds = r.ReadString(); TakeGoldBagTime = r.ReadString(); ProtectEndTime = r.ReadString(); MemberExpireTime = r.ReadString(); GoodsBag = r.Read<PtCntUserGoodsList>(); GatherList = r.Read<PtCntUserGatherList>(); DogList = r.Read<PtCntUserDogList>(); AddBuffList = r.Read<PtCntUserAddBuffList>(); }
+        public void Write(ProtoWriter w) { w.Write(UserID).Write(Level).Write(C_IsVip).Write(PremierCup).Write(DogSoul).Write(GuildScore).Write(Gold).Write(GoldBag).Write(C_HasDogTitle).Write(OnceHasDogBreeds).Write(TakeGoldBagTime).Write(ProtectEndTime).Write(MemberExpireTime).Write(GoodsBag).Write(GatherList).Write(DogList).Write(AddBuffList); }
+        public void Read(ProtoReader r) { UserID = r.ReadInt(); Level = r.ReadByte(); C_IsVip = r.ReadByte(); PremierCup = r.ReadInt(); DogSoul = r.ReadInt(); GuildScore = r.ReadInt(); Gold = r.ReadInt(); GoldBag = r.ReadInt(); C_HasDogTitle = r.ReadShort(); OnceHasDogBreeds = r.ReadString(); TakeGoldBagTime = r.ReadString(); ProtectEndTime = r.ReadString(); MemberExpireTime = r.ReadString(); GoodsBag = r.Read<PtCntUserGoodsList>(); GatherList = r.Read<PtCntUserGatherList>(); DogList = r.Read<PtCntUserDogList>(); AddBuffList = r.Read<PtCntUserAddBuffList>(); }
     }
 
     public class PtAdScoreInfo : IProtoRecord
