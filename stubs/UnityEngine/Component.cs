@@ -7,6 +7,7 @@ namespace UnityEngine
     {
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
+        public Renderer renderer { get { return gameObject.renderer; } }
         public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 
         public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }

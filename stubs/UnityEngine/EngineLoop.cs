@@ -17,12 +17,14 @@ namespace UnityEngine
         internal static List<Coroutine> coroutines = new List<Coroutine>();
         internal static List<Invocation> invokes = new List<Invocation>();
         internal static List<KeyValuePair<Object, float>> destroyQueue = new List<KeyValuePair<Object, float>>();
+        internal static int frame;
         internal static string pendingLevel;
         internal static AsyncOperation pendingOperation;
 
         // Runs one frame: Start, Update, Invoke, coroutines, LateUpdate, OnGUI, end-of-frame coroutines, destroys, scene loads.
         public static void Step()
         {
+            frame++;
             Time.deltaTime = FrameSeconds * Time.timeScale;
             Time.time += Time.deltaTime;
             Time.realtimeSinceStartup += FrameSeconds;
@@ -53,7 +55,7 @@ namespace UnityEngine
         public static void Reset()
         {
             objects.Clear(); coroutines.Clear(); invokes.Clear(); destroyQueue.Clear(); Scenes.Clear();
-            pendingLevel = null; pendingOperation = null;
+            pendingLevel = null; pendingOperation = null; frame = 0;
             Application.loadedLevelName = string.Empty;
             Time.time = Time.deltaTime = Time.realtimeSinceStartup = 0f;
             Time.timeScale = 1f;
@@ -89,7 +91,7 @@ namespace UnityEngine
             {
                 if (!coroutines.Contains(co)) continue;
                 if (!co.owner || !co.owner.gameObject.activeInHierarchy) { coroutines.Remove(co); co.done = true; continue; }
-                if ((co.wait is WaitForEndOfFrame) == endOfFrame && Ready(co.wait)) Advance(co);
+                if ((co.wait is WaitForEndOfFrame) == endOfFrame && (endOfFrame || co.yieldFrame < frame) && Ready(co.wait)) Advance(co);
             }
         }
 
@@ -101,7 +103,8 @@ namespace UnityEngine
             return true;
         }
 
-        // Runs the coroutine to its next wait; a yielded enumerator runs nested and the outer one goes on when it ends.
+        // Runs the coroutine to its next wait (resumed in a later frame, or at this frame's end for WaitForEndOfFrame);
+        // a yielded enumerator runs nested and the outer one goes on when it ends.
         static void Advance(Coroutine co)
         {
             while (co.stack.Count > 0)
@@ -113,6 +116,7 @@ namespace UnityEngine
                 if (!more) { co.stack.Pop(); continue; }
                 if (top.Current is IEnumerator) { co.stack.Push((IEnumerator)top.Current); continue; }
                 co.wait = top.Current;
+                co.yieldFrame = frame;
                 WaitForSeconds w = co.wait as WaitForSeconds;
                 if (w != null) w.until = Time.time + w.seconds;
                 return;

@@ -10,6 +10,7 @@ namespace UnityEngine
         internal List<Component> components = new List<Component>();
         internal bool activeSelfValue = true, keepOnLoad, live, placeholder;
         public int layer;
+        public string tag = "Untagged";
 
         public GameObject() : this("New Game Object") { }
         public GameObject(string name) : this(name, true) { }
@@ -23,6 +24,7 @@ namespace UnityEngine
 
         public Transform transform { get { return (Transform)components[0]; } }
         public GameObject gameObject { get { return this; } }
+        public Renderer renderer { get { return GetComponent<Renderer>(); } }
         public bool activeSelf { get { return activeSelfValue; } }
         public bool activeInHierarchy { get { return activeSelfValue && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
         public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
@@ -124,10 +126,10 @@ namespace UnityEngine
         {
             if (destroyed) return;
             foreach (Transform child in transform.children.ToArray()) child.gameObject.DestroyNow();
-            foreach (Component c in components.ToArray()) c.DestroyNow();
-            transform.parent = null;
+            for (int i = components.Count - 1; i > 0; i--) components[i].DestroyNow();
+            transform.Attach(null);
             EngineLoop.objects.Remove(this);
-            destroyed = true;
+            destroyed = transform.destroyed = true;
         }
 
         // Copies an object and its children; serialized fields are copied, references inside the copied tree point at the copies.
@@ -136,6 +138,7 @@ namespace UnityEngine
             GameObject copy = new GameObject(original.name + (parent == null ? "(Clone)" : ""));
             copy.activeSelfValue = false;
             copy.layer = original.layer;
+            copy.tag = original.tag;
             copy.placeholder = original.placeholder;
             map[original] = copy;
             map[original.transform] = copy.transform;

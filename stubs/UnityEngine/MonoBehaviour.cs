@@ -27,6 +27,7 @@ namespace UnityEngine
         internal string methodName;
         internal Stack<IEnumerator> stack = new Stack<IEnumerator>();
         internal object wait;
+        internal int yieldFrame;
         internal bool done;
     }
 
