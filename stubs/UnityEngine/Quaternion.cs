@@ -34,10 +34,10 @@ namespace UnityEngine
         }
         static float Degrees(double radians) { return (float)((radians * 180.0 / Math.PI + 360.0) % 360.0); }
 
-        public static Quaternion Inverse(Quaternion q) { return new Quaternion(-q.x, -q.y, -q.z, q.w); }
+        internal static Quaternion Inverse(Quaternion q) { return new Quaternion(-q.x, -q.y, -q.z, q.w); }
 
         // A rotation whose forward (z) axis points along the direction, keeping up as close to y as it can.
-        public static Quaternion LookRotation(Vector3 forward)
+        internal static Quaternion LookRotation(Vector3 forward)
         {
             double yaw = Math.Atan2(forward.x, forward.z), pitch = -Math.Atan2(forward.y, Math.Sqrt(forward.x * forward.x + forward.z * forward.z));
             return Euler(Degrees(pitch), Degrees(yaw), 0f);

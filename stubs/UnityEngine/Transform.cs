@@ -13,7 +13,7 @@ namespace UnityEngine
         public Vector3 localScale = Vector3.one;
 
         public Transform parent { get { return _parent; } set { SetParent(value); } }
-        public Transform root { get { return _parent == null ? this : _parent.root; } }
+        internal Transform root { get { return _parent == null ? this : _parent.root; } }
         public int childCount { get { return children.Count; } }
         public Transform GetChild(int index) { return children[index]; }
 
