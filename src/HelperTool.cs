@@ -97,4 +97,30 @@ public class HelperTool
 		}
 		return dic;
 	}
+	/// <summary>
+	/// The entries of a config file: the elements under its root, comments skipped.
+	/// </summary>
+	public static List<System.Xml.XmlElement> LoadConfigData(string resPath)
+	{
+		System.Xml.XmlDocument doc = new System.Xml.XmlDocument();
+		doc.LoadXml(LoadTextAsset(resPath));
+		List<System.Xml.XmlElement> list = new List<System.Xml.XmlElement>();
+		foreach (System.Xml.XmlNode node in doc.DocumentElement.ChildNodes)
+		{
+			if (node is System.Xml.XmlElement)
+			{
+				list.Add((System.Xml.XmlElement)node);
+			}
+		}
+		return list;
+	}
+
+	/// <summary>
+	/// "x,y,z" gives that Vector3.
+	/// </summary>
+	public static Vector3 StringToVector3(string text)
+	{
+		string[] v = text.Split(',');
+		return new Vector3(float.Parse(v[0]), float.Parse(v[1]), float.Parse(v[2]));
+	}
 }
