@@ -1,5 +1,4 @@
 using UnityEngine;
-using laya.ui;
 using System;
 /// <summary>
 /// 智力闯关-对战信息.
