@@ -1,0 +1,78 @@
+using UnityEngine;
+
+/// <summary>
+/// The common UI kept across scenes: the toast ("MessageText"), the connecting overlay
+/// ("ConectingWaiting", with its background "ConectingBackground") and the error window
+/// ("ExceptWindow" with "ExceptText" and "ExceptOkBtn"). It also times out the waiting request.
+/// </summary>
+public class MyExceptionManager : MonoBehaviour
+{
+	public const float MessageShowSeconds = 2f;
+
+	public static MyExceptionManager instance;
+
+	void Awake()
+	{
+		instance = this;
+		DontDestroyOnLoad(gameObject);
+		UIButton ok = HelperTool.GetOrAddComponent<UIButton>(transform.Find("ExceptWindow/ExceptOkBtn").gameObject);
+		ok.scriptWithMethodToInvoke = this;
+		ok.methodToInvoke = "CloseExceptWindow";
+		OPCloseConectingWaiting(false);
+		CloseExceptWindow();
+	}
+
+	void Update()
+	{
+		MyRequestChecker.CheckTimeOut();
+	}
+
+	SpriteText Text(string path)
+	{
+		return HelperTool.GetOrAddComponent<SpriteText>(transform.Find(path).gameObject);
+	}
+
+	/// <summary>
+	/// Shows the message for a moment.
+	/// </summary>
+	public void ShowOneMessageToScreen(string message)
+	{
+		Text("MessageText").Text = message;
+		CancelInvoke("HideMessage");
+		Invoke("HideMessage", MessageShowSeconds);
+	}
+
+	void HideMessage()
+	{
+		Text("MessageText").Text = string.Empty;
+	}
+
+	public void OPCloseConectingWaiting(bool show, bool withBackground = false)
+	{
+		transform.Find("ConectingWaiting").gameObject.SetActive(show);
+		transform.Find("ConectingBackground").gameObject.SetActive(show && withBackground);
+	}
+
+	/// <summary>
+	/// Shows the message in the error window, which stays until its button is pressed.
+	/// </summary>
+	public void ExceptWindowShow(string message)
+	{
+		Text("ExceptWindow/ExceptText").Text = message;
+		transform.Find("ExceptWindow").gameObject.SetActive(true);
+	}
+
+	void CloseExceptWindow()
+	{
+		transform.Find("ExceptWindow").gameObject.SetActive(false);
+	}
+
+	/// <summary>
+	/// Removes the common UI before the game restarts from its first scene.
+	/// </summary>
+	public void DelCommonUI()
+	{
+		instance = null;
+		Destroy(gameObject);
+	}
+}

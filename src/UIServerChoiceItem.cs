@@ -1,0 +1,29 @@
+/// <summary>
+/// One row of the server list: a radio button with the server's name, on for the chosen server;
+/// touching it chooses that server.
+/// </summary>
+public class UIServerChoiceItem : UIListItemContainer
+{
+	public ChooseServerItem Info;
+
+	public void Show(ChooseServerItem info)
+	{
+		Info = info;
+		Refresh();
+	}
+
+	public void Refresh()
+	{
+		UIRadioBtn btn = HelperTool.GetOrAddComponent<UIRadioBtn>(gameObject);
+		btn.SetGroup(typeof(UIServerChoiceItem).GetHashCode());
+		btn.Text = Info.Server;
+		btn.scriptWithMethodToInvoke = this;
+		btn.methodToInvoke = "OnClick";
+		btn.Value = Info.Server == NativeDataManager.TypeGetServerChoice();
+	}
+
+	void OnClick()
+	{
+		UIChooseServer.instance.SelectServer(this);
+	}
+}
