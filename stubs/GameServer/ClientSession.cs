@@ -1,0 +1,496 @@
+// Stand-in for the game's agent and proxy/game server: one TCP connection of the client. Cuts the
+// client's frames ([int16 length][message][int64 cntmsgno]), undoes the socket XOR, unwraps
+// C2PS_CommunitToServer, and answers each request it knows with the message its client handler
+// reads, computed from ServerState. Game answers go back wrapped in PS2C_CommunitToClient.
+using System;
+using System.Collections.Generic;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Xml;
+using protocol;
+
+public class ClientSession
+{
+	static readonly Dictionary<short, string> names = new Dictionary<short, string>();
+	static readonly HashSet<short> plain = new HashSet<short> { MsgId.C2PS_CommunitToServer, MsgId.C2PS_ReconnUseXcode, MsgId.C2PAS_AllocEntryPS, MsgId.C2PS_ActivePingCnt };
+	static readonly byte[] xorKey = { 0x35, 0x6D, 0xB6 };
+	static readonly Random random = new Random();
+
+	readonly GameServer server;
+	readonly TcpClient client;
+	readonly NetworkStream stream;
+	readonly string role;
+	readonly List<byte[]> pending = new List<byte[]>();
+	Account account;
+	int loadguid;
+
+	static ClientSession()
+	{
+		foreach (FieldInfo f in typeof(MsgId).GetFields())
+		{
+			names[(short)f.GetValue(null)] = f.Name;
+		}
+	}
+
+	public ClientSession(GameServer server, TcpClient client, string role)
+	{
+		this.server = server;
+		this.client = client;
+		this.role = role;
+		stream = client.GetStream();
+	}
+
+	ServerState State { get { return server.State; } }
+
+	static string Name(short id) { string n; return names.TryGetValue(id, out n) ? n : "message " + id; }
+
+	public void Run()
+	{
+		try
+		{
+			byte[] head = new byte[2];
+			while (ReadFully(head))
+			{
+				byte[] body = new byte[BitConverter.ToInt16(head, 0) - 2];
+				if (body.Length < 10 || !ReadFully(body))
+				{
+					break;
+				}
+				byte[] msg = new byte[body.Length - 8];
+				Array.Copy(body, msg, msg.Length);
+				long cntmsgno = BitConverter.ToInt64(body, msg.Length);
+				if (!plain.Contains(BitConverter.ToInt16(msg, 0)))
+				{
+					Decrypt(msg);
+				}
+				else if (BitConverter.ToInt16(msg, 0) == MsgId.C2PS_CommunitToServer)
+				{
+					// [svrtype][PtByteList: inner length, inner message XORed from its offset 2]
+					ProtoReader r = new ProtoReader(msg);
+					r.ReadShort();
+					PtByteList list = r.Read<PtByteList>();
+					msg = new byte[list.Count - 2];
+					list.CopyTo(2, msg, 0, msg.Length);
+					Decrypt(msg);
+				}
+				Handle(msg, cntmsgno);
+			}
+		}
+		catch (Exception e)
+		{
+			GameServer.Log(role + ": " + e.GetType().Name + ": " + e.Message);
+		}
+		client.Close();
+		GameServer.Log(role + ": connection closed");
+	}
+
+	bool ReadFully(byte[] buffer)
+	{
+		for (int got = 0, n; got < buffer.Length; got += n)
+		{
+			if ((n = stream.Read(buffer, got, buffer.Length - got)) <= 0)
+			{
+				return false;
+			}
+		}
+		return true;
+	}
+
+	static void Decrypt(byte[] msg)
+	{
+		for (int i = 2; i < msg.Length; i++)
+		{
+			msg[i] ^= xorKey[(i - 2) % 3];
+		}
+	}
+
+	void Handle(byte[] msg, long cntmsgno)
+	{
+		ProtoReader r = new ProtoReader(msg);
+		bool answered;
+		lock (State)
+		{
+			answered = Answer(r);
+			// The last client message no a reconnect reports; the reconnect itself does not count.
+			if (account != null && r.Id != MsgId.C2PS_ReconnUseXcode)
+			{
+				account.LastCntMsgNo = cntmsgno;
+			}
+		}
+		GameServer.Log(role + ": read " + Name(r.Id) + " (" + msg.Length + " bytes, no " + cntmsgno + ")" + (answered ? string.Empty : ", not answered"));
+		foreach (byte[] m in pending)
+		{
+			byte[] frame = new byte[m.Length + 2];
+			BitConverter.GetBytes((short)frame.Length).CopyTo(frame, 0);
+			m.CopyTo(frame, 2);
+			stream.Write(frame, 0, frame.Length);
+			short id = BitConverter.ToInt16(m, 0);
+			if (id == MsgId.PS2C_CommunitToClient)
+			{
+				id = BitConverter.ToInt16(m, 2 + 2 + 8 + 2 + 2);
+			}
+			GameServer.Log(role + ": sent " + Name(id) + " (" + m.Length + " bytes)");
+		}
+		pending.Clear();
+	}
+
+	/// <summary>A message of the proxy or agent itself, parsed by ServerCommunit_PS6C.</summary>
+	void Direct(ProtoWriter w) { pending.Add(w.ToArray()); }
+
+	/// <summary>A game message, wrapped as PS2C_CommunitToClient with the next server message no.</summary>
+	void Reply(ProtoWriter w)
+	{
+		byte[] inner = w.ToArray();
+		PtByteList list = new PtByteList();
+		list.AddRange(BitConverter.GetBytes((short)inner.Length));
+		list.AddRange(inner);
+		long svrmsgno = account != null ? ++account.SvrMsgNo : 0;
+		pending.Add(new ProtoWriter(MsgId.PS2C_CommunitToClient).Write((short)1).Write(svrmsgno).Write(list).ToArray());
+	}
+
+	static PtKeyValueInfo Err(string key) { return new PtKeyValueInfo { Key = key, Value = key }; }
+
+	static string NoMoney(EnumMoneyType money) { return money == EnumMoneyType.EMT_Cash ? "CashNotEnough" : "GoldNotEnough"; }
+
+	void PushMoney()
+	{
+		Reply(new ProtoWriter(MsgId.LS2C_UpdateUserMoney2C).Write(account.Role.Gold).Write(0).Write(account.Role.GoldBag).Write(account.Role.TakeGoldBagTime));
+		Reply(new ProtoWriter(MsgId.LS2C_UpdateUserCash2C).Write(account.Cash));
+	}
+
+	void SendEnterGame()
+	{
+		PtCntUserRoleInfo role = account.Role;
+		account.EncryptKey = random.Next(1, 10000);
+		loadguid++;
+		Reply(new ProtoWriter(MsgId.LS2C_UserEnterGameOK_Send1).Write(loadguid).Write(role).Write(account.Self));
+		Reply(new ProtoWriter(MsgId.LS2C_UserEnterGameOK_Send2).Write(loadguid).Write((byte)0).Write(role.GoodsBag));
+		Reply(new ProtoWriter(MsgId.LS2C_UserEnterGameOK_Send5).Write(loadguid).Write((byte)0).Write(role.GatherList));
+		Reply(new ProtoWriter(MsgId.LS2C_UserEnterGameOK_Send6).Write(loadguid).Write((byte)0).Write(role.DogList));
+		Reply(new ProtoWriter(MsgId.LS2C_UserEnterGameOK_Send7).Write(loadguid).Write((byte)0).Write(role.AddBuffList));
+		Reply(new ProtoWriter(MsgId.LS2C_UserEnterGameOK_SendOver).Write(loadguid).Write(account.CashBuyGoldTimes).Write(account.EncryptKey));
+	}
+
+	/// <summary>
+	/// Queues the answers to one request; false when the request is not answered here.
+	/// </summary>
+	bool Answer(ProtoReader r)
+	{
+		switch (r.Id)
+		{
+			case MsgId.C2PAS_AllocEntryPS:
+				Direct(new ProtoWriter(MsgId.PAS2C_NotifyGameZoneInfo).Write("Dog").Write("1"));
+				Direct(new ProtoWriter(MsgId.PAS2C_AllocEntryPSResult).Write(GameServer.ServerName).Write(server.Host).Write((short)server.Port("ProxyPort")).Write(GameServer.CurrentVersion));
+				return true;
+			case MsgId.C2PS_ActivePingCnt:
+				return true;
+			case MsgId.C2PS_ReconnUseXcode:
+			{
+				int userid = r.ReadInt();
+				string xcode = r.ReadString();
+				long lastsvrmsgno = r.ReadLong();
+				Account a = State.ById(userid);
+				if (a == null || a.XCode.Length == 0 || a.XCode != xcode)
+				{
+					Direct(new ProtoWriter(MsgId.PS2C_ReconnUseXcodeFail).Write(Err("UnknownError")).Write(userid).Write(xcode).Write(lastsvrmsgno));
+					return true;
+				}
+				account = a;
+				Direct(new ProtoWriter(MsgId.PS2C_ReconnUseXcodeOK).Write(userid).Write(xcode).Write(lastsvrmsgno).Write(a.LastCntMsgNo));
+				return true;
+			}
+			case MsgId.C2AS_UserLoginWithMacCode:
+				account = State.ByMac(r.ReadString());
+				Reply(new ProtoWriter(MsgId.AS2C_UserLoginWithMacCodeOK).Write(new PtCntUserInfo { UserID = account.UserID, LoginName = account.LoginName, Cash = account.Cash }).Write(ServerState.Now()));
+				account.XCode = Guid.NewGuid().ToString("N");
+				Direct(new ProtoWriter(MsgId.PS2C_SendReconnXcode).Write(account.XCode));
+				if (account.Role == null)
+				{
+					Reply(new ProtoWriter(MsgId.AS2C_UserNeedCreateRole));
+				}
+				else
+				{
+					SendEnterGame();
+				}
+				return true;
+			case MsgId.C2AS_UserRegAccount:
+			{
+				string loginName = r.ReadString(), password = r.ReadString(), email = r.ReadString();
+				byte devicetype = r.ReadByte();
+				Account a = State.Register(loginName, password);
+				Reply(a == null
+					? new ProtoWriter(MsgId.AS2C_UserRegAccountFail).Write(Err("AccountExist")).Write(loginName).Write(password).Write(email).Write(devicetype)
+					: new ProtoWriter(MsgId.AS2C_UserRegAccountOK).Write(a.UserID).Write(loginName));
+				return true;
+			}
+		}
+		if (account == null)
+		{
+			return false;
+		}
+		if (r.Id == MsgId.C2LS_UserCreateRole)
+		{
+			PtUserRoleCreateInfo info = r.Read<PtUserRoleCreateInfo>();
+			if (account.Role != null || State.Find(State.Dogs, "DogItemID", info.DogItemID) == null)
+			{
+				Reply(new ProtoWriter(MsgId.LS2C_UserCreateRoleFail).Write(Err(account.Role != null ? "UnknownError" : "DogNotExist")).Write(info));
+				return true;
+			}
+			State.CreateRole(account, info);
+			account.EncryptKey = random.Next(1, 10000);
+			loadguid++;
+			Reply(new ProtoWriter(MsgId.LS2C_UserCreateRoleOK_Send1).Write(loadguid).Write(account.Role).Write(account.Self));
+			Reply(new ProtoWriter(MsgId.LS2C_UserCreateRoleOK_Send2).Write(loadguid).Write((byte)0).Write(account.Role.GoodsBag));
+			Reply(new ProtoWriter(MsgId.LS2C_UserCreateRoleOK_SendOver).Write(loadguid).Write(account.Cash).Write(account.EncryptKey));
+			return true;
+		}
+		return account.Role != null && AnswerGame(r, account.Role);
+	}
+
+	bool AnswerGame(ProtoReader r, PtCntUserRoleInfo role)
+	{
+		switch (r.Id)
+		{
+			case MsgId.C2LS_GetCurrSvrTime:
+				Reply(new ProtoWriter(MsgId.LS2C_GetCurrSvrTimeResult).Write(ServerState.Now()));
+				return true;
+			case MsgId.C2LS_OpenDogMall:
+			{
+				PtCntDogMallList list = new PtCntDogMallList();
+				foreach (XmlElement d in State.Dogs)
+				{
+					int rare = ServerState.Int(d, "RareLevel", 1);
+					list.Add(new PtCntDogMallInfo { DogItemID = ServerState.Int(d, "DogItemID"), CurrCashPrice = StartingData.DogCashPrice(rare), CurrGoldPrice = StartingData.DogGoldPrice(rare) });
+				}
+				Reply(new ProtoWriter(MsgId.LS2C_OpenDogMallResult).Write(list));
+				return true;
+			}
+			case MsgId.C2LS_BuyDog:
+			{
+				int dogitemid = r.ReadInt();
+				string nick = r.ReadString();
+				byte gender = r.ReadByte();
+				EnumMoneyType money = (EnumMoneyType)r.ReadInt();
+				XmlElement d = State.Find(State.Dogs, "DogItemID", dogitemid);
+				int rare = d == null ? 0 : ServerState.Int(d, "RareLevel", 1);
+				if (d == null || !State.Pay(account, money, money == EnumMoneyType.EMT_Cash ? StartingData.DogCashPrice(rare) : StartingData.DogGoldPrice(rare)))
+				{
+					Reply(new ProtoWriter(MsgId.LS2C_BuyDogFail).Write(Err(d == null ? "DogNotExist" : NoMoney(money))).Write(dogitemid).Write(nick).Write(gender).Write((int)money));
+					return true;
+				}
+				PtCntUserDogInfo dog = State.NewDog(account, dogitemid, nick, gender);
+				Reply(new ProtoWriter(MsgId.LS2C_BuyDogOK).Write(dog).Write(role.OnceHasDogBreeds).Write(role.C_HasDogTitle).Write(account.Self.C_TempDiscountAvailableNum));
+				PushMoney();
+				return true;
+			}
+			case MsgId.C2LS_OpenGoodsMall:
+			{
+				int mallid = r.ReadInt();
+				string viewclass = r.ReadString();
+				PtCntGoodsMallList list = new PtCntGoodsMallList();
+				foreach (XmlElement g in State.Goods)
+				{
+					PtCntGoodsMallInfo info = new PtCntGoodsMallInfo { GoodsID = ServerState.Int(g, "GoodsID"), CurrCashPrice = ServerState.Int(g, "CashPrice"), CurrGoldPrice = ServerState.Int(g, "GoldPrice") };
+					if (info.CurrCashPrice > 0 || info.CurrGoldPrice > 0) list.Add(info);
+				}
+				Reply(new ProtoWriter(MsgId.LS2C_OpenGoodsMallResult).Write(mallid).Write(viewclass).Write(list));
+				return true;
+			}
+			case MsgId.C2LS_BuyGoods:
+			{
+				int mallid = r.ReadInt(), goodsid = r.ReadInt(), buynum = r.ReadInt();
+				EnumMoneyType money = (EnumMoneyType)r.ReadInt();
+				XmlElement g = State.Find(State.Goods, "GoodsID", goodsid);
+				int price = g == null || buynum <= 0 ? 0 : ServerState.Int(g, money == EnumMoneyType.EMT_Cash ? "CashPrice" : "GoldPrice") * buynum;
+				if (!State.Pay(account, money, price))
+				{
+					Reply(new ProtoWriter(MsgId.LS2C_BuyGoodsFail).Write(Err(price == 0 ? "UnknownError" : NoMoney(money))).Write(mallid).Write(goodsid).Write(buynum).Write((int)money));
+					return true;
+				}
+				PtCntUserGoodsInfo stack = State.AddGoods(account, goodsid, buynum);
+				account.LastBuyTimes[goodsid] = ServerState.Now();
+				PtCntUserGoodsList got = new PtCntUserGoodsList();
+				got.Add(new PtCntUserGoodsInfo { GoodsID = goodsid, UniqueID = stack.UniqueID, Num = buynum });
+				Reply(new ProtoWriter(MsgId.LS2C_BuyGoodsOK).Write(mallid).Write(got).Write(account.Self.C_TempDiscountAvailableNum));
+				Reply(new ProtoWriter(MsgId.LS2C_UpdateUserGoods2C).Write(stack));
+				PushMoney();
+				return true;
+			}
+			case MsgId.C2LS_OpenPatternMall:
+			{
+				PtCntPatternMallList list = new PtCntPatternMallList();
+				foreach (XmlElement p in State.Patterns)
+				{
+					int id = ServerState.Int(p, "PatternID");
+					list.Add(new PtCntPatternMallInfo { PatternID = id, CurrGoldPrice = StartingData.PatternGoldPrice(id) });
+				}
+				Reply(new ProtoWriter(MsgId.LS2C_OpenPatternMallResult).Write(list));
+				return true;
+			}
+			case MsgId.C2LS_CashBuyGold:
+			{
+				int goldnum = r.ReadInt();
+				XmlElement row = State.Find(State.GoldMall, "GoldNum", goldnum);
+				int price = row == null ? 0 : ServerState.Int(row, "GoldPrice");
+				if (!State.Pay(account, EnumMoneyType.EMT_Cash, price))
+				{
+					Reply(new ProtoWriter(MsgId.LS2C_CashBuyGoldFail).Write(Err(price == 0 ? "UnknownError" : "CashNotEnough")).Write(goldnum));
+					return true;
+				}
+				role.Gold += goldnum;
+				account.CashBuyGoldTimes++;
+				Reply(new ProtoWriter(MsgId.LS2C_CashBuyGoldOK).Write(goldnum).Write(goldnum).Write(account.CashBuyGoldTimes).Write((byte)0).Write(price));
+				PushMoney();
+				return true;
+			}
+			case MsgId.C2LS_QueryGoodsBuyTime:
+			{
+				int goodsid = r.ReadInt();
+				string last;
+				Reply(new ProtoWriter(MsgId.LS2C_QueryGoodsBuyTimeResult).Write(goodsid).Write(account.LastBuyTimes.TryGetValue(goodsid, out last) ? last : "2000-01-01 00:00:00"));
+				return true;
+			}
+			case MsgId.C2LS_GetActivityList:
+			{
+				byte type = r.ReadByte();
+				PtCntActivityList list = new PtCntActivityList();
+				for (int i = 0; i < StartingData.Activities.GetLength(0); i++)
+				{
+					if (StartingData.Activities[i, 0] == type.ToString()) list.Add(Activity(i));
+				}
+				Reply(new ProtoWriter(MsgId.LS2C_GetActivityListOK).Write(type).Write(list));
+				return true;
+			}
+			case MsgId.C2LS_GetPresentActivityInfo:
+			{
+				byte type = r.ReadByte();
+				int i = ActivityRow(type, -1);
+				Reply(i < 0
+					? new ProtoWriter(MsgId.LS2C_GetPresentActivityInfoFail).Write(Err("UnknownError")).Write(type)
+					: new ProtoWriter(MsgId.LS2C_GetPresentActivityInfoOK).Write(type).Write(Activity(i)));
+				return true;
+			}
+			case MsgId.C2LS_TakeActivityAward:
+			{
+				byte type = r.ReadByte();
+				int id = r.ReadInt();
+				int i = ActivityRow(type, id);
+				if (i < 0 || account.TakenActivities.Contains(id) || role.Level < int.Parse(StartingData.Activities[i, 3]))
+				{
+					Reply(new ProtoWriter(MsgId.LS2C_TakeActivityAwardFail).Write(Err(i < 0 ? "UnknownError" : account.TakenActivities.Contains(id) ? "TaskAwardTaken" : "LevelNotEnough")).Write(type).Write(id));
+					return true;
+				}
+				string[] award = StartingData.Activities[i, 4].Split('|');
+				int gold = int.Parse(award[0]), cash = int.Parse(award[1]);
+				account.TakenActivities.Add(id);
+				role.Gold += gold;
+				account.Cash += cash;
+				Reply(new ProtoWriter(MsgId.LS2C_TakeActivityAwardOK).Write(type).Write(id).Write(cash).Write(gold).Write(new PtCntUserGoodsList()));
+				PushMoney();
+				return true;
+			}
+			case MsgId.C2LS_RequestRecharge:
+			{
+				// Only leave to start a store payment; the payment itself is never confirmed here.
+				int chargeCash = r.ReadInt();
+				Reply(new ProtoWriter(MsgId.LS2C_RequestRechargeOK).Write(chargeCash).Write((byte)1));
+				return true;
+			}
+			case MsgId.C2LS_BuyCashOnApple:
+			{
+				// A store receipt cannot be checked here: real-money purchases are never confirmed.
+				string productID = r.ReadString(), receipt = r.ReadString();
+				Reply(new ProtoWriter(MsgId.LS2C_BuyCashOnAppleFail).Write(Err("UnknownError")).Write(productID).Write(receipt));
+				return true;
+			}
+			case MsgId.C2LS_GetTaskList:
+			{
+				byte type = r.ReadByte();
+				PtCntUserTaskList list = new PtCntUserTaskList();
+				foreach (XmlElement t in State.Tasks)
+				{
+					int id = ServerState.Int(t, "TaskID");
+					if (ServerState.Int(t, "TaskType") == type && account.TaskStates.ContainsKey(id))
+					{
+						list.Add(new PtCntUserTaskInfo { TaskID = id, State = account.TaskStates[id] });
+					}
+				}
+				Reply(new ProtoWriter(MsgId.LS2C_GetTaskListOK).Write(type).Write(list));
+				return true;
+			}
+			case MsgId.C2LS_DirectFinishTask:
+			{
+				int taskid = r.ReadInt();
+				byte state;
+				XmlElement t = State.Find(State.Tasks, "TaskID", taskid);
+				if (t == null || !account.TaskStates.TryGetValue(taskid, out state) || state != 0
+					|| !State.Pay(account, EnumMoneyType.EMT_Cash, ServerState.Int(t, "FinishableCash", StartingData.DirectFinishTaskCash)))
+				{
+					Reply(new ProtoWriter(MsgId.LS2C_DirectFinishTaskFail).Write(Err(t == null || account.TaskStates.GetValueOrDefault(taskid) != 0 ? "UnknownError" : "CashNotEnough")).Write(taskid));
+					return true;
+				}
+				account.TaskStates[taskid] = (byte)EnumUserTaskState.USER_TASK_STATE_COMPLETED;
+				Reply(new ProtoWriter(MsgId.LS2C_DirectFinishTaskOK).Write(taskid));
+				PushMoney();
+				return true;
+			}
+			case MsgId.C2LS_TakeTaskAward:
+			{
+				int taskid = r.ReadInt();
+				byte state;
+				account.TaskStates.TryGetValue(taskid, out state);
+				if (state != (byte)EnumUserTaskState.USER_TASK_STATE_COMPLETED)
+				{
+					Reply(new ProtoWriter(MsgId.LS2C_TakeTaskAwardFail).Write(Err(state > 1 ? "TaskAwardTaken" : "TaskNotFinish")).Write(taskid));
+					return true;
+				}
+				account.TaskStates[taskid] = 2;
+				foreach (XmlElement a in State.TaskAwards.FindAll(e => ServerState.Int(e, "TaskID") == taskid))
+				{
+					int goodsid = ServerState.Int(a, "GoodsID"), num = ServerState.Int(a, "Num");
+					if (goodsid == StartingData.CashGoodsID) account.Cash += num;
+					else if (goodsid == StartingData.GoldGoodsID) role.Gold += num;
+					else if (State.Find(State.Goods, "GoodsID", goodsid) != null) Reply(new ProtoWriter(MsgId.LS2C_UpdateUserGoods2C).Write(State.AddGoods(account, goodsid, num)));
+				}
+				Reply(new ProtoWriter(MsgId.LS2C_TakeTaskAwardOK).Write(taskid));
+				PushMoney();
+				return true;
+			}
+			case MsgId.C2RS_GetOnlinePlayerList:
+			case MsgId.C2RS_GetOnlineNonfriendsList:
+			{
+				PtOnlineUserList list = new PtOnlineUserList();
+				foreach (Account a in State.All)
+				{
+					if (a != account && a.Role != null && list.Count < 20)
+					{
+						list.Add(new PtOnlineUserInfo { UserID = a.UserID, RoleName = a.RoleName, Level = a.Role.Level, Icon = string.Empty });
+					}
+				}
+				Reply(new ProtoWriter(r.Id == MsgId.C2RS_GetOnlinePlayerList ? MsgId.RS2C_GetOnlinePlayerListOK : MsgId.RS2C_GetOnlineNonfriendsListOK).Write(list).Write((byte)0).Write((byte)0));
+				return true;
+			}
+		}
+		return false;
+	}
+
+	int ActivityRow(byte type, int id)
+	{
+		for (int i = 0; i < StartingData.Activities.GetLength(0); i++)
+		{
+			if (StartingData.Activities[i, 0] == type.ToString() && (id < 0 || StartingData.Activities[i, 1] == id.ToString())) return i;
+		}
+		return -1;
+	}
+
+	PtCntActivityInfo Activity(int i)
+	{
+		int id = int.Parse(StartingData.Activities[i, 1]);
+		return new PtCntActivityInfo
+		{
+			ActivityID = id, ActivityName = StartingData.Activities[i, 2], CondDescribe = StartingData.Activities[i, 3],
+			AwardDescribe = StartingData.Activities[i, 4], ActiveParam = StartingData.Activities[i, 4],
+			ActivityEndTime = DateTime.Now.AddDays(30).ToString("yyyy-MM-dd HH:mm:ss"), State = (byte)(account.TakenActivities.Contains(id) ? 1 : 0),
+		};
+	}
+}
