@@ -158,11 +158,18 @@ public class ClientSession
 		Reply(new ProtoWriter(MsgId.LS2C_UpdateUserCash2C).Write(account.Cash));
 	}
 
+	/// <summary>A new load and encrypt key for the enter-game data; the client restarts its order.</summary>
+	void NewKey()
+	{
+		account.EncryptKey = random.Next(1, 10000);
+		account.LastProtocolOrder = 0;
+		loadguid++;
+	}
+
 	void SendEnterGame()
 	{
 		PtCntUserRoleInfo role = account.Role;
-		account.EncryptKey = random.Next(1, 10000);
-		loadguid++;
+		NewKey();
 		Reply(new ProtoWriter(MsgId.LS2C_UserEnterGameOK_Send1).Write(loadguid).Write(role).Write(account.Self));
 		Reply(new ProtoWriter(MsgId.LS2C_UserEnterGameOK_Send2).Write(loadguid).Write((byte)0).Write(role.GoodsBag));
 		Reply(new ProtoWriter(MsgId.LS2C_UserEnterGameOK_Send5).Write(loadguid).Write((byte)0).Write(role.GatherList));
@@ -237,8 +244,7 @@ public class ClientSession
 				return true;
 			}
 			State.CreateRole(account, info);
-			account.EncryptKey = random.Next(1, 10000);
-			loadguid++;
+			NewKey();
 			Reply(new ProtoWriter(MsgId.LS2C_UserCreateRoleOK_Send1).Write(loadguid).Write(account.Role).Write(account.Self));
 			Reply(new ProtoWriter(MsgId.LS2C_UserCreateRoleOK_Send2).Write(loadguid).Write((byte)0).Write(account.Role.GoodsBag));
 			Reply(new ProtoWriter(MsgId.LS2C_UserCreateRoleOK_SendOver).Write(loadguid).Write(account.Cash).Write(account.EncryptKey));
@@ -403,6 +409,40 @@ public class ClientSession
 				Reply(new ProtoWriter(MsgId.LS2C_BuyCashOnAppleFail).Write(Err("UnknownError")).Write(productID).Write(receipt));
 				return true;
 			}
+			case MsgId.C2LS_CntGiveCash:
+			{
+				// Diamonds from an offer wall, sent with the order number and the token made from the
+				// enter-game key (NetBase.GetProtocolIDEncryptDta); a wrong token or an old order is refused.
+				int order = r.ReadInt(), token = r.ReadInt(), cashnum = r.ReadInt();
+				string givefor = r.ReadString();
+				if (cashnum <= 0 || order <= account.LastProtocolOrder || token != (order % 78) * (account.EncryptKey * order % 51))
+				{
+					Reply(new ProtoWriter(MsgId.LS2C_CntGiveCashFail).Write(Err("UnknownError")).Write(cashnum).Write(givefor));
+					return true;
+				}
+				account.LastProtocolOrder = order;
+				account.Cash += cashnum;
+				Reply(new ProtoWriter(MsgId.LS2C_CntGiveCashOK).Write(cashnum).Write(givefor).Write(cashnum));
+				PushMoney();
+				return true;
+			}
+			case MsgId.C2LS_ExchangeActiveCard:
+			{
+				// No gift code is issued by this stand-in, so none is valid.
+				string cardcode = r.ReadString();
+				Reply(new ProtoWriter(MsgId.LS2C_ExchangeActiveCardFail).Write(Err("UnknownError")).Write(cardcode));
+				return true;
+			}
+			case MsgId.C2LS_TakeGodOfWealthAward:
+			{
+				// Both awards are for players who have recharged, which no one does here.
+				int activityID = r.ReadInt(), inputCash = r.ReadInt();
+				Reply(new ProtoWriter(MsgId.LS2C_TakeGodOfWealthAwardFail).Write(Err("CashNotEnough")).Write(activityID).Write(inputCash));
+				return true;
+			}
+			case MsgId.C2LS_TakeDayPresent4ChargeAward:
+				Reply(new ProtoWriter(MsgId.LS2C_TakeDayPresent4ChargeAwardFail).Write(Err("CashNotEnough")).Write(r.ReadInt()));
+				return true;
 			case MsgId.C2LS_GetTaskList:
 			{
 				byte type = r.ReadByte();

@@ -25,6 +25,7 @@ public class Account
 	public long LastCntMsgNo;
 	public long SvrMsgNo;
 	public int EncryptKey;
+	public int LastProtocolOrder;
 }
 
 /// <summary>
