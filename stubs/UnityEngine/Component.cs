@@ -8,6 +8,10 @@ namespace UnityEngine
         public GameObject gameObject { get; internal set; }
         public Transform transform { get { return gameObject.transform; } }
         public Renderer renderer { get { return gameObject.renderer; } }
+        public Animation animation { get { return gameObject.animation; } }
+        public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
+        public Collider collider { get { return gameObject.collider; } }
+        public Camera camera { get { return gameObject.camera; } }
         public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 
         public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }

@@ -100,6 +100,7 @@ namespace UnityEngine
             if (wait is WaitForSeconds) return Time.time >= ((WaitForSeconds)wait).until;
             if (wait is Coroutine) return ((Coroutine)wait).done;
             if (wait is AsyncOperation) return ((AsyncOperation)wait).isDone;
+            if (wait is WWW) return ((WWW)wait).isDone;
             return true;
         }
 

@@ -5,6 +5,8 @@ namespace UnityEngine
 {
     public class Camera : Behaviour
     {
+        public float fieldOfView = 60f;
+        public Ray ScreenPointToRay(Vector3 position) { return Physics.ScreenRay(this, position); }
         // The first enabled camera on an active object tagged "MainCamera".
         public static Camera main
         {

@@ -15,6 +15,15 @@ namespace UnityEngine
             placeholder.placeholder = true;
             return placeholder;
         }
+
+        // A texture is blank art: a 1x1 white Texture2D named after the path.
+        public static Object Load(string path, Type systemTypeInstance)
+        {
+            if (systemTypeInstance != typeof(Texture2D)) return Load(path);
+            Texture2D blank = new Texture2D(1, 1) { name = Path.GetFileName(path) };
+            blank.SetPixels(new[] { Color.white });
+            return blank;
+        }
     }
 
     public class TextAsset : Object
