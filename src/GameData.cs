@@ -61,6 +61,9 @@ public class GameData
 	public string NewerTimedRechargeEndTime = string.Empty;
 	public byte NewerTimedRechargeCanRecharge;
 
+	/// <summary>The photo upload under way, kept until the server answers.</summary>
+	public WWW set_image;
+
 	public int Game_ID = -1;
 	public byte Game_Mode;
 	public int Game_Score;

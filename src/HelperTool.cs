@@ -123,4 +123,40 @@ public class HelperTool
 		string[] v = text.Split(',');
 		return new Vector3(float.Parse(v[0]), float.Parse(v[1]), float.Parse(v[2]));
 	}
+	/// <summary>
+	/// Everything the ray from the main camera through the mouse meets, nearest first.
+	/// </summary>
+	public static RaycastHit[] GetHitObjectsByRaycastAll()
+	{
+		return Physics.RaycastAll(Camera.main.ScreenPointToRay(Input.mousePosition));
+	}
+
+	/// <summary>
+	/// The nearest thing the ray from the main camera through the mouse meets.
+	/// </summary>
+	public static bool GetHitObjectByRaycast(out RaycastHit hit)
+	{
+		return Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit);
+	}
+
+	public static Texture CreateTexture2DRes(string resPath)
+	{
+		return (Texture)Resources.Load(resPath, typeof(Texture2D));
+	}
+
+	/// <summary>
+	/// The path of the bone below the dog model ("Null/.../bone"), or empty when it has none.
+	/// </summary>
+	public static string FillSkeletonPart(string boneName)
+	{
+		GameObject model = NewGameObject(GameDefines.petResourcesFile + "/golden");
+		Transform bone = FindChildTransform(model, boneName);
+		string path = string.Empty;
+		for (Transform t = bone; t != null && t != model.transform; t = t.parent)
+		{
+			path = path.Length == 0 ? t.name : t.name + "/" + path;
+		}
+		Object.DestroyImmediate(model);
+		return path;
+	}
 }

@@ -32,5 +32,6 @@ namespace UnityEngine
     {
         public AndroidJavaClass(string className) : base(className) { }
         public T CallStatic<T>(string methodName, params object[] args) { return Call<T>(methodName, args); }
+        public T GetStatic<T>(string fieldName) { return Get<T>(fieldName); }
     }
 }
