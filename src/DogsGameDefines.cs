@@ -293,6 +293,13 @@ public class DogsGameDefines
 	public const string Birth_Show_Text = "生日";
 	public const string Status_Show_Text = "状态";
 	public const string Age_Show_Text = "年龄";
+	public const string PureBloodText = "纯种";
+	public const string MixedBloodText = "混血";
+	public const string GenerationText = "第{0}代";
+	public const string DaysText = "{0}天";
+	public const string SingleText = "单身";
+	public const string MarriedText = "已婚";
+	public const string PregnantText = "怀孕中";
 	public const string NeedMaturityShowText = "成熟度不足";
 	public const string LearnLastShowText = "请先学会前一个动作";
 	public const string MaturityNotEnough_UseGrowPotion = "成熟度不足，是否使用成长药水？";
