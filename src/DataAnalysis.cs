@@ -66,4 +66,48 @@ public class DataAnalysis
 	{
 		return HelperTool.StringSplitReturnDic(string.Join("\n", items), '\n', separator);
 	}
+
+	/// <summary>
+	/// The server's time now: the server time of the login plus the time since; the device clock
+	/// before any login.
+	/// </summary>
+	public static DateTime GetGameTime()
+	{
+		return GameTimeManager.instance != null ? GameTimeManager.instance.Local_Time : DateTime.Now;
+	}
+
+	public static bool IsTimeArrive(string time)
+	{
+		return GetGameTime() >= ConvertDateTime(time);
+	}
+
+	/// <summary>
+	/// An award id is gold (1), diamonds (2) or a goods id.
+	/// </summary>
+	public static string GetAwardName(int id)
+	{
+		if (id == 1 || id == 2)
+		{
+			return id == 1 ? DogsGameDefines.GoldName : DogsGameDefines.DiamondName;
+		}
+		GoodsManager.GoodItem goods = GoodsManager.instance.Good_GetDictInfo(id);
+		return goods == null ? id.ToString() : goods.GoodsName;
+	}
+
+	/// <summary>
+	/// An award described as "gold|diamonds", e.g. "500|10", in the RewardContext text.
+	/// </summary>
+	public static string GetAwardName(string describe)
+	{
+		string[] values = describe.Split('|');
+		return values.Length < 2 ? describe : DogsGameDefines.RewardContext.Replace("X", values[1]).Replace("Y", values[0]);
+	}
+
+	/// <summary>
+	/// The note of num awards of this id, e.g. "金币 X 500".
+	/// </summary>
+	public static string GetAwrardNote(int id, int num)
+	{
+		return GetAwardName(id) + " X " + num;
+	}
 }

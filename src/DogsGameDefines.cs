@@ -224,6 +224,8 @@ public class DogsGameDefines
 	public const string LevelNumText = "X级";
 	public const string RewardContext = "X钻石 Y金币";
 	public const string RewardContextValue = "奖励：";
+	public const string GoldName = "金币";
+	public const string DiamondName = "钻石";
 	public const string LevelRequsetValue = "需要等级";
 	public const string LevelRequestNotEnough = "等级不足";
 	public const string ChargeGiftNote = "累计充值即可领取奖励";
