@@ -28,6 +28,8 @@ namespace UnityEngine
             return EngineLoop.pendingOperation = new AsyncOperation();
         }
 
+        public static bool isLoadingLevel { get { return EngineLoop.pendingLevel != null; } }
+
         public static void Quit() { Environment.Exit(0); }
     }
 }

@@ -8,6 +8,7 @@ namespace UnityEngine
     {
         public Coroutine StartCoroutine(IEnumerator routine) { return EngineLoop.Start(this, routine, null); }
         public Coroutine StartCoroutine(string methodName) { return EngineLoop.Start(this, (IEnumerator)Call(this, methodName), methodName); }
+        public Coroutine StartCoroutine(string methodName, object value) { return EngineLoop.Start(this, (IEnumerator)Call(this, methodName, value), methodName); }
         public void StopCoroutine(string methodName) { EngineLoop.coroutines.RemoveAll(c => c.owner == this && c.methodName == methodName); }
 
         public void Invoke(string methodName, float time) { InvokeRepeating(methodName, time, 0f); }

@@ -39,6 +39,14 @@ namespace UnityEngine
         public static void DestroyImmediate(Object obj) { if (obj) obj.DestroyNow(); }
         internal virtual void DestroyNow() { destroyed = true; }
 
+        public static T[] FindObjectsOfType<T>() where T : Component
+        {
+            List<T> found = new List<T>();
+            foreach (GameObject go in EngineLoop.objects.ToArray())
+                if (go.activeInHierarchy) foreach (Component c in go.components) if (c is T) found.Add((T)c);
+            return found.ToArray();
+        }
+
         public static void DontDestroyOnLoad(Object target)
         {
             Component c = target as Component;

@@ -28,10 +28,31 @@ namespace UnityEngine
         public Material material { get { return _material ?? (_material = new Material()); } set { _material = value; } }
     }
 
+    // A skinned mesh: its materials and the bones it is bound to.
+    public class SkinnedMeshRenderer : Renderer
+    {
+        public Material sharedMaterial { get { return material; } set { material = value; } }
+        public Material[] sharedMaterials { get { return new[] { material }; } set { material = value.Length > 0 ? value[0] : null; } }
+        public Transform[] bones = new Transform[0];
+        public bool updateWhenOffscreen;
+    }
+
+    public class Shader : Object
+    {
+        public static Shader Find(string name) { return new Shader { name = name }; }
+    }
+
     public class Material : Object
     {
         internal Dictionary<string, Vector2> offsets = new Dictionary<string, Vector2>();
+        internal Dictionary<string, object> values = new Dictionary<string, object>();
         public Color color = Color.white;
+        public Shader shader;
+        public Material() { }
+        public Material(Shader shader) { this.shader = shader; }
+        public Texture mainTexture { get { object t; values.TryGetValue("_MainTex", out t); return t as Texture; } set { values["_MainTex"] = value; } }
+        public void SetTexture(string propertyName, Texture texture) { values[propertyName] = texture; }
+        public void SetVector(string propertyName, Vector4 vector) { values[propertyName] = vector; }
         public void SetTextureOffset(string propertyName, Vector2 offset) { offsets[propertyName] = offset; }
     }
 
@@ -39,6 +60,12 @@ namespace UnityEngine
     {
         public float volume = 1f;
         public void Play() { }
+    }
+
+    // Immediate-mode drawing: nothing is drawn.
+    public static class GUI
+    {
+        public static void DrawTexture(Rect position, Texture image) { }
     }
 
     public static class Gizmos

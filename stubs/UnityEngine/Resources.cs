@@ -10,6 +10,7 @@ namespace UnityEngine
         {
             string dir = Path.Combine(AppContext.BaseDirectory, "Resources", Path.GetDirectoryName(path));
             string[] files = Directory.Exists(dir) ? Directory.GetFiles(dir, Path.GetFileName(path) + ".*") : new string[0];
+            if (files.Length > 0 && (files[0].EndsWith(".png") || files[0].EndsWith(".jpg"))) return Load(path, typeof(Texture2D));
             if (files.Length > 0) return new TextAsset { name = Path.GetFileName(path), bytes = File.ReadAllBytes(files[0]) };
             GameObject placeholder = new GameObject(Path.GetFileName(path), false);
             placeholder.placeholder = true;
@@ -24,6 +25,9 @@ namespace UnityEngine
             blank.SetPixels(new[] { Color.white });
             return blank;
         }
+
+        public static void UnloadAsset(Object assetToUnload) { }
+        public static AsyncOperation UnloadUnusedAssets() { return new AsyncOperation { isDone = true }; }
     }
 
     public class TextAsset : Object

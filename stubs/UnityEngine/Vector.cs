@@ -1,8 +1,14 @@
-// Stand-in for the Unity engine: Vector2 and Vector3 value types.
+// Stand-in for the Unity engine: Vector2, Vector3 and Vector4 value types.
 using System;
 
 namespace UnityEngine
 {
+    public struct Vector4
+    {
+        public float x, y, z, w;
+        public Vector4(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
+    }
+
     public struct Vector2
     {
         public float x, y;
