@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using SolrotorProtocol;
 
 public partial class UIHouse : UIBase {
     #region 新商店界面
