@@ -37,6 +37,14 @@ public class AdsManager : MonoBehaviour
             MyExceptionManager.instance.ShowOneMessageToScreen(DogsGameDefines.CurrentNoVideoAdsCanWatch);
     }
 
+    /// <summary>
+    /// A watched video: the server is told the channel's ad count grew, and grants its award.
+    /// </summary>
+    public void WatchADOK(string channelName)
+    {
+        NetControl.instance.netbase.CntAddAdCount(channelName);
+    }
+
     public void RequestFailure()
     {
         if (MyExceptionManager.instance != null)
