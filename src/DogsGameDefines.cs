@@ -173,6 +173,7 @@ public class DogsGameDefines
 	public const string OpenDogNumSucesss = "开启成功，当前可展示狗狗数量：";
 	public const string FreeDiamondNote = "前往社区可免费领取钻石，是否前往？";
 	public const string HAVENOT_ENOUGH_JEWEL = "钻石不足";
+	public const string HAVENOT_ENOUGH_GOLD = "金币不足";
 	public const string DISCOVER_TAKE_MONEY_1 = "体力已用完，是否花费xx钻石继续探索？";
 	public const string DISCOVER_TAKE_MONEY_2 = "体力每小时恢复一点";
 	public const string Trunpet_Run_Out_Note = "喇叭已用完，请购买喇叭";

@@ -139,6 +139,14 @@ public class HelperTool
 		return Physics.Raycast(Camera.main.ScreenPointToRay(Input.mousePosition), out hit);
 	}
 
+	/// <summary>
+	/// A dog's rarity as stars, one a level.
+	/// </summary>
+	public static string GetDogRareLevel(int rareLevel)
+	{
+		return new string('★', System.Math.Max(0, rareLevel));
+	}
+
 	public static Texture CreateTexture2DRes(string resPath)
 	{
 		return (Texture)Resources.Load(resPath, typeof(Texture2D));

@@ -68,6 +68,31 @@ public class MyExceptionManager : MonoBehaviour
 	}
 
 	/// <summary>
+	/// Whether the player holds num of the money (0 diamonds, else gold); if not, says so.
+	/// </summary>
+	public bool CheckAccountNum(int moneyType, int num)
+	{
+		bool enough = moneyType == 0 ? GameData.instance.AccountInfo.Cash >= num : GameData.instance.RoleInfo.Gold >= num;
+		if (!enough)
+		{
+			ShowOneMessageToScreen(moneyType == 0 ? DogsGameDefines.HAVENOT_ENOUGH_JEWEL : DogsGameDefines.HAVENOT_ENOUGH_GOLD);
+		}
+		return enough;
+	}
+
+	public bool HasToolInPackage(SpecialTool tool)
+	{
+		foreach (protocol.PtCntUserGoodsInfo goods in GameData.instance.RoleInfo.GoodsBag)
+		{
+			if (goods.GoodsID == (int)tool && goods.Num > 0)
+			{
+				return true;
+			}
+		}
+		return false;
+	}
+
+	/// <summary>
 	/// Removes the common UI before the game restarts from its first scene.
 	/// </summary>
 	public void DelCommonUI()
