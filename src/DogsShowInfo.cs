@@ -31,7 +31,7 @@ public static class DogsShowInfo
 
 	public static float GetDogMaturityPercent(int maturity, int maxMaturity)
 	{
-		return maxMaturity <= 0 ? 1f : Mathf.Clamp01((float)maturity / maxMaturity);
+		return maxMaturity <= 0 ? 1f : Mathf.Clamp((float)maturity / maxMaturity, 0f, 1f);
 	}
 
 	public static string GetDogMaturityPercentText(int maturity, int maxMaturity)
@@ -51,7 +51,7 @@ public static class DogsShowInfo
 
 	static float Percent(int value)
 	{
-		return Mathf.Clamp01((float)value / MaxStateValue);
+		return Mathf.Clamp((float)value / MaxStateValue, 0f, 1f);
 	}
 
 	public static float GetPercDogsClean(int clean) { return Percent(clean); }
@@ -147,7 +147,7 @@ public static class DogsShowInfo
 
 	public static byte GetDogsFetation(byte gender, int fetationHealth)
 	{
-		return GetIsPreg(gender, fetationHealth) ? (byte)Mathf.Min(fetationHealth, 255) : (byte)0;
+		return GetIsPreg(gender, fetationHealth) ? (byte)Math.Min(fetationHealth, 255) : (byte)0;
 	}
 
 	public static string GetDogsMarryDays(string lastMarryTime)
