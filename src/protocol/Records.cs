@@ -140,6 +140,7 @@ namespace protocol
     public class PtCntUserRoleInfo : IProtoRecord
     {
         public int UserID;
+        public string RoleName;
         public byte Level;
         public byte C_IsVip;
         public int PremierCup;
@@ -157,8 +158,8 @@ namespace protocol
         public PtCntUserDogList DogList = new PtCntUserDogList();
         public PtCntUserAddBuffList AddBuffList = new PtCntUserAddBuffList();
 
-        public void Write(ProtoWriter w) { w.Write(UserID).Write(Level).Write(C_IsVip).Write(PremierCup).Write(DogSoul).Write(GuildScore).Write(Gold).Write(GoldBag).Write(C_HasDogTitle).Write(OnceHasDogBreeds).Write(TakeGoldBagTime).Write(ProtectEndTime).Write(MemberExpireTime).Write(GoodsBag).Write(GatherList).Write(DogList).Write(AddBuffList); }
-        public void Read(ProtoReader r) { UserID = r.ReadInt(); Level = r.ReadByte(); C_IsVip = r.ReadByte(); PremierCup = r.ReadInt(); DogSoul = r.ReadInt(); GuildScore = r.ReadInt(); Gold = r.ReadInt(); GoldBag = r.ReadInt(); C_HasDogTitle = r.ReadShort(); OnceHasDogBreeds = r.ReadString(); TakeGoldBagTime = r.ReadString(); ProtectEndTime = r.ReadString(); MemberExpireTime = r.ReadString(); GoodsBag = r.Read<PtCntUserGoodsList>(); GatherList = r.Read<PtCntUserGatherList>(); DogList = r.Read<PtCntUserDogList>(); AddBuffList = r.Read<PtCntUserAddBuffList>(); }
+        public void Write(ProtoWriter w) { w.Write(UserID).Write(RoleName).Write(Level).Write(C_IsVip).Write(PremierCup).Write(DogSoul).Write(GuildScore).Write(Gold).Write(GoldBag).Write(C_HasDogTitle).Write(OnceHasDogBreeds).Write(TakeGoldBagTime).Write(ProtectEndTime).Write(MemberExpireTime).Write(GoodsBag).Write(GatherList).Write(DogList).Write(AddBuffList); }
+        public void Read(ProtoReader r) { UserID = r.ReadInt(); RoleName = r.ReadString(); Level = r.ReadByte(); C_IsVip = r.ReadByte(); PremierCup = r.ReadInt(); DogSoul = r.ReadInt(); GuildScore = r.ReadInt(); Gold = r.ReadInt(); GoldBag = r.ReadInt(); C_HasDogTitle = r.ReadShort(); OnceHasDogBreeds = r.ReadString(); TakeGoldBagTime = r.ReadString(); ProtectEndTime = r.ReadString(); MemberExpireTime = r.ReadString(); GoodsBag = r.Read<PtCntUserGoodsList>(); GatherList = r.Read<PtCntUserGatherList>(); DogList = r.Read<PtCntUserDogList>(); AddBuffList = r.Read<PtCntUserAddBuffList>(); }
     }
 
     public class PtAdScoreInfo : IProtoRecord

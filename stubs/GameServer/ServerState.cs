@@ -141,7 +141,7 @@ public class ServerState
 		a.RoleName = info.RoleName;
 		a.Role = new PtCntUserRoleInfo
 		{
-			UserID = a.UserID, Level = 1, Gold = StartingData.Gold, OnceHasDogBreeds = string.Empty,
+			UserID = a.UserID, RoleName = info.RoleName, Level = 1, Gold = StartingData.Gold, OnceHasDogBreeds = string.Empty,
 			TakeGoldBagTime = Now(), ProtectEndTime = Now(), MemberExpireTime = Now(),
 		};
 		for (int i = 0; i < StartingData.Goods.GetLength(0); i++)
