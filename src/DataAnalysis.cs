@@ -110,4 +110,89 @@ public class DataAnalysis
 	{
 		return GetAwardName(id) + " X " + num;
 	}
+
+	/// <summary>
+	/// A log's template with each "(i)" replaced by the i-th '|' field of its parameter: dog item
+	/// ids shown as breeds when dogItems, dog names cleaned when dogNames; a quality shows as is.
+	/// </summary>
+	public static string GetMessageText(string template, string param, bool dogItems, bool quality, bool dogNames)
+	{
+		string[] fields = (param ?? string.Empty).Split('|');
+		for (int i = 0; i < fields.Length; i++)
+		{
+			int id;
+			string field = dogItems && int.TryParse(fields[i], out id) ? DogsShowInfo.GetDogsBreed(id) : dogNames ? CheckSpechars(fields[i]) : fields[i];
+			template = template.Replace("(" + i + ")", field);
+		}
+		return template;
+	}
+
+	/// <summary>
+	/// A spending log, parameter "id|cost": the id is a dog item (kinds 4 and 5) or an award id;
+	/// the cost is diamonds (kinds 1, 5, 6), gold (kinds 2, 7) or points (kind 3).
+	/// </summary>
+	public static string GetMessageText_Consume(string template, string param, int kind)
+	{
+		string[] fields = (param ?? string.Empty).Split('|');
+		int id;
+		string item = !int.TryParse(fields[0], out id) ? fields[0] : kind == 4 || kind == 5 ? DogsShowInfo.GetDogsBreed(id) : GetAwardName(id);
+		string cost = fields.Length < 2 ? string.Empty : fields[1] + (kind == 1 || kind == 5 || kind == 6 ? DogsGameDefines.DiamondName : kind == 2 || kind == 7 ? DogsGameDefines.GoldName : string.Empty);
+		return template.Replace("(0)", item).Replace("(1)", cost);
+	}
+
+	/// <summary>
+	/// A pattern bought, parameter "patternId|diamonds".
+	/// </summary>
+	public static string GetMessageText_ConsumePattern(string param)
+	{
+		string[] fields = (param ?? string.Empty).Split('|');
+		int id;
+		string name = int.TryParse(fields[0], out id) && PtPatternInfoConfig.GetPatternInfoByID(id) != null ? PtPatternInfoConfig.GetPatternInfoByID(id).PatternName : fields[0];
+		return DogsGameDefines.MESSAGE_BuyGoods.Replace("(0)", name).Replace("(1)", fields.Length < 2 ? string.Empty : fields[1] + DogsGameDefines.DiamondName);
+	}
+
+	/// <summary>
+	/// A log whose parameter is its text.
+	/// </summary>
+	public static string GetMessageText_Context(string param)
+	{
+		return CheckSpechars(param);
+	}
+
+	public static string GetMoneySign(EnumMoneySign sign)
+	{
+		return sign == EnumMoneySign.English ? "$" : "¥";
+	}
+
+	/// <summary>
+	/// A goods' dog property, "prop|value|percent" (percent optional), e.g. "1|10" is charm +10.
+	/// </summary>
+	public static AddDogsProp DataAnalysis_1(string prop)
+	{
+		string[] fields = prop.Split('|');
+		AddDogsProp result = new AddDogsProp();
+		result.dog_prop = (protocol.EnumDogProp)int.Parse(fields[0]);
+		result.value = fields.Length > 1 ? int.Parse(fields[1]) : 0;
+		result.percent = fields.Length > 2 ? int.Parse(fields[2]) : 0;
+		return result;
+	}
+}
+
+/// <summary>
+/// The money sign a price shows with.
+/// </summary>
+public enum EnumMoneySign
+{
+	English,
+	Chines
+}
+
+/// <summary>
+/// A dog property a goods adds: value, or value as a share of percent.
+/// </summary>
+public class AddDogsProp
+{
+	public protocol.EnumDogProp dog_prop;
+	public int value;
+	public int percent;
 }

@@ -42,6 +42,14 @@ public class MyExceptionManager : MonoBehaviour
 		Invoke("HideMessage", MessageShowSeconds);
 	}
 
+	/// <summary>
+	/// Shows the award of num of this item (gold, diamonds or goods) for a moment.
+	/// </summary>
+	public void ShowAwardNote(int itemid, int num)
+	{
+		ShowOneMessageToScreen(DataAnalysis.GetAwrardNote(itemid, num));
+	}
+
 	void HideMessage()
 	{
 		Text("MessageText").Text = string.Empty;

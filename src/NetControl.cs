@@ -255,7 +255,7 @@ public class NetControl : MonoBehaviour
                     newGameMain.GameScene gamescene = newGameMain.instance.curScene;
                     switch (gamescene)
                     {
-                        case newGameMain.GameScene.LOGIN:
+                        case newGameMain.GameScene._GAMESTART:
                             GetSeverIP_Port();
                             GetGameNotice();
                             break;

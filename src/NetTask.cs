@@ -35,7 +35,7 @@ public class NetTask : ClientRequest.IReceiveRequest
     public void On_LS2C_HasOneTaskFinished(protocol.PtCntUserTaskInfo usertask, int sessionID)
     {
         Debuger.Log("On_LS2C_HasOneTaskFinished");
-        if (LoadingLevelControl.instance != null && LoadingLevelControl.instance.Load_State == LoadingLevelControl.LOADINGSTATE.OVER && Application.loadedLevelName != "LoadingLevel" )
+        if (LoadingLevelControl.instance != null && LoadingLevelControl.instance.Load_State == LoadingLevelControl.LOAD_STATE.Unstart_State && Application.loadedLevelName != "LoadingLevel" )
         {
             if (UITutorial.instance != null)
             {

@@ -458,6 +458,13 @@ namespace protocol
         EGC_DogChest = 1,
     }
 
+    // Money as award goods ids, as the award configs give them (PtTaskAwardInfo, PtContinuousLoginAwardInfo).
+    public enum EuiparmentDefine
+    {
+        ED_CASH = 1,
+        ED_GOLD = 2,
+    }
+
     public enum EnumUserRankType
     {
     }

@@ -5,9 +5,13 @@ using System.IO;
 namespace UnityEngine
 {
     public enum RuntimePlatform { WindowsPlayer, WindowsEditor, OSXEditor, WindowsWebPlayer, IPhonePlayer, Android }
+    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+
+    public enum SystemLanguage { Chinese, English }
 
     public static class Application
     {
+        public static SystemLanguage systemLanguage { get { return System.Globalization.CultureInfo.CurrentUICulture.TwoLetterISOLanguageName == "zh" ? SystemLanguage.Chinese : SystemLanguage.English; } }
         public static string loadedLevelName { get; internal set; } = string.Empty;
         public static RuntimePlatform platform { get { return RuntimePlatform.WindowsPlayer; } }
         public static string dataPath { get { return DataFolder(); } }
@@ -28,6 +32,10 @@ namespace UnityEngine
             return EngineLoop.pendingOperation = new AsyncOperation();
         }
 
+        // The host runs the game as the editor does, so editor-only paths (the server list fetch) run.
+        public static bool isEditor { get { return true; } }
+        // The server stand-in runs on this machine, so the network is always reachable.
+        public static NetworkReachability internetReachability { get { return NetworkReachability.ReachableViaLocalAreaNetwork; } }
         public static bool isLoadingLevel { get { return EngineLoop.pendingLevel != null; } }
 
         public static void Quit() { Environment.Exit(0); }
