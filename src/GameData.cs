@@ -12,7 +12,7 @@ public enum DatonionDogState : byte { None, Charm, Agile, Stamina }
 /// The player's data as the server last sent it: account, role, dogs, goods bag, gather list,
 /// malls, tasks, and the login data kept for a re-login.
 /// </summary>
-public class GameData
+public partial class GameData
 {
 	private static GameData sInstance;
 	public static GameData instance
@@ -387,6 +387,20 @@ public class GameData
 	}
 
 	/// <summary>
+	/// The newcomer's timed offer of this amount: 0 none (another amount, or used up), 1 open until
+	/// endTime, 2 over.
+	/// </summary>
+	public byte CheckSpecialRechargeShow(int cash, out System.DateTime endTime)
+	{
+		endTime = string.IsNullOrEmpty(NewerTimedRechargeEndTime) ? System.DateTime.MinValue : DataAnalysis.ConvertDateTime(NewerTimedRechargeEndTime);
+		if (cash <= 0 || cash != NewerTimedRechargeCash || NewerTimedRechargeCanRecharge == 0)
+		{
+			return 0;
+		}
+		return (byte)(endTime > DataAnalysis.GetGameTime() ? 1 : 2);
+	}
+
+	/// <summary>
 	/// A recharge of the timed offer's amount uses the offer up.
 	/// </summary>
 	public void RecSpecialRecharge(int cash)
@@ -418,60 +432,5 @@ public class GameData
 		PlayerTaskList = tasks;
 	}
 
-	/// <summary>
-	/// Once a loading ends, the tutorial hears of the tasks finished while no screen could show
-	/// them; they stay queued until their award is taken.
-	/// </summary>
-	public void CheckFinishTask()
-	{
-		if (UITutorial.instance != null)
-		{
-			foreach (int taskId in FinishTaskList.ToArray())
-			{
-				UITutorial.instance.HasOneTaskFinished(taskId);
-			}
-		}
-	}
-
 	#endregion 任务
-
-	/// <summary>
-	/// The visited player's dogs that are at home go into the scene's friend list.
-	/// </summary>
-	public void AddVisitUserDogs()
-	{
-		foreach (PtCntUserDogInfo dog in VisitUserRoleInfo.DogList)
-		{
-			if (dog.State != 1)
-			{
-				newGameMain.instance.AddDogInFriendsList(dog.DogItemID, dog.UserDogID, VisitUserRoleInfo.UserID);
-			}
-		}
-	}
-
-	/// <summary>
-	/// A member is a player whose membership ends after the game time now.
-	/// </summary>
-	public bool CheckUserMember()
-	{
-		return !string.IsNullOrEmpty(RoleInfo.MemberExpireTime) && DataAnalysis.ConvertDateTime(RoleInfo.MemberExpireTime) > DataAnalysis.GetGameTime();
-	}
-
-	/// <summary>
-	/// Uses num of this restore goods from the bag on a dog, adding the given time, maturity and gold.
-	/// </summary>
-	public void BagUseDogGoods(int userId, int userDogId, int goodsId, int num, int actTimeLen, int addedMaturity, int addedGold)
-	{
-		foreach (PtCntUserGoodsInfo goods in RoleInfo.GoodsBag)
-		{
-			if (goods.GoodsID == goodsId && goods.Num >= num)
-			{
-				for (int i = 0; i < num; i++)
-				{
-					NetControl.instance.netbase.UseDogRestoreGoods(userId, userDogId, goodsId, goods.UniqueID, actTimeLen, addedMaturity, addedGold, 0);
-				}
-				return;
-			}
-		}
-	}
 }
