@@ -11,4 +11,13 @@ public class LocalizationManager
 	{
 		return (byte)LanguageSign;
 	}
+
+	/// <summary>
+	/// Shows a share button only in the version whose players use it: Facebook outside the CN
+	/// version, Sina and WeChat in it.
+	/// </summary>
+	public static void SetVersionFunctionControl(UIButton button)
+	{
+		button.Hide((button.methodToInvoke == "FacebookSharePicture") == (LanguageSign == LanguageType.CN));
+	}
 }

@@ -6,6 +6,7 @@ namespace UnityEngine
     public class Camera : Behaviour
     {
         public float fieldOfView = 60f;
+        public float farClipPlane = 1000f;
         public Ray ScreenPointToRay(Vector3 position) { return Physics.ScreenRay(this, position); }
         // The first enabled camera on an active object tagged "MainCamera".
         public static Camera main
@@ -66,6 +67,9 @@ namespace UnityEngine
     public static class GUI
     {
         public static void DrawTexture(Rect position, Texture image) { }
+        // Nothing is drawn, so no immediate-mode button is ever pressed and a field keeps its text.
+        public static bool Button(Rect position, string text) { return false; }
+        public static string TextField(Rect position, string text) { return text; }
     }
 
     public static class Gizmos

@@ -17,6 +17,14 @@ namespace UnityEngine
             return placeholder;
         }
 
+        // Every file of the folder, loaded as Load does; a folder with no files gives none.
+        public static Object[] LoadAll(string path)
+        {
+            string dir = Path.Combine(AppContext.BaseDirectory, "Resources", path);
+            string[] files = Directory.Exists(dir) ? Directory.GetFiles(dir) : new string[0];
+            return Array.ConvertAll(files, f => Load(Path.Combine(path, Path.GetFileNameWithoutExtension(f))));
+        }
+
         // A texture is blank art: a 1x1 white Texture2D named after the path.
         public static Object Load(string path, Type systemTypeInstance)
         {

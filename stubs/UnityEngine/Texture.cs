@@ -7,7 +7,7 @@ namespace UnityEngine
     {
     }
 
-    public class Texture2D : Texture
+    public partial class Texture2D : Texture
     {
         Color[] pixels;
 
