@@ -5,14 +5,12 @@ using System.IO;
 namespace UnityEngine
 {
     public enum RuntimePlatform { WindowsPlayer, WindowsEditor, OSXEditor, WindowsWebPlayer, IPhonePlayer, Android }
-    public enum SystemLanguage { Chinese, English }
     public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
 
     public enum SystemLanguage { Chinese, English }
 
     public static class Application
     {
-        public static SystemLanguage systemLanguage { get { return System.Globalization.CultureInfo.CurrentUICulture.TwoLetterISOLanguageName == "zh" ? SystemLanguage.Chinese : SystemLanguage.English; } }
         public static SystemLanguage systemLanguage { get { return System.Globalization.CultureInfo.CurrentUICulture.TwoLetterISOLanguageName == "zh" ? SystemLanguage.Chinese : SystemLanguage.English; } }
         public static string loadedLevelName { get; internal set; } = string.Empty;
         public static RuntimePlatform platform { get { return RuntimePlatform.WindowsPlayer; } }
