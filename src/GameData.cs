@@ -378,6 +378,16 @@ public partial class GameData
 		return string.IsNullOrEmpty(times) || times == "0";
 	}
 
+	/// <summary>
+	/// The diamonds given beside a recharge of this amount: the newcomer's timed offer, while open,
+	/// gives the amount again.
+	/// </summary>
+	public int GetRechargeExtraPresentNum(int cash)
+	{
+		System.DateTime endTime;
+		return CheckSpecialRechargeShow(cash, out endTime) == 1 ? cash : 0;
+	}
+
 	public void SetNewerTimedRechargeCheckInfo(int chargeCash, byte mustNerverCharged, string endTime, byte canRecharge)
 	{
 		NewerTimedRechargeCash = chargeCash;

@@ -8,6 +8,9 @@ namespace UnityEngine
         public float fieldOfView = 60f;
         public float farClipPlane = 1000f;
         public Ray ScreenPointToRay(Vector3 position) { return Physics.ScreenRay(this, position); }
+        // A UI camera's plain mapping: one world unit a pixel, the camera's position at the screen's centre.
+        public Vector3 WorldToScreenPoint(Vector3 p) { return p - transform.position + new Vector3(Screen.width / 2f, Screen.height / 2f, 0f); }
+        public Vector3 ScreenToWorldPoint(Vector3 p) { return p + transform.position - new Vector3(Screen.width / 2f, Screen.height / 2f, 0f); }
         // The first enabled camera on an active object tagged "MainCamera".
         public static Camera main
         {

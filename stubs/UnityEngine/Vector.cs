@@ -25,6 +25,7 @@ namespace UnityEngine
         public static Vector3 zero { get { return new Vector3(0f, 0f, 0f); } }
         public static Vector3 one { get { return new Vector3(1f, 1f, 1f); } }
         public static Vector3 left { get { return new Vector3(-1f, 0f, 0f); } }
+        public Vector3 normalized { get { float m = Distance(this, zero); return m > 0f ? this * (1f / m) : zero; } }
 
         public static float Distance(Vector3 a, Vector3 b)
         {
