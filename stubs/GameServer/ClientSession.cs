@@ -207,6 +207,11 @@ public class ClientSession
 				return true;
 			}
 			case MsgId.C2AS_UserLoginWithMacCode:
+				if (server.Full)
+				{
+					Reply(new ProtoWriter(MsgId.AS2C_UserLoginWithMacCodeFail).Write(Err("ServerBusy")).Write(r.ReadString()).Write(r.ReadByte()));
+					return true;
+				}
 				account = State.ByMac(r.ReadString());
 				Reply(new ProtoWriter(MsgId.AS2C_UserLoginWithMacCodeOK).Write(new PtCntUserInfo { UserID = account.UserID, LoginName = account.LoginName, Cash = account.Cash }).Write(ServerState.Now()));
 				account.XCode = Guid.NewGuid().ToString("N");

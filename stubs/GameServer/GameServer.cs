@@ -14,7 +14,10 @@ using System.Web;
 
 public class GameServer
 {
-	public const string CurrentVersion = "1.0.2";
+	/// <summary>The client version the login server asks for (NetControl sends "1.0.2").</summary>
+	public static string CurrentVersion = "1.0.2";
+	/// <summary>A full server refuses logins with "ServerBusy".</summary>
+	public bool Full;
 	public const string ServerName = "DogServer1";
 
 	public readonly Dictionary<string, string> Settings = new Dictionary<string, string>();
