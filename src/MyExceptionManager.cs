@@ -101,6 +101,55 @@ public class MyExceptionManager : MonoBehaviour
 	}
 
 	/// <summary>
+	/// Buying this much gold: whether the diamonds its gold-mall price asks are held.
+	/// </summary>
+	public bool CheckBuyGoldAcount(int goldNum)
+	{
+		MallGoldInfoConfig.MallGoldInfo info = MallGoldInfoConfig.MallGoldInfoList.Find(g => g.GoldNum == goldNum);
+		return info != null && CheckAccountNum(0, info.GoldPrice);
+	}
+
+	/// <summary>
+	/// Buying one of the goods at its mall price: diamonds when it has a diamond price, else gold
+	/// (a member pays the discounted gold price).
+	/// </summary>
+	public bool CheckRoleAccount(int goodsId)
+	{
+		protocol.PtCntGoodsMallInfo mall;
+		if (!GameData.instance.MallInfoList.TryGetValue(goodsId, out mall))
+		{
+			return false;
+		}
+		return CheckPrice(mall.CurrCashPrice, GameData.instance.CheckUserMember() ? (int)(mall.CurrGoldPrice * DogsGameDefines.MEMBERSHIP_LEVEL_DISCOUNT) : mall.CurrGoldPrice);
+	}
+
+	public bool CheckPatternAcc(int patternId)
+	{
+		protocol.PtCntPatternMallInfo mall;
+		return GameData.instance.PatternMallList.TryGetValue(patternId, out mall) && CheckPrice(mall.CurrCashPrice, mall.CurrGoldPrice);
+	}
+
+	bool CheckPrice(int cash, int gold)
+	{
+		return cash > 0 ? CheckAccountNum(0, cash) : CheckAccountNum(1, gold);
+	}
+
+	/// <summary>
+	/// Asks to confirm the tattoo: its price, or taking the tattoo off when no pattern is chosen.
+	/// </summary>
+	public void NoteAccountBuyPattern(int patternId, UINoteWindow.UINoteDelegate comfirm, UINoteWindow.UINoteDelegate cancel)
+	{
+		protocol.PtCntPatternMallInfo mall;
+		UINoteWindow note = new UINoteWindow();
+		note.note1 = !GameData.instance.PatternMallList.TryGetValue(patternId, out mall) ? DogsGameDefines.NoTattoo_Btn_Show_Text
+			: DogsGameDefines.BuyShowText + " " + (mall.CurrCashPrice > 0 ? mall.CurrCashPrice + DogsGameDefines.DiamondName : mall.CurrGoldPrice + DogsGameDefines.GoldName);
+		note.uinote_style = UINoteWindow.UINoteStyle.Two_Button;
+		note.UINoteWindowComFirmDele = comfirm;
+		note.UINoteWindowCancelDele = cancel;
+		UINoteWindow.instance.AddOneShowToNoteList(note);
+	}
+
+	/// <summary>
 	/// Removes the common UI before the game restarts from its first scene.
 	/// </summary>
 	public void DelCommonUI()
