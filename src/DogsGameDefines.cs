@@ -146,6 +146,15 @@ public class DogsGameDefines
 	#region 商城、充值
 
 	public const string BUY_GOODS_SUCCESS = "购买成功";
+	public const string DiamondShopLabelText = "钻石|金币";
+	public const string MapCareTitile = "护理商城";
+	public const string CareShopLabelText = "食物|清洁|医疗|玩具|其他|宝箱";
+	public const string UnLockGoodsNote = "是否解锁X？";
+	public const string UnLockGoodsSucess = "解锁成功";
+	public const string LogOutNoteText = "是否注销当前账号？";
+	public const string LevelUpNoteText = "恭喜升级！当前等级：";
+	public const string BackyardGameAwardText = "获得经验X，金币Y";
+	public const int DirectFinishTaskCash = 5;
 	public const string BUY_DIAMOND_SUCCESS = "钻石购买成功";
 	public const string BUY_DIAMOND_FAIL = "钻石购买失败";
 	public const string BuyDogNoDiamond_INFO = "钻石不足，无法购买狗狗";
