@@ -1,0 +1,151 @@
+// The engine's part that Unity's scene files play: for each scene, the root objects and components
+// that src finds by name (scenes themselves are not written; prefabs come as placeholders). Used by
+// the host and by the tests.
+using System;
+using System.Threading;
+using UnityEngine;
+
+public static class Scenes
+{
+	public static void Register()
+	{
+		EngineLoop.Scenes["GameStart"] = GameStart;
+		EngineLoop.Scenes["LoadingLevel"] = () => Ui(typeof(SpriteText), "context", "gameAdmonishTxt");
+		EngineLoop.Scenes["kennel"] = () =>
+		{
+			World("kennel");
+			GameObject kennel = Make("UI Container/UIKennel", Ui(null));
+			Make("GenderBtn", kennel, typeof(UIStateToggleBtn));
+			Controls(kennel, "DogNameText", "DogPriceText", "DogPrevBtn", "DogNextBtn", "NickNameField", "RoleNameField", "CreateRoleBtn", "BuyGoldBtn", "BuyCashBtn", "UnlockBtn");
+			kennel.AddComponent<UIKennel>();
+		};
+		EngineLoop.Scenes["house"] = () =>
+		{
+			World("house");
+			// The house screen is a prefab in the game: its many panels grow as the code looks them up.
+			GameObject house = (GameObject)Object.Instantiate(Resources.Load("New Prefab/MainHouseUI/UIHouse"));
+			house.name = "UIHouse";
+			house.transform.parent = Make("UI Container", Ui(null)).transform;
+			Controls(house, "HUD/RoleName", "HUD/RoleLevel", "HUD/RoleGold", "HUD/RoleCash");
+			house.AddComponent<UIHouse>();
+		};
+		foreach (string name in new[] { "contest", "bathroom", "park", "street", "friendshouse", "backyard", "friendsbackyard", "babyhouse" })
+		{
+			string scene = name;
+			EngineLoop.Scenes[scene] = () => { World(scene); Ui(null); };
+		}
+	}
+
+	static void GameStart()
+	{
+		GameObject main = Make("GameMainLogic");
+		main.AddComponent<newGameMain>().gameMainLogic = main;
+		Make("Net_Control", null, typeof(NetControl), typeof(GameTimeManager));
+		GameObject loading = Make("LoadingManager");
+		Make("White BG", loading, typeof(UIButton), typeof(Collider));
+		loading.AddComponent<LoadingLevelControl>();
+		Make("MouseManager", null, typeof(MouseBehaviourManager));
+		GameObject common = Make("Common");
+		Controls(common, "MessageText", "ExceptWindow/ExceptText", "ExceptWindow/ExceptOkBtn");
+		Make("ConectingWaiting", common);
+		Make("ConectingBackground", common);
+		common.AddComponent<MyExceptionManager>();
+		GameObject note = Make("UINoteWindow");
+		Controls(note, "Note1Text", "Note2Text", "ItemText", "ConfirmBtn", "CancelBtn");
+		Make("StarEffect", note);
+		note.AddComponent<UINoteWindow>();
+		World("GameStart");
+		GameObject login = Make("UI Container/UILogin", Ui(null));
+		Controls(login, "ServerText", "ServerBtn", "GuestLoginBtn", "RegisterBtn", "FindPasswordBtn", "NoticeBtn",
+			"RegisterPanel/AccountField", "RegisterPanel/PasswordField", "RegisterPanel/InviteCodeField", "RegisterPanel/RegisterOkBtn", "RegisterPanel/RegisterCancelBtn",
+			"FindPasswordPanel/FindAccountField", "FindPasswordPanel/FindOkBtn", "FindPasswordPanel/FindCancelBtn",
+			"NoticePanel/NoticeText", "NoticePanel/NoticeCloseBtn", "ReturnInfoWindow/ReturnInfoText", "ReturnInfoWindow/ReturnInfoOkBtn", "UpdateWindow/UpdateText");
+		login.AddComponent<UILogin>();
+	}
+
+	/// <summary>Controls made by their names' ends: "...Btn" a button, "...Field" a text field, "...Text" a label.</summary>
+	static void Controls(GameObject parent, params string[] paths)
+	{
+		foreach (string path in paths)
+			Make(path, parent, path.EndsWith("Btn") ? typeof(UIButton) : path.EndsWith("Field") ? typeof(UITextField) : typeof(SpriteText));
+	}
+
+	/// <summary>The 3D part of a scene: the main camera, the target it follows and the scene's managers.</summary>
+	static void World(string scene)
+	{
+		Make("Main Camera", null, typeof(Camera)).tag = "MainCamera";
+		Make("Camera_Target", null, typeof(DogsCameraContorl));
+		if (scene.EndsWith("house") || scene == "bathroom")
+			Make("DropManager", null, typeof(GetDropManager), typeof(FurniControlManager));
+		if (scene == "street")
+		{
+			Make("StreetManager", null, typeof(StreetManager), typeof(StreetBehaviourManager));
+			Make("StreetDogAnimList", null, typeof(Animation));
+		}
+		if (scene == "park")
+			Make("ParkManager", null, typeof(ParkRayCast));
+	}
+
+	/// <summary>The UI camera with its named children, each given the component when there is one.</summary>
+	static GameObject Ui(Type component, params string[] children)
+	{
+		GameObject camera = Make("EZGUI_Camera", null, typeof(Camera));
+		foreach (string child in children)
+			Make(child, camera, component == null ? new Type[0] : new[] { component });
+		return camera;
+	}
+
+	/// <summary>Makes the object at the path under the parent (or a root), each missing part on the way.</summary>
+	public static GameObject Make(string path, GameObject parent = null, params Type[] components)
+	{
+		Transform at = parent == null ? null : parent.transform;
+		foreach (string part in path.Split('/'))
+		{
+			Transform found = at == null ? null : at.FindChild(part);
+			if (found == null)
+			{
+				found = new GameObject(part).transform;
+				found.parent = at;
+			}
+			at = found;
+		}
+		foreach (Type component in components)
+			at.gameObject.AddComponent(component);
+		return at.gameObject;
+	}
+
+	/// <summary>Loads the scene as the player starts it: the load happens at the end of a frame.</summary>
+	public static void Load(string name)
+	{
+		Application.LoadLevel(name);
+		EngineLoop.Step();
+	}
+
+	/// <summary>Runs frames for the game seconds (at least one), each taking its time on the clock times the pace.</summary>
+	public static void Run(float seconds, float pace)
+	{
+		for (float t = 0f; t < seconds || t == 0f; t += EngineLoop.FrameSeconds)
+		{
+			Thread.Sleep((int)(EngineLoop.FrameSeconds * 1000f * pace));
+			EngineLoop.Step();
+		}
+	}
+
+	public static bool Tap(string path)
+	{
+		GameObject go = GameObject.Find(path);
+		return go != null && EZGUIHost.Tap(go);
+	}
+
+	/// <summary>"path text": the path is the shortest start of the line that names a text field.</summary>
+	public static bool Type(string pathAndText)
+	{
+		for (int space = pathAndText.IndexOf(' '); space > 0; space = pathAndText.IndexOf(' ', space + 1))
+		{
+			GameObject go = GameObject.Find(pathAndText.Substring(0, space));
+			if (go != null && go.GetComponent<UITextField>() != null)
+				return EZGUIHost.Type(go, pathAndText.Substring(space + 1));
+		}
+		return false;
+	}
+}
