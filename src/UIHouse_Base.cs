@@ -173,14 +173,14 @@ public partial class UIHouse : UIBase
 
 	void Start()
 	{
-		hudName = W<SpriteText>("RoleName");
-		hudLevel = W<SpriteText>("RoleLevel");
-		hudGold = W<SpriteText>("RoleGold");
-		hudCash = W<SpriteText>("RoleCash");
-		Btn("DiamondShopBtn", "OpenDiamondShop");
-		Btn("CareShopBtn", "Map_Care_Function");
-		Btn("TattooBtn", "Fun_Map_Beauty");
-		Btn("LogOutBtn", "LogOutClick");
+		hudName = W<SpriteText>("HUD/RoleName");
+		hudLevel = W<SpriteText>("HUD/RoleLevel");
+		hudGold = W<SpriteText>("HUD/RoleGold");
+		hudCash = W<SpriteText>("HUD/RoleCash");
+		Btn("HUD/DiamondShopBtn", "OpenDiamondShop");
+		Btn("HUD/CareShopBtn", "Map_Care_Function");
+		Btn("HUD/TattooBtn", "Fun_Map_Beauty");
+		Btn("HUD/LogOutBtn", "LogOutClick");
 		Btn("ActivityPack", "BuyNewTimedRecharge");
 		map_btn = W<UIStateToggleBtn>("MapBtn");
 		mapRedPoints[0] = W<UIStateToggleBtn>("MapRedPoint");
