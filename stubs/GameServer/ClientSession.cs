@@ -213,6 +213,7 @@ public class ClientSession
 					return true;
 				}
 				account = State.ByMac(r.ReadString());
+				ServerState.CountLoginDay(account);
 				Reply(new ProtoWriter(MsgId.AS2C_UserLoginWithMacCodeOK).Write(new PtCntUserInfo { UserID = account.UserID, LoginName = account.LoginName, Cash = account.Cash }).Write(ServerState.Now()));
 				account.XCode = Guid.NewGuid().ToString("N");
 				Direct(new ProtoWriter(MsgId.PS2C_SendReconnXcode).Write(account.XCode));
@@ -501,6 +502,105 @@ public class ClientSession
 				PushMoney();
 				return true;
 			}
+			case MsgId.C2LS_UseDogRestoreGoods:
+			{
+				int userid = r.ReadInt(), dogid = r.ReadInt(), goodsid = r.ReadInt();
+				string unique = r.ReadString();
+				r.ReadInt();
+				int maturity = r.ReadInt(), gold = r.ReadInt();
+				PtCntUserDogInfo dog = role.DogList.Find(d => d.UserDogID == dogid);
+				PtCntUserGoodsInfo stack = role.GoodsBag.Find(g => g.GoodsID == goodsid);
+				if (userid != account.UserID || dog == null || stack == null || stack.Num < 1)
+				{
+					Reply(new ProtoWriter(MsgId.LS2C_UseDogRestoreGoodsFail).Write(Err(dog == null ? "DogNotExist" : "GoodsNotEnough")).Write(userid).Write(dogid).Write(goodsid).Write(unique));
+					return true;
+				}
+				dog.Maturity = Math.Min(dog.C_MaxMaturity, dog.Maturity + maturity);
+				role.Gold += gold;
+				Reply(new ProtoWriter(MsgId.LS2C_UseDogRestoreGoodsOK).Write(userid).Write(dogid).Write(goodsid).Write(unique).Write(0).Write(maturity).Write(gold).Write(0));
+				Consume(stack);
+				Reply(new ProtoWriter(MsgId.LS2C_UpdateUserDog2C).Write(dog));
+				PushMoney();
+				return true;
+			}
+			case MsgId.C2LS_DogMotionLevelUp:
+			{
+				// Learning (level 1) needs the dog's maturity full; each later level takes a level-up card.
+				int dogid = r.ReadInt();
+				short motionid = r.ReadShort();
+				byte target = r.ReadByte();
+				PtCntUserDogInfo dog = role.DogList.Find(d => d.UserDogID == dogid);
+				PtCntUserDogMotionInfo motion = dog == null ? null : dog.MotionList.Find(m => m.MotionID == motionid);
+				PtCntUserGoodsInfo card = role.GoodsBag.Find(g => g.GoodsID == StartingData.SkillUpCardID && g.Num > 0);
+				if (dog == null || State.Find(State.Motions, "ID", motionid) == null || target != (motion == null ? 1 : motion.Level + 1)
+					|| (target == 1 ? dog.Maturity < dog.C_MaxMaturity : card == null))
+				{
+					Reply(new ProtoWriter(MsgId.LS2C_DogMotionLevelUpFail).Write(Err(dog == null ? "DogNotExist" : target > 1 && card == null ? "GoodsNotEnough" : "UnknownError")).Write(dogid).Write(motionid).Write(target));
+					return true;
+				}
+				if (motion == null) dog.MotionList.Add(motion = new PtCntUserDogMotionInfo { MotionID = motionid });
+				else Consume(card);
+				motion.Level = target;
+				motion.SkillExp = 0;
+				Reply(new ProtoWriter(MsgId.LS2C_DogMotionLevelUpOK).Write(dogid).Write(motionid).Write(target));
+				Reply(new ProtoWriter(MsgId.LS2C_UpdateUserDogMotion2C).Write(dogid).Write(motion));
+				return true;
+			}
+			case MsgId.C2LS_DogMotionStrength:
+			{
+				// Each strength level of a learnt trick costs the trick's dog souls.
+				int dogid = r.ReadInt();
+				short motionid = r.ReadShort();
+				byte target = r.ReadByte();
+				PtCntUserDogInfo dog = role.DogList.Find(d => d.UserDogID == dogid);
+				PtCntUserDogMotionInfo motion = dog == null ? null : dog.MotionList.Find(m => m.MotionID == motionid);
+				XmlElement info = State.Find(State.Motions, "ID", motionid);
+				int cost = info == null ? 0 : ServerState.Int(info, "strengthNeedDogSoul");
+				if (motion == null || motion.Level == 0 || target != motion.StrengthLevel + 1 || role.DogSoul < cost)
+				{
+					Reply(new ProtoWriter(MsgId.LS2C_DogMotionStrengthFail).Write(Err(dog == null ? "DogNotExist" : "UnknownError")).Write(dogid).Write(motionid).Write(target));
+					return true;
+				}
+				role.DogSoul -= cost;
+				motion.StrengthLevel = target;
+				Reply(new ProtoWriter(MsgId.LS2C_DogMotionStrengthOK).Write(dogid).Write(motionid).Write(target));
+				Reply(new ProtoWriter(MsgId.LS2C_UpdateUserDogMotion2C).Write(dogid).Write(motion));
+				Reply(new ProtoWriter(MsgId.LS2C_UpdateUserRole2C).Write(role).Write(account.Self));
+				return true;
+			}
+			case MsgId.C2LS_GetInviteCodeUsedNum:
+				// No request of the client sends an invite code, so no one has used this player's: the
+				// count is 0, there is no award to list, and every claim is refused.
+				Reply(new ProtoWriter(MsgId.LS2C_GetInviteCodeUsedNumResult).Write(0).Write(new PtInviteValueList()));
+				return true;
+			case MsgId.C2LS_ClickReceiveInviteAward:
+				Reply(new ProtoWriter(MsgId.LS2C_ClickReceiveInviteAwardFail).Write(Err("UnknownError")).Write(r.ReadInt()));
+				return true;
+			case MsgId.C2LS_GetContinuousLoginNum:
+			{
+				PtLoginValueList list = new PtLoginValueList();
+				foreach (XmlElement a in State.LoginAwards)
+				{
+					int num = ServerState.Int(a, "ContinuousLoginNum");
+					list.Add(new PtLoginValueInfo { ContinuousLoginNum = num, GoodsID = ServerState.Int(a, "GoodsID"), GoodsNum = ServerState.Int(a, "GoodsNum"), Value = (byte)(account.TakenLoginAwards.Contains(num) ? 1 : 0) });
+				}
+				Reply(new ProtoWriter(MsgId.LS2C_GetContinuousLoginNumResult).Write(account.LoginDays).Write(list));
+				return true;
+			}
+			case MsgId.C2LS_GetContinuousLoginAward:
+			{
+				int num = r.ReadInt();
+				XmlElement a = State.Find(State.LoginAwards, "ContinuousLoginNum", num);
+				if (a == null || num > account.LoginDays || !account.TakenLoginAwards.Add(num))
+				{
+					Reply(new ProtoWriter(MsgId.LS2C_GetContinuousLoginAwardFail).Write(Err("UnknownError")).Write(num));
+					return true;
+				}
+				Give(role, ServerState.Int(a, "GoodsID"), ServerState.Int(a, "GoodsNum"));
+				Reply(new ProtoWriter(MsgId.LS2C_GetContinuousLoginAwardOK).Write(num));
+				PushMoney();
+				return true;
+			}
 			case MsgId.C2RS_GetOnlinePlayerList:
 			case MsgId.C2RS_GetOnlineNonfriendsList:
 			{
@@ -517,6 +617,21 @@ public class ClientSession
 			}
 		}
 		return false;
+	}
+
+	/// <summary>Takes one of a bag stack and tells the client what is left.</summary>
+	void Consume(PtCntUserGoodsInfo stack)
+	{
+		stack.Num--;
+		Reply(new ProtoWriter(MsgId.LS2C_ConsumeUserGoods2C).Write(new PtCntUserGoodsInfo { GoodsID = stack.GoodsID, UniqueID = stack.UniqueID, Num = 1 }).Write(stack));
+	}
+
+	/// <summary>An award: diamonds, gold, or goods into the bag (the bag change is sent).</summary>
+	void Give(PtCntUserRoleInfo role, int goodsid, int num)
+	{
+		if (goodsid == StartingData.CashGoodsID) account.Cash += num;
+		else if (goodsid == StartingData.GoldGoodsID) role.Gold += num;
+		else if (State.Find(State.Goods, "GoodsID", goodsid) != null) Reply(new ProtoWriter(MsgId.LS2C_UpdateUserGoods2C).Write(State.AddGoods(account, goodsid, num)));
 	}
 
 	int ActivityRow(byte type, int id)

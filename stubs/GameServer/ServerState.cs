@@ -26,6 +26,9 @@ public class Account
 	public long SvrMsgNo;
 	public int EncryptKey;
 	public int LastProtocolOrder;
+	public int LoginDays;
+	public DateTime LastLoginDay;
+	public readonly HashSet<int> TakenLoginAwards = new HashSet<int>();
 }
 
 /// <summary>
@@ -58,11 +61,14 @@ public static class StartingData
 	public const string GoldMall = "<r><Data GoldNum=\"10000\" GoldPrice=\"10\"/></r>";
 	public const string Tasks = "<r><Data TaskID=\"1001\" TaskType=\"0\"/></r>";
 	public const string TaskAwards = "<r><Data TaskID=\"1001\" GoodsID=\"2\" Num=\"200\"/></r>";
+	public const string LoginAwards = "<r><Data ContinuousLoginNum=\"1\" GoodsID=\"2\" GoodsNum=\"500\"/></r>";
+	public const string Motions = "<r><Data ID=\"1\" strengthNeedDogSoul=\"10\"/></r>";
+	public const int SkillUpCardID = 99010;
 }
 
 public class ServerState
 {
-	public readonly List<XmlElement> Dogs, Goods, Patterns, GoldMall, Tasks, TaskAwards;
+	public readonly List<XmlElement> Dogs, Goods, Patterns, GoldMall, Tasks, TaskAwards, LoginAwards, Motions;
 	readonly Dictionary<string, Account> byMac = new Dictionary<string, Account>();
 	readonly Dictionary<string, Account> byName = new Dictionary<string, Account>();
 	readonly Dictionary<int, Account> byId = new Dictionary<int, Account>();
@@ -78,6 +84,8 @@ public class ServerState
 		GoldMall = Load(configDir, "PtGoldMallInfo", StartingData.GoldMall);
 		Tasks = Load(configDir, "PtTaskInfo", StartingData.Tasks);
 		TaskAwards = Load(configDir, "PtTaskAwardInfo", StartingData.TaskAwards);
+		LoginAwards = Load(configDir, "PtContinuousLoginAwardInfo", StartingData.LoginAwards);
+		Motions = Load(configDir, "PtDogMotionInfo", StartingData.Motions);
 	}
 
 	static List<XmlElement> Load(string dir, string name, string fallback)
@@ -128,6 +136,14 @@ public class ServerState
 			byMac[mac] = a;
 		}
 		return a;
+	}
+
+	/// <summary>Counts the days logged in in a row: a day after the last one adds one, a later day starts again.</summary>
+	public static void CountLoginDay(Account a)
+	{
+		DateTime today = DateTime.Today;
+		a.LoginDays = a.LastLoginDay == today ? a.LoginDays : a.LastLoginDay == today.AddDays(-1) ? a.LoginDays + 1 : 1;
+		a.LastLoginDay = today;
 	}
 
 	/// <summary>A new account, or null when the login name is taken.</summary>
