@@ -39,7 +39,7 @@ public static class EZGUIHost
     {
         controls.RemoveAll(c => c == null);
         StringBuilder sb = new StringBuilder();
-        foreach (MonoBehaviour c in controls)
+        foreach (MonoBehaviour c in controls.ToArray())
         {
             if (!Shown(c) || (c is SpriteText && c.GetComponent<AutoSpriteControlBase>() is UITextField))
                 continue;

@@ -256,7 +256,8 @@ public class ClientSession
 			Reply(new ProtoWriter(MsgId.LS2C_UserCreateRoleOK_SendOver).Write(loadguid).Write(account.Cash).Write(account.EncryptKey));
 			return true;
 		}
-		return account.Role != null && AnswerGame(r, account.Role);
+		// The kennel lists the dogs to buy before the role exists.
+		return (account.Role != null || r.Id == MsgId.C2LS_OpenDogMall) && AnswerGame(r, account.Role);
 	}
 
 	bool AnswerGame(ProtoReader r, PtCntUserRoleInfo role)
