@@ -23,9 +23,9 @@ public static class Scenes
 		{
 			World("house");
 			// The house screen is a prefab in the game: its many panels grow as the code looks them up.
-			GameObject house = (GameObject)Object.Instantiate(Resources.Load("New Prefab/MainHouseUI/UIHouse"));
+			GameObject house = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("New Prefab/MainHouseUI/UIHouse"));
 			house.name = "UIHouse";
-			house.transform.parent = Make("UI Container", Ui(null)).transform;
+			house.transform.parent = Make("UI Container", Ui(null), typeof(UITutorial)).transform;
 			Controls(house, "HUD/RoleName", "HUD/RoleLevel", "HUD/RoleGold", "HUD/RoleCash");
 			house.AddComponent<UIHouse>();
 		};
@@ -89,7 +89,7 @@ public static class Scenes
 	/// <summary>The UI camera with its named children, each given the component when there is one.</summary>
 	static GameObject Ui(Type component, params string[] children)
 	{
-		GameObject camera = Make("EZGUI_Camera", null, typeof(Camera));
+		GameObject camera = Make("EZGUI_Camera", null, typeof(Camera), typeof(UIManager));
 		foreach (string child in children)
 			Make(child, camera, component == null ? new Type[0] : new[] { component });
 		return camera;

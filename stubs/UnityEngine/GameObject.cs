@@ -91,7 +91,7 @@ namespace UnityEngine
         public T GetComponentInChildren<T>() where T : Component
         {
             T[] all = GetComponentsInChildren<T>();
-            return all.Length > 0 ? all[0] : null;
+            return all.Length > 0 ? all[0] : placeholder ? (T)GetComponent(typeof(T)) : null;
         }
         public T[] GetComponentsInChildren<T>() where T : Component
         {
