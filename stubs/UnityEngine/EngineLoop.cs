@@ -51,9 +51,10 @@ namespace UnityEngine
             if (pendingLevel != null) LoadPending();
         }
 
-        // Clears every object, coroutine, invoke and scene, and sets time back to zero (for tests).
+        // Destroys every object and clears every coroutine, invoke and scene, and sets time back to zero (for tests).
         public static void Reset()
         {
+            foreach (GameObject go in objects.ToArray()) if (go.transform.parent == null) go.DestroyNow();
             objects.Clear(); coroutines.Clear(); invokes.Clear(); destroyQueue.Clear(); Scenes.Clear();
             pendingLevel = null; pendingOperation = null; frame = 0;
             Application.loadedLevelName = string.Empty;

@@ -1,0 +1,103 @@
+using System;
+using protocol;
+using UnityEngine;
+using Xunit;
+
+// The start as a player runs it: the host's scene table, the game's own classes and the server
+// stand-in in this process.
+[Collection("Engine")]
+public class StartTests : IDisposable
+{
+    readonly GameServer server = new GameServer();
+
+    public StartTests()
+    {
+        EngineLoop.Reset();
+        GameData.instance.ReSetGameDate();
+        server.Start();
+        Scenes.Register();
+        Scenes.Load("GameStart");
+        RunUntil(() => Text("NoticePanel/NoticeText") != null && Text("UILogin/ServerText") == GameServer.ServerName, 10f);
+    }
+
+    public void Dispose()
+    {
+        GameServer.CurrentVersion = "1.0.2";
+        server.Stop();
+    }
+
+    static bool RunUntil(Func<bool> done, float seconds)
+    {
+        for (float t = 0f; t < seconds && !done(); t += EngineLoop.FrameSeconds)
+            Scenes.Run(0f, 0.2f);
+        return done();
+    }
+
+    static string Text(string path)
+    {
+        GameObject go = GameObject.Find(path);
+        return go == null || !go.activeInHierarchy ? null : go.GetComponent<SpriteText>().Text;
+    }
+
+    static bool InHouse()
+    {
+        return Application.loadedLevelName == "house" && LoadingLevelControl.instance.Load_State == LoadingLevelControl.LOAD_STATE.Unstart_State;
+    }
+
+    [Fact]
+    public void ANewDeviceChoosesADogAndNamesTheRoleAndEndsInTheHouse()
+    {
+        Assert.Equal("欢迎来到狗狗的世界！", Text("NoticePanel/NoticeText"));
+        Assert.True(Scenes.Tap("UILogin/GuestLoginBtn"));
+        Assert.True(RunUntil(() => Application.loadedLevelName == "kennel" && UIKennel.instance != null, 30f));
+        Scenes.Run(1f, 0.2f);
+        Assert.True(Scenes.Type("UIKennel/NickNameField Lucky"));
+        Assert.True(Scenes.Type("UIKennel/RoleNameField Walker"));
+        Assert.True(Scenes.Tap("UIKennel/CreateRoleBtn"));
+
+        Assert.True(RunUntil(InHouse, 30f));
+        Assert.Equal("Walker", Text("UIHouse/HUD/RoleName"));
+        Assert.Equal("1", Text("UIHouse/HUD/RoleLevel"));
+        Assert.Contains("UIHouse/HUD/RoleGold [SpriteText] \"" + StartingData.Gold + "\"", EZGUIHost.Describe());
+        Assert.Equal("Lucky", GameData.instance.RoleInfo.DogList[0].NickName);
+    }
+
+    [Fact]
+    public void AKnownDeviceGoesStraightToTheHouse()
+    {
+        server.State.CreateRole(server.State.ByMac(DogsGameDefines.CurMac_Code), new PtUserRoleCreateInfo
+        {
+            RoleName = "Keeper", Icon = "", Birthday = "", RoomName = "", DogItemID = ServerState.Int(server.State.Dogs[0], "DogItemID"), DogNickName = "Rex", DogGender = 1,
+        });
+        Assert.True(Scenes.Tap("UILogin/GuestLoginBtn"));
+
+        Assert.True(RunUntil(InHouse, 30f));
+        Assert.Equal("Keeper", Text("UIHouse/HUD/RoleName"));
+        Assert.Equal(StartingData.Cash.ToString(), Text("UIHouse/HUD/RoleCash"));
+    }
+
+    [Fact]
+    public void ANewerClientVersionStopsTheLoginAtTheUpdateDialog()
+    {
+        GameServer.CurrentVersion = "1.0.3";
+        RunUntil(() => Text("ReturnInfoWindow/ReturnInfoText") != null, 5f);
+        Scenes.Tap("UILogin/GuestLoginBtn");
+        Scenes.Run(5f, 0.2f);
+
+        Assert.Contains(DogsGameDefines.NETWORK_RETURN_WRONG_VERSION, Text("ReturnInfoWindow/ReturnInfoText") + Text("UpdateWindow/UpdateText"));
+        Assert.Equal("GameStart", Application.loadedLevelName);
+    }
+
+    [Fact]
+    public void AFailedLoginIsShownAndTheLoginScreenStays()
+    {
+        server.Full = true;
+        Assert.True(Scenes.Tap("UILogin/GuestLoginBtn"));
+
+        Assert.True(RunUntil(() => Text("ReturnInfoWindow/ReturnInfoText") != null, 10f));
+        Assert.Equal(ServerLanguageInfoConfig.ParseInfo("ServerBusy"), Text("ReturnInfoWindow/ReturnInfoText"));
+        Scenes.Run(2f, 0.2f);
+        Assert.Equal("GameStart", Application.loadedLevelName);
+        Assert.True(GameObject.Find("UILogin/GuestLoginBtn").GetComponent<UIButton>().controlIsEnabled);
+    }
+}
