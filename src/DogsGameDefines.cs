@@ -56,6 +56,7 @@ public class DogsGameDefines
 	public static string GAME_HELP_ADDR_PROT_URL() { return WebUrl("HelpPath"); }
 	public static string GOOGLE_PAY_VERIFY_URL() { return WebUrl("GooglePayVerifyPath"); }
 	public static string GAME_ORDER_REQUEST_URL() { return WebUrl("OrderPath"); }
+	public static string LOG_MAIL_HOST() { return NetSetting("MailHost"); }
 
 	public static string CurMac_Code
 	{

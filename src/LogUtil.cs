@@ -94,7 +94,7 @@ public class LogUtil {
 			msg.SubjectEncoding = System.Text.Encoding.UTF8;
 			msg.Body = info;
 			msg.BodyEncoding = System.Text.Encoding.UTF8;
-			SmtpClient sc = new SmtpClient("smtp.ym.163.com", 25);
+			SmtpClient sc = new SmtpClient(DogsGameDefines.LOG_MAIL_HOST(), 25);
 			sc.Credentials = new NetworkCredential(MAIL_FROM, "<SMTP_PASSWORD>");
 			sc.EnableSsl = true;
 			// Sets a process-wide certificate callback that accepts only chains with no policy
