@@ -61,6 +61,9 @@ public static class Scenes
 			"FindPasswordPanel/FindAccountField", "FindPasswordPanel/FindOkBtn", "FindPasswordPanel/FindCancelBtn",
 			"NoticePanel/NoticeText", "NoticePanel/NoticeCloseBtn", "ReturnInfoWindow/ReturnInfoText", "ReturnInfoWindow/ReturnInfoOkBtn", "UpdateWindow/UpdateText");
 		login.AddComponent<UILogin>();
+		GameObject choose = Make("UIChooseServer", Make("UI Container/L2TypeWindow", Ui(null), typeof(UIL2TypeWindow)), typeof(UIScrollList));
+		choose.AddComponent<UIChooseServer>().NoteScroller = choose.GetComponent<UIScrollList>();
+		choose.GetComponent<UIChooseServer>().ItemPrefab = new MyPrefabObj { Prefab = (GameObject)Resources.Load("New Prefab/ServerChoiceItem") };
 	}
 
 	/// <summary>Controls made by their names' ends: "...Btn" a button, "...Field" a text field, "...Text" a label.</summary>

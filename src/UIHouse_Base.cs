@@ -665,8 +665,12 @@ public partial class UIHouse : UIBase
 	{
 	}
 
+	/// <summary>The visits to this house the server told of while the house was open.</summary>
+	public List<PtCntUserVisitedLogInfo> NoticeInfoArrey = new List<PtCntUserVisitedLogInfo>();
+
 	public void ReceiveNoticeInfoToArrey(PtCntUserVisitedLogInfo visitedlog, int followuserdogid)
 	{
+		NoticeInfoArrey.Add(visitedlog);
 	}
 
 	public void ReFreshCollectMoneyCard()

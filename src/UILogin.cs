@@ -197,8 +197,13 @@ public class UILogin : MonoBehaviour
 		MyExceptionManager.instance.OPCloseConectingWaiting(waiting);
 	}
 
+	/// <summary>
+	/// Names the chosen server and points the login (and the password recovery) at it.
+	/// </summary>
 	public void SetServerChoice(ChooseServerItem item)
 	{
+		ChooseServerItem.CurChooseServerItem = item;
+		NetControl.instance.SetIPPath(item.IP, item.Port);
 		Control<SpriteText>("ServerText").Text = item.Server;
 	}
 

@@ -108,16 +108,37 @@ public class ClientSession
 	{
 		ProtoReader r = new ProtoReader(msg);
 		bool answered;
-		lock (State)
+		lock (pending)
 		{
-			answered = Answer(r);
-			// The last client message no a reconnect reports; the reconnect itself does not count.
-			if (account != null && r.Id != MsgId.C2PS_ReconnUseXcode)
+			lock (State)
 			{
-				account.LastCntMsgNo = cntmsgno;
+				answered = Answer(r);
+				// The last client message no a reconnect reports; the reconnect itself does not count.
+				if (account != null && r.Id != MsgId.C2PS_ReconnUseXcode)
+				{
+					account.LastCntMsgNo = cntmsgno;
+				}
+			}
+			GameServer.Log(role + ": read " + Name(r.Id) + " (" + msg.Length + " bytes, no " + cntmsgno + ")" + (answered ? string.Empty : ", not answered"));
+			Flush();
+		}
+	}
+
+	/// <summary>A game message the server sends unasked, to a logged-in client.</summary>
+	public void Push(ProtoWriter w)
+	{
+		lock (pending)
+		{
+			if (account != null)
+			{
+				lock (State) Reply(w);
+				Flush();
 			}
 		}
-		GameServer.Log(role + ": read " + Name(r.Id) + " (" + msg.Length + " bytes, no " + cntmsgno + ")" + (answered ? string.Empty : ", not answered"));
+	}
+
+	void Flush()
+	{
 		foreach (byte[] m in pending)
 		{
 			byte[] frame = new byte[m.Length + 2];
@@ -267,6 +288,16 @@ public class ClientSession
 			case MsgId.C2LS_GetCurrSvrTime:
 				Reply(new ProtoWriter(MsgId.LS2C_GetCurrSvrTimeResult).Write(ServerState.Now()));
 				return true;
+			case MsgId.C2LS_GetGameScore:
+			{
+				int dogid = r.ReadInt();
+				short gameid = r.ReadShort();
+				byte mode = r.ReadByte();
+				int score;
+				account.GameScores.TryGetValue(gameid * 256 + mode, out score);
+				Reply(new ProtoWriter(MsgId.LS2C_GetGameScoreOK).Write(dogid).Write(gameid).Write(mode).Write(score).Write(ServerState.Now()).Write(0));
+				return true;
+			}
 			case MsgId.C2LS_OpenDogMall:
 			{
 				PtCntDogMallList list = new PtCntDogMallList();

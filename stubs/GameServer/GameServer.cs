@@ -19,6 +19,8 @@ public class GameServer
 	/// <summary>A full server refuses logins with "ServerBusy".</summary>
 	public bool Full;
 	public const string ServerName = "DogServer1";
+	/// <summary>A second entry of the server list, on the same address, to choose from.</summary>
+	public const string ServerName2 = "DogServer2";
 
 	public readonly Dictionary<string, string> Settings = new Dictionary<string, string>();
 	public readonly ServerState State;
@@ -27,6 +29,7 @@ public class GameServer
 	readonly List<TcpListener> tcpListeners = new List<TcpListener>();
 	readonly List<HttpListener> httpListeners = new List<HttpListener>();
 	readonly List<TcpClient> clients = new List<TcpClient>();
+	readonly List<ClientSession> sessions = new List<ClientSession>();
 	string resourceDir;
 
 	public GameServer()
@@ -105,6 +108,15 @@ public class GameServer
 		Log("stopped");
 	}
 
+	/// <summary>Sends a game message unasked to each logged-in client (a task done, a visit, ...).</summary>
+	public void Push(protocol.ProtoWriter message)
+	{
+		lock (sessions)
+		{
+			foreach (ClientSession s in sessions) s.Push(message);
+		}
+	}
+
 	void Listen(IPAddress ip, int port, string role)
 	{
 		TcpListener listener = new TcpListener(ip, port);
@@ -122,7 +134,10 @@ public class GameServer
 					// The policy port only accepts: the client opens it and sends nothing.
 					new Thread(() =>
 					{
-						new ClientSession(this, client, role).Run();
+						ClientSession session = new ClientSession(this, client, role);
+						lock (sessions) sessions.Add(session);
+						session.Run();
+						lock (sessions) sessions.Remove(session);
 						lock (clients) clients.Remove(client);
 					}) { IsBackground = true }.Start();
 				}
@@ -175,7 +190,7 @@ public class GameServer
 		if (path == Settings["ServerListPath"])
 		{
 			// "0" asks for a forced update; else one "name,host,port" a line (ChooseServerItem).
-			return form["CntVersion"] != CurrentVersion ? "0" : ServerName + "," + Host + "," + Settings["AgentPort"];
+			return form["CntVersion"] != CurrentVersion ? "0" : ServerName + "," + Host + "," + Settings["AgentPort"] + "\n" + ServerName2 + "," + Host + "," + Settings["AgentPort"];
 		}
 		if (path == Settings["BroadPath"])
 		{

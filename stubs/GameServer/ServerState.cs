@@ -20,6 +20,8 @@ public class Account
 	public readonly Dictionary<int, byte> TaskStates = new Dictionary<int, byte>();
 	public readonly HashSet<int> TakenActivities = new HashSet<int>();
 	public readonly Dictionary<int, string> LastBuyTimes = new Dictionary<int, string>();
+	/// <summary>The best mini-game score by game id * 256 + game mode.</summary>
+	public readonly Dictionary<int, int> GameScores = new Dictionary<int, int>();
 	public int CashBuyGoldTimes;
 	public string XCode = string.Empty;
 	public long LastCntMsgNo;

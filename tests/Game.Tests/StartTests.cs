@@ -26,20 +26,20 @@ public class StartTests : IDisposable
         server.Stop();
     }
 
-    static bool RunUntil(Func<bool> done, float seconds)
+    public static bool RunUntil(Func<bool> done, float seconds)
     {
         for (float t = 0f; t < seconds && !done(); t += EngineLoop.FrameSeconds)
             Scenes.Run(0f, 0.2f);
         return done();
     }
 
-    static string Text(string path)
+    public static string Text(string path)
     {
         GameObject go = GameObject.Find(path);
         return go == null || !go.activeInHierarchy ? null : go.GetComponent<SpriteText>().Text;
     }
 
-    static bool InHouse()
+    public static bool InHouse()
     {
         return Application.loadedLevelName == "house" && LoadingLevelControl.instance.Load_State == LoadingLevelControl.LOAD_STATE.Unstart_State;
     }
@@ -62,8 +62,8 @@ public class StartTests : IDisposable
         Assert.Equal("Lucky", GameData.instance.RoleInfo.DogList[0].NickName);
     }
 
-    [Fact]
-    public void AKnownDeviceGoesStraightToTheHouse()
+    /// <summary>This device's account has a role on the server; the guest login goes to the house.</summary>
+    public static void LogInKnownDevice(GameServer server)
     {
         server.State.CreateRole(server.State.ByMac(DogsGameDefines.CurMac_Code), new PtUserRoleCreateInfo
         {
@@ -72,6 +72,12 @@ public class StartTests : IDisposable
         Assert.True(Scenes.Tap("UILogin/GuestLoginBtn"));
 
         Assert.True(RunUntil(InHouse, 30f));
+    }
+
+    [Fact]
+    public void AKnownDeviceGoesStraightToTheHouse()
+    {
+        LogInKnownDevice(server);
         Assert.Equal("Keeper", Text("UIHouse/HUD/RoleName"));
         Assert.Equal(StartingData.Cash.ToString(), Text("UIHouse/HUD/RoleCash"));
     }
