@@ -45,6 +45,11 @@ public class NetTests : IDisposable
     {
         Assert.True(Scenes.Tap("UILogin/FindPasswordBtn"));
         Assert.True(Scenes.Type("UILogin/FindPasswordPanel/FindAccountField nobody"));
+        // Unanswered while the web server is down: the waiting overlay closes and a new try goes out.
+        server.Stop();
+        Assert.True(Scenes.Tap("UILogin/FindPasswordPanel/FindOkBtn"));
+        Assert.True(StartTests.RunUntil(() => !Shown("Common/ConectingWaiting"), 5f));
+        server.Start();
         Assert.True(Scenes.Tap("UILogin/FindPasswordPanel/FindOkBtn"));
         Assert.True(StartTests.RunUntil(() => StartTests.Text("Common/MessageText") == ServerLanguageInfoConfig.GetWebErrParseText("AccountNotExist"), 5f));
         Assert.True(Shown("UILogin/FindPasswordPanel"));
@@ -124,6 +129,21 @@ public class NetTests : IDisposable
     }
 
     [Fact]
+    public void AnXcodeTheServerNoLongerKnowsEndsInTheRestartPanel()
+    {
+        StartTests.LogInKnownDevice(server);
+        Me.XCode = "expired";
+        server.Stop();
+        server.Start();
+
+        Assert.True(StartTests.RunUntil(() => GameObject.Find("Network Interrupt(Clone)/NoticeReStartPanel/ReStartBtn") != null, 5f));
+        Assert.Equal(DogsGameDefines.NETWORK_RELOGIN, GameObject.Find("Network Interrupt(Clone)/NoticeReStartPanel/ReStartBtn").GetComponent<UIButton>().Text);
+        Scenes.Run(5f, 0.2f);
+        Assert.Equal(NetState.DisConnect, Net.netstate);
+        Assert.False(newGameMain.instance.NIStartToCheck);
+    }
+
+    [Fact]
     public void TheServerTimeIsTakenFromNetBaseOnly()
     {
         StartTests.LogInKnownDevice(server);
@@ -135,13 +155,17 @@ public class NetTests : IDisposable
     }
 
     [Fact]
-    public void AFinishedTaskIsQueuedWhileTheTaskListIsClosed()
+    public void AFinishedTaskIsQueuedWhileTheTaskListIsClosedAndShownAtOnceWhileItIsOpen()
     {
         StartTests.LogInKnownDevice(server);
-        int task = Me.TaskStates.Keys.First();
+        int task = Me.TaskStates.Keys.First(), other = Me.TaskStates.Keys.Last();
         server.Push(new ProtoWriter(MsgId.LS2C_HasOneTaskFinished).Write(new PtCntUserTaskInfo { TaskID = task, State = 1 }));
-
         Assert.True(StartTests.RunUntil(() => GameData.instance.FinishTaskList.Contains(task), 5f));
+
+        UIHouse.instance.task_state = UIHouse.UI_TASK_STATE.TaskList_State;
+        server.Push(new ProtoWriter(MsgId.LS2C_HasOneTaskFinished).Write(new PtCntUserTaskInfo { TaskID = other, State = 1 }));
+        Assert.True(StartTests.RunUntil(() => UIHouse.instance.task_state == UIHouse.UI_TASK_STATE.TaskFinish_State, 5f));
+        Assert.DoesNotContain(other, GameData.instance.FinishTaskList.Cast<int>());
     }
 
     [Fact]
