@@ -27,6 +27,7 @@ public static class Scenes
 			house.name = "UIHouse";
 			house.transform.parent = Make("UI Container", Ui(null), typeof(UITutorial)).transform;
 			Controls(house, "HUD/RoleName", "HUD/RoleLevel", "HUD/RoleGold", "HUD/RoleCash");
+			Make("Photo Window/Phtoto", house);
 			house.AddComponent<UIHouse>();
 		};
 		foreach (string name in new[] { "contest", "bathroom", "park", "street", "friendshouse", "backyard", "friendsbackyard", "babyhouse" })

@@ -28,7 +28,8 @@ public class PluginAgent : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Adds the platform's payment channel once; an order the server refuses is told to the player.
+	/// Adds the platform's payment channel once; an order the server refuses, or the store does not
+	/// pay, is told to the player.
 	/// </summary>
 	public void Init()
 	{
@@ -44,6 +45,7 @@ public class PluginAgent : MonoBehaviour
 		{
 			mPay = gameObject.AddComponent<SGPayIAP>();
 			AndroidPayIAP.RequestOrderFailEvent += (msg) => newGameMain.instance.TransactionFailed("RequestOderFailed");
+			AndroidPayIAP.PayFailEvent += (reason) => newGameMain.instance.TransactionFailed("RequestOderFailed");
 		}
 	}
 

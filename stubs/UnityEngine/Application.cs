@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: Application, scene loading through EngineLoop.Scenes; reports a desktop player.
+// Stand-in for the Unity engine: Application, scene loading through EngineLoop.Scenes; reports a desktop player unless a test sets another.
 using System;
 using System.IO;
 
@@ -13,7 +13,7 @@ namespace UnityEngine
     {
         public static SystemLanguage systemLanguage { get { return System.Globalization.CultureInfo.CurrentUICulture.TwoLetterISOLanguageName == "zh" ? SystemLanguage.Chinese : SystemLanguage.English; } }
         public static string loadedLevelName { get; internal set; } = string.Empty;
-        public static RuntimePlatform platform { get { return RuntimePlatform.WindowsPlayer; } }
+        public static RuntimePlatform platform { get; set; } = RuntimePlatform.WindowsPlayer;
         public static string dataPath { get { return DataFolder(); } }
         public static string persistentDataPath { get { return DataFolder(); } }
 

@@ -1,0 +1,189 @@
+using System;
+using System.IO;
+using CalneTia;
+using protocol;
+using UnityEngine;
+using Xunit;
+using static StartTests;
+
+// Payment, ads, share, screenshot, tutorial, cursor, log upload and the loading screen's text, as
+// the game joins them: a known device logs in through LoadingLevel to the house, with the server
+// stand-in in this process.
+[Collection("Engine")]
+public class PlatformTests : IDisposable
+{
+    readonly GameServer server = new GameServer();
+    readonly StringWriter serverLog = new StringWriter();
+    readonly TextWriter console = Console.Out;
+    string admonish;
+
+    public PlatformTests()
+    {
+        Console.SetOut(serverLog);
+        EngineLoop.Reset();
+        GameData.instance.ReSetGameDate();
+        server.Start();
+        Scenes.Register();
+        Scenes.Load("GameStart");
+        RunUntil(() => Text("NoticePanel/NoticeText") != null && Text("UILogin/ServerText") == GameServer.ServerName, 10f);
+        server.State.CreateRole(server.State.ByMac(DogsGameDefines.CurMac_Code), new PtUserRoleCreateInfo
+        {
+            RoleName = "Keeper", Icon = "", Birthday = "", RoomName = "", DogItemID = ServerState.Int(server.State.Dogs[0], "DogItemID"), DogNickName = "Rex", DogGender = 1,
+        });
+        Scenes.Tap("UILogin/GuestLoginBtn");
+        RunUntil(() => !string.IsNullOrEmpty(admonish = string.IsNullOrEmpty(admonish) ? Text("EZGUI_Camera/gameAdmonishTxt") : admonish) && InHouse(), 30f);
+    }
+
+    public void Dispose()
+    {
+        server.Stop();
+        Console.SetOut(console);
+    }
+
+    Account Me { get { return server.State.ByMac(DogsGameDefines.CurMac_Code); } }
+
+    [Fact]
+    public void TheLoadingScreenOnTheWayToTheHouseShowsTheAntiAddictionText()
+    {
+        Assert.True(InHouse());
+        Assert.Equal(PreventEnthralment.GameAdmonish, admonish);
+    }
+
+    [Fact]
+    public void ADiamondPackGetsAnOrderButTheUnpaidStoreCreditsNothingAndThePlayerIsTold()
+    {
+        UIHouse.instance.BuyDimondCall("1");
+        AndroidJavaObject store = PluginUtils.UnityActivity.Get<AndroidJavaObject>("sgHandler");
+        Assert.True(RunUntil(() => store.calls.Exists(c => c.StartsWith("Unity_Pay(1,")), 5f));
+        Assert.Matches(@"^Unity_Pay\(1,\w+,6,60,1,\d+,http", store.calls.FindLast(c => c.StartsWith("Unity_Pay")));
+
+        // The store's answer, sent by name as the native side sends it: not paid.
+        GameObject.Find("PluginAgent").SendMessage("OnPayFail", "unpaid");
+        Scenes.Run(1f, 0.2f);
+
+        Assert.Equal(DogsGameDefines.REQUEST_ORDER_FAILED, Text("Common/MessageText"));
+        Assert.Equal(StartingData.Cash, Me.Cash);
+        Assert.Equal(StartingData.Cash.ToString(), Text("UIHouse/HUD/RoleCash"));
+
+        // The failed payment is over, so the next purchase asks for a new order.
+        int orders = store.calls.Count;
+        UIHouse.instance.BuyDimondCall("2");
+        Assert.True(RunUntil(() => store.calls.Count > orders, 5f));
+    }
+
+    [Fact]
+    public void AnOrderTheServerRefusesIsToldToThePlayerAndNothingIsPaid()
+    {
+        GameData.instance.AccountInfo.LoginName = string.Empty;
+        AndroidJavaObject store = PluginUtils.UnityActivity.Get<AndroidJavaObject>("sgHandler");
+        int calls = store.calls.Count;
+        UIHouse.instance.BuyDimondCall("1");
+
+        Assert.True(RunUntil(() => Text("Common/MessageText") == DogsGameDefines.REQUEST_ORDER_FAILED, 5f));
+        Assert.Equal(calls, store.calls.Count);
+    }
+
+    [Fact]
+    public void AFinishedAdIsCountedByTheServerAndAFailedOrSkippedOneGrantsNothing()
+    {
+        UnityEngine.Advertisements.Advertisement.ready = true;
+        UnityAdsAgent ads = new UnityAdsAgent();
+        ads.Inity_UnityAds();
+        try
+        {
+            Application.platform = RuntimePlatform.Android;
+            UnityEngine.Advertisements.Advertisement.result = UnityEngine.Advertisements.ShowResult.Failed;
+            ads.ShowAds();
+            Assert.Equal(DogsGameDefines.RetryWhenAdsNotShow, Text("Common/MessageText"));
+            UnityEngine.Advertisements.Advertisement.result = UnityEngine.Advertisements.ShowResult.Skipped;
+            ads.ShowAds();
+            Assert.Equal(DogsGameDefines.ThisWatchIsInvalid, Text("Common/MessageText"));
+            Scenes.Run(1f, 0.2f);
+            Assert.DoesNotContain("C2LS_CntAddAdCount", serverLog.ToString());
+
+            UnityEngine.Advertisements.Advertisement.result = UnityEngine.Advertisements.ShowResult.Finished;
+            ads.ShowAds();
+            Assert.True(RunUntil(() => serverLog.ToString().Contains("C2LS_CntAddAdCount"), 5f));
+            Assert.False(ads.CanClick_UnityAds);
+        }
+        finally
+        {
+            Application.platform = RuntimePlatform.WindowsPlayer;
+            UnityEngine.Advertisements.Advertisement.ready = false;
+            UnityEngine.Advertisements.Advertisement.result = UnityEngine.Advertisements.ShowResult.Failed;
+        }
+    }
+
+    [Fact]
+    public void ShareResultsReachThePlayerAndASharedPhotoReachesTheServer()
+    {
+        GameObject sdk = new GameObject("WeiXinBehavior");
+        sdk.AddComponent<WeiXinBehavior>();
+        new GameObject("WeiboBehavior").AddComponent<WeiboBehavior>();
+        Scenes.Run(0.1f, 0.2f);
+
+        sdk.SendMessage("OnShareFail", "weixin app is not installed");
+        Assert.Equal(DogsGameDefines.WEIXIN_APP_IS_NOT_INSTALLED, Text("Common/ExceptWindow/ExceptText"));
+        WeiboBehavior.Instance.OnShareFail("network");
+        Assert.Equal(DogsGameDefines.SHARE_PIC_FAIL, Text("Common/ExceptWindow/ExceptText"));
+        new FBShareResult().OnInviteSuccess();
+        Assert.Equal(DogsGameDefines.SEND_NOTE_SUCCESS, Text("Common/ExceptWindow/ExceptText"));
+
+        WeiXinBehavior.Instance.OnShareSuccess("ok");
+        Assert.Equal(DogsGameDefines.SHARE_PIC_SUCCESS, Text("Common/ExceptWindow/ExceptText"));
+        Assert.True(RunUntil(() => serverLog.ToString().Contains("C2LS_SharePhoto"), 5f));
+    }
+
+    [Fact]
+    public void AScreenShotIsWrittenAsAJpgWithTheShareButtonsOnThePhotoWindow()
+    {
+        string file = Application.persistentDataPath + "/SavedScreen.jpg";
+        File.Delete(file);
+        ScreenShot shot = UIHouse.instance.gameObject.AddComponent<ScreenShot>();
+        shot.takePhoto();
+
+        Assert.True(RunUntil(() => File.Exists(file), 5f));
+        byte[] jpg = File.ReadAllBytes(file);
+        Assert.Equal(new byte[] { 0xFF, 0xD8 }, new[] { jpg[0], jpg[1] });
+        Assert.Equal(1000f, GameObject.Find("EZGUI_Camera").camera.farClipPlane);
+        Assert.Equal("WXSharePicture", UIHouse.instance.PhotoWindow.transform.FindChild("WeChatShare(Clone)").GetComponent<UIButton>().methodToInvoke);
+    }
+
+    [Fact]
+    public void TheHouseTriggersTheTaskTutorialAndFinishingAStepMovesOn()
+    {
+        // The task list comes after the first house has started, so the tutorial starts in the next.
+        Scenes.Load("house");
+        Scenes.Run(0.5f, 0.2f);
+        SpriteText word = GameObject.Find("UI Container/TutorialWord(Clone)").GetComponent<SpriteText>();
+        Assert.Equal("点这里打开照顾菜单", word.Text);
+        Assert.True(UITutorial.instance.ShowTutorial);
+
+        UITutorial.instance.TutorialTrigger((int)UIHouse.SHOW_STATE.DiamondShop_State, -1);
+        Assert.False(UITutorial.instance.ShowTutorial);
+        Assert.Equal(Vector3.zero, word.transform.localScale);
+
+        UITutorial.instance.TutorialTrigger((int)UIHouse.SHOW_STATE.Task_State, 3);
+        Assert.True(UITutorial.instance.ShowTutorial);
+        UITutorial.instance.FinishCurTutorial();
+        Assert.False(UITutorial.instance.ShowTutorial);
+    }
+
+    [Fact]
+    public void AClickMovesTheClickParticleToThePointer()
+    {
+        Transform click = GameObject.Find("click(Clone)").transform;
+        Input.SetMouseButton(0, true, new Vector3(100f, 200f, 0f));
+        Scenes.Run(0.1f, 0.2f);
+        Input.SetMouseButton(0, false, new Vector3(100f, 200f, 0f));
+        Assert.Equal(GameObject.Find("EZGUI_Camera").camera.ScreenToWorldPoint(new Vector3(100f, 200f, 10f)), click.position);
+    }
+
+    [Fact]
+    public void ALogReportIsUploadedToTheServer()
+    {
+        LogUtil.SendLogToServer("boom at the gate");
+        Assert.True(RunUntil(() => serverLog.ToString().Contains("client log from Dog:"), 5f));
+        Assert.Contains("boom at the gate", serverLog.ToString());
+    }
+}
