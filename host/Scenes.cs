@@ -46,6 +46,7 @@ public static class Scenes
 		Make("White BG", loading, typeof(UIButton), typeof(Collider));
 		loading.AddComponent<LoadingLevelControl>();
 		Make("MouseManager", null, typeof(MouseBehaviourManager));
+		Make("MoreGame", null, typeof(RecommendManager), typeof(MoreGameApi));
 		GameObject common = Make("Common");
 		Controls(common, "MessageText", "ExceptWindow/ExceptText", "ExceptWindow/ExceptOkBtn");
 		Make("ConectingWaiting", common);

@@ -42,6 +42,7 @@ public class MoreGameApi : MonoBehaviour
     void Start()
     {
         Init();
+        StartCoroutine(GetAddr());
     }
     
     /// <summary>

@@ -180,6 +180,21 @@ public class PlatformTests : IDisposable
     }
 
     [Fact]
+    public void TheMoreGamesCatalogueComesFromTheServerAndIsCachedAndReported()
+    {
+        PlayerPrefs.SetString("MoreGame_XmlVersion", string.Empty);
+        PlayerPrefs.SetString("MoreGame_Xml", string.Empty);
+        GameObject go = new GameObject("MoreGame");
+        RecommendManager recommend = go.AddComponent<RecommendManager>();
+        MoreGameApi api = go.AddComponent<MoreGameApi>();
+
+        Assert.True(RunUntil(() => api.GameCenterProgress.EndsWith(">46"), 5f));
+        Assert.StartsWith("<root><Language Title=\"更多游戏\"", PlayerPrefs.GetString("MoreGame_Xml"));
+        Assert.Equal("1", PlayerPrefs.GetString("MoreGame_XmlVersion"));
+        Assert.True(recommend.IsNewVersion);
+    }
+
+    [Fact]
     public void ALogReportIsUploadedToTheServer()
     {
         LogUtil.SendLogToServer("boom at the gate");
