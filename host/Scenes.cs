@@ -27,6 +27,7 @@ public static class Scenes
 			house.name = "UIHouse";
 			house.transform.parent = Make("UI Container", Ui(null), typeof(UITutorial)).transform;
 			Controls(house, "HUD/RoleName", "HUD/RoleLevel", "HUD/RoleGold", "HUD/RoleCash");
+			Make("Photo Window/Phtoto", house);
 			house.AddComponent<UIHouse>();
 		};
 		foreach (string name in new[] { "contest", "bathroom", "park", "street", "friendshouse", "backyard", "friendsbackyard", "babyhouse" })
@@ -45,6 +46,7 @@ public static class Scenes
 		Make("White BG", loading, typeof(UIButton), typeof(Collider));
 		loading.AddComponent<LoadingLevelControl>();
 		Make("MouseManager", null, typeof(MouseBehaviourManager));
+		Make("MoreGame", null, typeof(RecommendManager), typeof(MoreGameApi));
 		GameObject common = Make("Common");
 		Controls(common, "MessageText", "ExceptWindow/ExceptText", "ExceptWindow/ExceptOkBtn");
 		Make("ConectingWaiting", common);
