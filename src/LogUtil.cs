@@ -47,7 +47,7 @@ public class LogUtil {
 		if(PlayerID > 0)
 			sb.AppendFormat("玩家ID : {0}{1}", PlayerID, Environment.NewLine);
 		sb.AppendFormat("错误信息 : {0}", info);
-		NetControl.instance.StartCoroutine(new LogUtil().InternalSendToServer(sb.ToString()));
+		SendEmail(sb.ToString());
 	}
 	
 	//用WWW方式，怕信息丢失

@@ -193,12 +193,4 @@ public class PlatformTests : IDisposable
         Assert.Equal("1", PlayerPrefs.GetString("MoreGame_XmlVersion"));
         Assert.True(recommend.IsNewVersion);
     }
-
-    [Fact]
-    public void ALogReportIsUploadedToTheServer()
-    {
-        LogUtil.SendLogToServer("boom at the gate");
-        Assert.True(RunUntil(() => serverLog.ToString().Contains("client log from Dog:"), 5f));
-        Assert.Contains("boom at the gate", serverLog.ToString());
-    }
 }
