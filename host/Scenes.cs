@@ -2,6 +2,7 @@
 // that src finds by name (scenes themselves are not written; prefabs come as placeholders). Used by
 // the host and by the tests.
 using System;
+using System.Reflection;
 using System.Threading;
 using UnityEngine;
 
@@ -28,6 +29,13 @@ public static class Scenes
 			house.transform.parent = Make("UI Container", Ui(null), typeof(UITutorial)).transform;
 			Controls(house, "HUD/RoleName", "HUD/RoleLevel", "HUD/RoleGold", "HUD/RoleCash");
 			house.AddComponent<UIHouse>();
+			// The prefab's second-level window, its gift and activity contents (hidden until shown) and the red points.
+			Make("L2TypeWindow", house, typeof(UIL2TypeWindow)).SetActive(false);
+			foreach (Type content in new[] { typeof(UIGift), typeof(UIActivityLogin), typeof(UILevelUp), typeof(UIInvitePeng), typeof(UIActivity), typeof(UIBenefitContent),
+				typeof(UISendGiftContent), typeof(UIGiftExchange), typeof(UIDogChestContent), typeof(UIMemberContent), typeof(UIClanLottery), typeof(UIFirstRechangeContent), typeof(UIGiftPackage) })
+				Wire(Make(content == typeof(UILevelUp) ? "LevelUpGift" : content.Name.Substring(2).Replace("Content", ""), house, content).GetComponent(content.Name)).gameObject.SetActive(false);
+			foreach (string point in new[] { "HUD/GiftRedPoint", "levelredpoint", "loginredpoint", "inviteredpoint" })
+				Make(point, house);
 		};
 		foreach (string name in new[] { "contest", "bathroom", "park", "street", "friendshouse", "backyard", "friendsbackyard", "babyhouse" })
 		{
@@ -93,6 +101,28 @@ public static class Scenes
 		foreach (string child in children)
 			Make(child, camera, component == null ? new Type[0] : new[] { component });
 		return camera;
+	}
+
+	/// <summary>
+	/// What a prefab's inspector sets on a game component: each empty public field, from the child named
+	/// after it; a list's row prefab ("ItemPrefab") carries the list's row component, set up the same way.
+	/// </summary>
+	static Component Wire(Component c)
+	{
+		for (Type t = c.GetType(); t.Assembly == typeof(BaseUIContent).Assembly; t = t.BaseType)
+			foreach (FieldInfo f in t.GetFields(BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly))
+			{
+				if (typeof(Component).IsAssignableFrom(f.FieldType) && f.GetValue(c) == null)
+					f.SetValue(c, Wire(c.transform.FindChild(f.Name).gameObject.GetComponent(f.FieldType.Name)));
+				else if (f.FieldType == typeof(MyPrefabObj) && f.GetValue(c) == null)
+				{
+					GameObject prefab = (GameObject)Resources.Load("New Prefab/Activity/" + c.name + f.Name);
+					if (f.Name == "ItemPrefab" && t.IsGenericType)
+						Wire(prefab.GetComponent(t.GetGenericArguments()[0].Name));
+					f.SetValue(c, new MyPrefabObj { Prefab = prefab });
+				}
+			}
+		return c;
 	}
 
 	/// <summary>Makes the object at the path under the parent (or a root), each missing part on the way.</summary>

@@ -26,14 +26,14 @@ public class StartTests : IDisposable
         server.Stop();
     }
 
-    static bool RunUntil(Func<bool> done, float seconds)
+    public static bool RunUntil(Func<bool> done, float seconds)
     {
         for (float t = 0f; t < seconds && !done(); t += EngineLoop.FrameSeconds)
             Scenes.Run(0f, 0.2f);
         return done();
     }
 
-    static string Text(string path)
+    public static string Text(string path)
     {
         GameObject go = GameObject.Find(path);
         return go == null || !go.activeInHierarchy ? null : go.GetComponent<SpriteText>().Text;
@@ -42,6 +42,16 @@ public class StartTests : IDisposable
     static bool InHouse()
     {
         return Application.loadedLevelName == "house" && LoadingLevelControl.instance.Load_State == LoadingLevelControl.LOAD_STATE.Unstart_State;
+    }
+
+    /// <summary>A role "Keeper" for this device on the server, then the guest login to the house.</summary>
+    public static bool EnterHouseAsKnownDevice(GameServer server)
+    {
+        server.State.CreateRole(server.State.ByMac(DogsGameDefines.CurMac_Code), new PtUserRoleCreateInfo
+        {
+            RoleName = "Keeper", Icon = "", Birthday = "", RoomName = "", DogItemID = ServerState.Int(server.State.Dogs[0], "DogItemID"), DogNickName = "Rex", DogGender = 1,
+        });
+        return Scenes.Tap("UILogin/GuestLoginBtn") && RunUntil(InHouse, 30f);
     }
 
     [Fact]
@@ -65,13 +75,7 @@ public class StartTests : IDisposable
     [Fact]
     public void AKnownDeviceGoesStraightToTheHouse()
     {
-        server.State.CreateRole(server.State.ByMac(DogsGameDefines.CurMac_Code), new PtUserRoleCreateInfo
-        {
-            RoleName = "Keeper", Icon = "", Birthday = "", RoomName = "", DogItemID = ServerState.Int(server.State.Dogs[0], "DogItemID"), DogNickName = "Rex", DogGender = 1,
-        });
-        Assert.True(Scenes.Tap("UILogin/GuestLoginBtn"));
-
-        Assert.True(RunUntil(InHouse, 30f));
+        Assert.True(EnterHouseAsKnownDevice(server));
         Assert.Equal("Keeper", Text("UIHouse/HUD/RoleName"));
         Assert.Equal(StartingData.Cash.ToString(), Text("UIHouse/HUD/RoleCash"));
     }
