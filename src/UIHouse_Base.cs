@@ -239,6 +239,8 @@ public partial class UIHouse : UIBase
 		LoadTaskInit();
 		LoadingMessageDetailWindow();
 		ShowNewerTimedRechargeBtn();
+		// The activity lists of the login come back while the house loads: their red points show now.
+		newGameMain.instance.ActivityRedPoint();
 	}
 
 	void Update()

@@ -16,11 +16,20 @@ public class ActivityWindowTests : IDisposable
         while (MyRequestChecker.CurRChecker != null)
             MyRequestChecker.OnAnswer(false, null);
         GameData.instance.ReSetGameDate();
-        server.Start();
+        // Other test runs on this machine may hold the stand-in's fixed ports for a while.
+        for (DateTime until = DateTime.Now.AddMinutes(3); ; System.Threading.Thread.Sleep(300))
+        {
+            try { server.Start(); break; }
+            catch (System.Net.Sockets.SocketException) when (DateTime.Now < until) { server.Stop(); }
+        }
         Scenes.Register();
         Scenes.Load("GameStart");
-        StartTests.RunUntil(() => StartTests.Text("UILogin/ServerText") == GameServer.ServerName, 10f);
-        Assert.True(StartTests.EnterHouseAsKnownDevice(server));
+        StartTests.RunUntil(() => StartTests.Text("NoticePanel/NoticeText") != null && StartTests.Text("UILogin/ServerText") == GameServer.ServerName, 10f);
+        if (!StartTests.EnterHouseAsKnownDevice(server))
+        {
+            server.Stop();
+            throw new InvalidOperationException("the house is not reached");
+        }
     }
 
     public void Dispose()
@@ -72,5 +81,80 @@ public class ActivityWindowTests : IDisposable
         Assert.Equal(1, day.ShowData.Value);
         Assert.Equal(DogsGameDefines.CollectOk, day.RewardBtnShowText.Text);
         Assert.Equal(gold + 500, GameData.instance.RoleInfo.Gold);
+    }
+
+    static Transform Tab(int index)
+    {
+        Window<UIGift>("Gift").Show(null);
+        Assert.True(EZGUIHost.Tap(UIL2TypeWindow.instance.L2Type_rb[index].gameObject));
+        Assert.True(Answered());
+        return Window<Transform>(new[] { "ActivityLogin", "LevelUpGift", "InvitePeng" }[index]);
+    }
+
+    [Fact]
+    public void ALoginDayNotReachedOrTakenIsRefusedWithoutARequest()
+    {
+        UIActivityLogin login = Tab(0).GetComponent<UIActivityLogin>();
+        UIContinunousLoginItem[] days = Rows<UIContinunousLoginItem>(login.InviteGiftShelf);
+        Assert.Equal(new Vector3(10000, 0, 0), days[1].UICollectBtn.transform.localPosition);
+        days[1].OnClick(days[1].UICollectBtn);
+        Assert.Null(MyRequestChecker.CurRChecker);
+        Assert.Equal(DogsGameDefines.LoginDayLack, Message());
+
+        days[0].OnClick(days[0].UICollectBtn);
+        Assert.True(Answered(8f));
+        days = Rows<UIContinunousLoginItem>(login.InviteGiftShelf);
+        days[0].OnClick(days[0].UICollectBtn);
+        Assert.Null(MyRequestChecker.CurRChecker);
+        Assert.Equal(DogsGameDefines.HasCollect, Message());
+    }
+
+    [Fact]
+    public void TheLevelUpTabClaimsAReachedLevelsGiftAndRefusesAHigherOne()
+    {
+        server.State.ByMac(DogsGameDefines.CurMac_Code).Role.Level = 5;
+        GameData.instance.RoleInfo.Level = 5;
+        UILevelUp levelUp = Tab(1).GetComponent<UILevelUp>();
+        UILevelGiftItem[] gifts = Rows<UILevelGiftItem>(levelUp.LevelGiftShelf);
+        Assert.Equal(new[] { 5, 10 }, gifts.Select(g => g.ShowData.level));
+        int gold = GameData.instance.RoleInfo.Gold, cash = GameData.instance.AccountInfo.Cash;
+
+        gifts[1].OnClick(gifts[1].UICollectBtn);
+        Assert.Null(MyRequestChecker.CurRChecker);
+        Assert.Equal(DogsGameDefines.LevelRequestNotEnough, Message());
+
+        gifts[0].OnClick(gifts[0].UICollectBtn);
+        Assert.True(Answered(8f));
+        gifts = Rows<UILevelGiftItem>(levelUp.LevelGiftShelf);
+        Assert.True(gifts[0].ShowData.IsTake);
+        Assert.Equal(DogsGameDefines.CollectOk, gifts[0].RewardBtnShowText.Text);
+        Assert.Equal(gold + 500, GameData.instance.RoleInfo.Gold);
+        Assert.Equal(cash + 10, GameData.instance.AccountInfo.Cash);
+    }
+
+    [Fact]
+    public void TheInviteTabShowsTheCountAndItsButtonLeavesForTheInvite()
+    {
+        UIInvitePeng invite = Tab(2).GetComponent<UIInvitePeng>();
+        Assert.Equal(DogsGameDefines.AlreadyInviteNum + 0, invite.InviteGiftShelf.InviteNumInfo.Text);
+        Assert.Empty(Rows<UIInviteGiftItem>(invite.InviteGiftShelf));
+
+        Assert.True(EZGUIHost.Tap(invite.InviteGiftShelf.InviteNumInfo.transform.parent.FindChild("InviteBtn").gameObject));
+        Assert.False(UIL2TypeWindow.instance.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void TheGiftRedPointShowsWhileALoginDayWaitsAndGoesWhenItIsClaimed()
+    {
+        StartTests.RunUntil(() => newGameMain.instance.m_GetContinuousLoginListFlag == 0, 3f);
+        Assert.Equal(-30f, GameObject.Find("GiftRedPoint").transform.localPosition.x);
+        Assert.Equal(-40f, GameObject.Find("loginredpoint").transform.localPosition.x);
+        Assert.Equal(10000f, GameObject.Find("levelredpoint").transform.localPosition.x);
+
+        UIContinunousLoginItem day = Rows<UIContinunousLoginItem>(Tab(0).GetComponent<UIActivityLogin>().InviteGiftShelf)[0];
+        day.OnClick(day.UICollectBtn);
+        Assert.True(Answered(8f));
+        Assert.Equal(10000f, GameObject.Find("GiftRedPoint").transform.localPosition.x);
+        Assert.Equal(10000f, GameObject.Find("loginredpoint").transform.localPosition.x);
     }
 }
