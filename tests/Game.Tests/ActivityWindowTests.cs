@@ -157,4 +157,97 @@ public class ActivityWindowTests : IDisposable
         Assert.Equal(10000f, GameObject.Find("GiftRedPoint").transform.localPosition.x);
         Assert.Equal(10000f, GameObject.Find("loginredpoint").transform.localPosition.x);
     }
+
+    static T ActivityTab<T>(int index) where T : Component
+    {
+        Window<UIActivity>("Activity").Show(index);
+        Assert.True(Answered());
+        return Window<T>(UIL2TypeWindow.instance.L2Type_rb[index].name.Substring(6));
+    }
+
+    [Fact]
+    public void TheActivityWindowOpensOnTheTabItIsGivenAndItsBenefitTabIsRefusedWithoutARecharge()
+    {
+        UIBenefitContent benefit = ActivityTab<UIBenefitContent>(0);
+        Assert.Equal(DogsGameDefines.ActivityLabelWithoutFirstRechargeText.Split('|'), UIL2TypeWindow.instance.L2Type_rb.Select(b => b.Text));
+        Assert.True(DogsGameDefines.isFirstRecharge);
+        Assert.True(benefit.gameObject.activeSelf);
+        Assert.Equal(0, benefit.SignBtn.StateNum);
+
+        benefit.OnClick(null);
+        Assert.True(Answered());
+        Assert.Equal(0, benefit.SignBtn.StateNum);
+
+        // Another tab hides the benefit; the close button closes the window and the tab.
+        Assert.True(EZGUIHost.Tap(UIL2TypeWindow.instance.L2Type_rb[5].gameObject));
+        Assert.False(benefit.gameObject.activeSelf);
+        Assert.True(EZGUIHost.Tap(UIL2TypeWindow.instance.transform.FindChild("CloseBtn").gameObject));
+        Assert.False(UIL2TypeWindow.instance.gameObject.activeSelf || Window<UIClanLottery>("ClanLottery").gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void WithNoPresentTheSendGiftTabCannotBeTaken()
+    {
+        UISendGiftContent send = ActivityTab<UISendGiftContent>(1);
+        Assert.Equal(1, send.SignBtn.StateNum);
+        send.OnClick(null);
+        Assert.Null(MyRequestChecker.CurRChecker);
+        Assert.Equal(DogsGameDefines.ActivitCannotGet, Message());
+    }
+
+    [Fact]
+    public void AGiftCodeIsSentAndTheRefusedCodeIsClearedButAnEmptyOneIsNotSent()
+    {
+        UIGiftExchange exchange = ActivityTab<UIGiftExchange>(2);
+        exchange.GiftExchangeClick(exchange.GiftBtn);
+        Assert.Null(MyRequestChecker.CurRChecker);
+        Assert.Equal(DogsGameDefines.InputCannotBeEmpty, Message());
+
+        exchange.ExchangeInput.Text = "GIFT-2024";
+        exchange.GiftExchangeClick(exchange.GiftBtn);
+        Assert.NotNull(MyRequestChecker.CurRChecker);
+        Assert.True(Answered());
+        Assert.Equal(string.Empty, exchange.ExchangeInput.Text);
+    }
+
+    [Fact]
+    public void TheClanLotteryShowsTheScoreAndRefusesADrawBelowAHundred()
+    {
+        UIClanLottery lottery = ActivityTab<UIClanLottery>(5);
+        Assert.Equal(DogsGameDefines.ClanScoreWord + "0", lottery.ClanScoreText.Text);
+        Assert.Equal((int)EPetMsgButtonState.Forbid, lottery.SignBtn.StateNum);
+        lottery.OnClick(null);
+        Assert.Null(MyRequestChecker.CurRChecker);
+        Assert.Equal(DogsGameDefines.ClanScoreLack, Message());
+    }
+
+    [Fact]
+    public void TheFirstRechargeScreenCountsDownAndTakesAnAmountOnlyFromAVip()
+    {
+        UIFirstRechangeContent first = Window<UIFirstRechangeContent>("FirstRechange");
+        first.Show(null);
+        Assert.True(Answered());
+        Scenes.Run(1f, 0.2f);
+        Assert.Equal(101, first.ActivityId);
+        Assert.Matches(@"^7(19|20):\d\d:\d\d$", first.ActivityTime.Text);
+
+        first.InputDiamondNum.Text = "abc";
+        first.OnClick(null);
+        Assert.Equal(DogsGameDefines.GodofWealthInputNote, Message());
+        first.InputDiamondNum.Text = "1";
+        first.OnClick(null);
+        Assert.Null(MyRequestChecker.CurRChecker);
+        Assert.Equal(DogsGameDefines.OnlyToVIp, Message());
+    }
+
+    [Fact]
+    public void TheGiftPackageListsTheRechargeTiers()
+    {
+        UIGiftPackage package = Window<UIGiftPackage>("GiftPackage");
+        package.Show(null);
+        Assert.True(Answered());
+        UIChargeGiftItem tier = Rows<UIChargeGiftItem>(package.InviteGiftShelf).Single();
+        Assert.Equal(501, tier.ShowData.ActivityID);
+        Assert.Equal(DogsGameDefines.ChargeNumText + "1", tier.LevelRequsestShowText.Text);
+    }
 }
