@@ -119,6 +119,16 @@ public class NetBehavior : protocol.BehaviorProto.ClientRequest.IReceiveRequest
 	{
 		MyRequestChecker.OnAnswer(true, null);
 	}
+
+	/// <summary>Today's member card (taken or not, and its share code): the connecting overlay closes.</summary>
+	public void On_LS2C_GetBriritixCardAwardInfoOK(byte briritixCardHasTaked, string briritixCardExchangeCode, int sessionID)
+	{
+		MyExceptionManager.instance.OPCloseConectingWaiting(false);
+		if (UIMemberContent.instance != null)
+		{
+			UIMemberContent.instance.GetBriritixCardAwardInfoOK(briritixCardHasTaked, briritixCardExchangeCode);
+		}
+	}
 }
 
 // The other modules of NetBase's parse chain: their protocols carry no message the client handles.

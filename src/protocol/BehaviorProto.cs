@@ -86,6 +86,7 @@ namespace protocol.BehaviorProto
             void On_LS2C_GetContinuousLoginNumResult(int continuousloginnum, PtLoginValueList loginvaluelist, int sessionID);
             void On_LS2C_GetContinuousLoginAwardFail(PtKeyValueInfo errinfo, int continuousloginnum, int sessionID);
             void On_LS2C_GetContinuousLoginAwardOK(int continuousloginnum, int sessionID);
+            void On_LS2C_GetBriritixCardAwardInfoOK(byte briritixCardHasTaked, string briritixCardExchangeCode, int sessionID);
         }
 
         public static class ReceiveRequest
@@ -107,6 +108,7 @@ namespace protocol.BehaviorProto
                     case MsgId.LS2C_GetContinuousLoginNumResult: handler.On_LS2C_GetContinuousLoginNumResult(r.ReadInt(), r.Read<PtLoginValueList>(), sessionID); return true;
                     case MsgId.LS2C_GetContinuousLoginAwardFail: handler.On_LS2C_GetContinuousLoginAwardFail(r.Read<PtKeyValueInfo>(), r.ReadInt(), sessionID); return true;
                     case MsgId.LS2C_GetContinuousLoginAwardOK: handler.On_LS2C_GetContinuousLoginAwardOK(r.ReadInt(), sessionID); return true;
+                    case MsgId.LS2C_GetBriritixCardAwardInfoOK: handler.On_LS2C_GetBriritixCardAwardInfoOK(r.ReadByte(), r.ReadString(), sessionID); return true;
                 }
                 return false;
             }

@@ -445,5 +445,6 @@ namespace protocol
         public const short C2BS_QzoneGetMultiInfo = 1435;
         public const short C2BS_QzoneGetAppFriends = 1436;
         public const short C2BS_QzoneCheckIsFriend = 1437;
+        public const short LS2C_GetBriritixCardAwardInfoOK = 1438;
     }
 }

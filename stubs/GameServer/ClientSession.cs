@@ -577,6 +577,15 @@ public class ClientSession
 			case MsgId.C2LS_ClickReceiveInviteAward:
 				Reply(new ProtoWriter(MsgId.LS2C_ClickReceiveInviteAwardFail).Write(Err("UnknownError")).Write(r.ReadInt()));
 				return true;
+			case MsgId.C2LS_GetBriritixCardAwardInfo:
+			case MsgId.C2LS_TakeBriritixCardAward:
+			{
+				// Today's member card: taking it gives its share code; the state is sent back either way.
+				if (r.Id == MsgId.C2LS_TakeBriritixCardAward) account.BriritixCardTakenDay = DateTime.Today;
+				bool taken = account.BriritixCardTakenDay == DateTime.Today;
+				Reply(new ProtoWriter(MsgId.LS2C_GetBriritixCardAwardInfoOK).Write((byte)(taken ? 1 : 0)).Write(taken ? "M" + account.UserID + DateTime.Today.ToString("MMdd") : string.Empty));
+				return true;
+			}
 			case MsgId.C2LS_GetContinuousLoginNum:
 			{
 				PtLoginValueList list = new PtLoginValueList();

@@ -29,6 +29,7 @@ public class Account
 	public int LoginDays;
 	public DateTime LastLoginDay;
 	public readonly HashSet<int> TakenLoginAwards = new HashSet<int>();
+	public DateTime BriritixCardTakenDay;
 }
 
 /// <summary>

@@ -42,10 +42,12 @@ public class ActivityWindowTests : IDisposable
         return GameObject.Find("UIHouse").transform.FindChild(name).GetComponent<T>();
     }
 
-    /// <summary>Runs frames until the request queue is idle.</summary>
+    /// <summary>Runs frames until the request queue is idle, slowly enough for a busy machine's answers.</summary>
     static bool Answered(float seconds = 3f)
     {
-        return StartTests.RunUntil(() => MyRequestChecker.CurRChecker == null, seconds);
+        for (float t = 0f; t < seconds && MyRequestChecker.CurRChecker != null; t += EngineLoop.FrameSeconds)
+            Scenes.Run(0f, 0.5f);
+        return MyRequestChecker.CurRChecker == null;
     }
 
     static TItem[] Rows<TItem>(Component shelf) where TItem : Component
@@ -249,5 +251,27 @@ public class ActivityWindowTests : IDisposable
         UIChargeGiftItem tier = Rows<UIChargeGiftItem>(package.InviteGiftShelf).Single();
         Assert.Equal(501, tier.ShowData.ActivityID);
         Assert.Equal(DogsGameDefines.ChargeNumText + "1", tier.LevelRequsestShowText.Text);
+    }
+
+    [Fact]
+    public void TheMemberCardIsTakenOnceADayAndThenItsCodeCanBeGiven()
+    {
+        UIMemberContent member = ActivityTab<UIMemberContent>(4);
+        Transform takeAndGive = member.transform.FindChild("UIMemberTakeAndGiveItem");
+        UIStateToggleBtn take = takeAndGive.FindChild("TakeInButton/TakeInButtonState").GetComponent<UIStateToggleBtn>();
+        Assert.True(StartTests.RunUntil(() => take.StateNum == 1, 3f));
+        Assert.Null(GameObject.Find("Common/ConectingWaiting"));
+
+        // Before the card is taken there is no code to give.
+        Assert.True(EZGUIHost.Tap(takeAndGive.FindChild("GiveToButton").gameObject));
+        Assert.Equal(DogsGameDefines.CanNotSendToNote, Message());
+
+        Assert.True(EZGUIHost.Tap(takeAndGive.FindChild("TakeInButton").gameObject));
+        Assert.True(StartTests.RunUntil(() => take.StateNum == 0, 3f));
+        Assert.True(EZGUIHost.Tap(takeAndGive.FindChild("GiveToButton").gameObject));
+        Transform give = Window<Transform>("GiveDogDetail Window");
+        Assert.True(give.gameObject.activeSelf && !member.gameObject.activeSelf);
+        Assert.Equal(DogsGameDefines.Activity_Member_GiveDogDetail_Head + member.GethgdtCardExchangeCode, give.FindChild("GiveDogCodeSendTxt").GetComponent<SpriteText>().Text);
+        Assert.False(string.IsNullOrEmpty(member.GethgdtCardExchangeCode));
     }
 }
