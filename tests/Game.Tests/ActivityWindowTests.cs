@@ -185,6 +185,11 @@ public class ActivityWindowTests : IDisposable
         Assert.False(benefit.gameObject.activeSelf);
         Assert.True(EZGUIHost.Tap(UIL2TypeWindow.instance.transform.FindChild("CloseBtn").gameObject));
         Assert.False(UIL2TypeWindow.instance.gameObject.activeSelf || Window<UIClanLottery>("ClanLottery").gameObject.activeSelf);
+
+        // Once the first-recharge award is taken, the window knows there is no first recharge.
+        server.State.ByMac(DogsGameDefines.CurMac_Code).TakenActivities.Add(101);
+        ActivityTab<UIBenefitContent>(0);
+        Assert.False(DogsGameDefines.isFirstRecharge);
     }
 
     [Fact]
