@@ -28,6 +28,7 @@ public static class Scenes
 			house.name = "UIHouse";
 			house.transform.parent = Make("UI Container", Ui(null), typeof(UITutorial)).transform;
 			Controls(house, "HUD/RoleName", "HUD/RoleLevel", "HUD/RoleGold", "HUD/RoleCash");
+			Make("Photo Window/Phtoto", house);
 			house.AddComponent<UIHouse>();
 			// The prefab's second-level window, its gift and activity contents (hidden until shown) and the red points.
 			Make("L2TypeWindow", house, typeof(UIL2TypeWindow)).SetActive(false);
@@ -56,6 +57,7 @@ public static class Scenes
 		Make("White BG", loading, typeof(UIButton), typeof(Collider));
 		loading.AddComponent<LoadingLevelControl>();
 		Make("MouseManager", null, typeof(MouseBehaviourManager));
+		Make("MoreGame", null, typeof(RecommendManager), typeof(MoreGameApi));
 		GameObject common = Make("Common");
 		Controls(common, "MessageText", "ExceptWindow/ExceptText", "ExceptWindow/ExceptOkBtn");
 		Make("ConectingWaiting", common);
@@ -72,6 +74,9 @@ public static class Scenes
 			"FindPasswordPanel/FindAccountField", "FindPasswordPanel/FindOkBtn", "FindPasswordPanel/FindCancelBtn",
 			"NoticePanel/NoticeText", "NoticePanel/NoticeCloseBtn", "ReturnInfoWindow/ReturnInfoText", "ReturnInfoWindow/ReturnInfoOkBtn", "UpdateWindow/UpdateText");
 		login.AddComponent<UILogin>();
+		GameObject choose = Make("UIChooseServer", Make("UI Container/L2TypeWindow", Ui(null), typeof(UIL2TypeWindow)), typeof(UIScrollList));
+		choose.AddComponent<UIChooseServer>().NoteScroller = choose.GetComponent<UIScrollList>();
+		choose.GetComponent<UIChooseServer>().ItemPrefab = new MyPrefabObj { Prefab = (GameObject)Resources.Load("New Prefab/ServerChoiceItem") };
 	}
 
 	/// <summary>Controls made by their names' ends: "...Btn" a button, "...Field" a text field, "...Text" a label.</summary>

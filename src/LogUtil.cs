@@ -47,7 +47,7 @@ public class LogUtil {
 		if(PlayerID > 0)
 			sb.AppendFormat("玩家ID : {0}{1}", PlayerID, Environment.NewLine);
 		sb.AppendFormat("错误信息 : {0}", info);
-		SendEmail(sb.ToString());
+		NetControl.instance.StartCoroutine(new LogUtil().InternalSendToServer(sb.ToString()));
 	}
 	
 	//用WWW方式，怕信息丢失
@@ -94,7 +94,7 @@ public class LogUtil {
 			msg.SubjectEncoding = System.Text.Encoding.UTF8;
 			msg.Body = info;
 			msg.BodyEncoding = System.Text.Encoding.UTF8;
-			SmtpClient sc = new SmtpClient("smtp.ym.163.com", 25);
+			SmtpClient sc = new SmtpClient(DogsGameDefines.LOG_MAIL_HOST(), 25);
 			sc.Credentials = new NetworkCredential(MAIL_FROM, "<SMTP_PASSWORD>");
 			sc.EnableSsl = true;
 			// Sets a process-wide certificate callback that accepts only chains with no policy

@@ -25,10 +25,14 @@ public class ActivityWindowTests : IDisposable
         Scenes.Register();
         Scenes.Load("GameStart");
         StartTests.RunUntil(() => StartTests.Text("NoticePanel/NoticeText") != null && StartTests.Text("UILogin/ServerText") == GameServer.ServerName, 10f);
-        if (!StartTests.EnterHouseAsKnownDevice(server))
+        try
+        {
+            StartTests.LogInKnownDevice(server);
+        }
+        catch
         {
             server.Stop();
-            throw new InvalidOperationException("the house is not reached");
+            throw;
         }
     }
 

@@ -39,19 +39,9 @@ public class StartTests : IDisposable
         return go == null || !go.activeInHierarchy ? null : go.GetComponent<SpriteText>().Text;
     }
 
-    static bool InHouse()
+    public static bool InHouse()
     {
         return Application.loadedLevelName == "house" && LoadingLevelControl.instance.Load_State == LoadingLevelControl.LOAD_STATE.Unstart_State;
-    }
-
-    /// <summary>A role "Keeper" for this device on the server, then the guest login to the house.</summary>
-    public static bool EnterHouseAsKnownDevice(GameServer server)
-    {
-        server.State.CreateRole(server.State.ByMac(DogsGameDefines.CurMac_Code), new PtUserRoleCreateInfo
-        {
-            RoleName = "Keeper", Icon = "", Birthday = "", RoomName = "", DogItemID = ServerState.Int(server.State.Dogs[0], "DogItemID"), DogNickName = "Rex", DogGender = 1,
-        });
-        return Scenes.Tap("UILogin/GuestLoginBtn") && RunUntil(InHouse, 30f);
     }
 
     [Fact]
@@ -72,10 +62,22 @@ public class StartTests : IDisposable
         Assert.Equal("Lucky", GameData.instance.RoleInfo.DogList[0].NickName);
     }
 
+    /// <summary>This device's account has a role on the server; the guest login goes to the house.</summary>
+    public static void LogInKnownDevice(GameServer server)
+    {
+        server.State.CreateRole(server.State.ByMac(DogsGameDefines.CurMac_Code), new PtUserRoleCreateInfo
+        {
+            RoleName = "Keeper", Icon = "", Birthday = "", RoomName = "", DogItemID = ServerState.Int(server.State.Dogs[0], "DogItemID"), DogNickName = "Rex", DogGender = 1,
+        });
+        Assert.True(Scenes.Tap("UILogin/GuestLoginBtn"));
+
+        Assert.True(RunUntil(InHouse, 30f));
+    }
+
     [Fact]
     public void AKnownDeviceGoesStraightToTheHouse()
     {
-        Assert.True(EnterHouseAsKnownDevice(server));
+        LogInKnownDevice(server);
         Assert.Equal("Keeper", Text("UIHouse/HUD/RoleName"));
         Assert.Equal(StartingData.Cash.ToString(), Text("UIHouse/HUD/RoleCash"));
     }
