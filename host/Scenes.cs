@@ -33,7 +33,7 @@ public static class Scenes
 			// The prefab's second-level window, its gift and activity contents (hidden until shown) and the red points.
 			Make("L2TypeWindow", house, typeof(UIL2TypeWindow)).SetActive(false);
 			foreach (Type content in new[] { typeof(UIGift), typeof(UIActivityLogin), typeof(UILevelUp), typeof(UIInvitePeng), typeof(UIActivity), typeof(UIBenefitContent), typeof(UISendGiftContent),
-				typeof(UIGiftExchange), typeof(UIDogChestContent), typeof(UIMemberContent), typeof(UIGiveDogDetailContent), typeof(UIExchangeDogDetailContent), typeof(UIClanLottery), typeof(UIFirstRechangeContent), typeof(UIGiftPackage) })
+				typeof(UIGiftExchange), typeof(UIMemberContent), typeof(UIGiveDogDetailContent), typeof(UIExchangeDogDetailContent), typeof(UIClanLottery), typeof(UIFirstRechangeContent), typeof(UIGiftPackage) })
 			{
 				string name = content == typeof(UILevelUp) ? "LevelUpGift" : content.Name.Substring(2).Replace("Content", "");
 				Wire(Make(name.EndsWith("DogDetail") ? name + " Window" : name, house, content).GetComponent(content.Name)).gameObject.SetActive(false);
