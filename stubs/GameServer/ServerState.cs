@@ -31,6 +31,7 @@ public class Account
 	public int LoginDays;
 	public DateTime LastLoginDay;
 	public readonly HashSet<int> TakenLoginAwards = new HashSet<int>();
+	public DateTime BriritixCardTakenDay;
 }
 
 /// <summary>
