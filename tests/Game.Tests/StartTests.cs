@@ -12,6 +12,12 @@ public class StartTests : IDisposable
 
     public StartTests()
     {
+        Open(server);
+    }
+
+    /// <summary>The login screen as the player starts the game, with the server stand-in up.</summary>
+    internal static void Open(GameServer server)
+    {
         EngineLoop.Reset();
         GameData.instance.ReSetGameDate();
         server.Start();
@@ -26,20 +32,20 @@ public class StartTests : IDisposable
         server.Stop();
     }
 
-    static bool RunUntil(Func<bool> done, float seconds)
+    public static bool RunUntil(Func<bool> done, float seconds)
     {
         for (float t = 0f; t < seconds && !done(); t += EngineLoop.FrameSeconds)
             Scenes.Run(0f, 0.2f);
         return done();
     }
 
-    static string Text(string path)
+    public static string Text(string path)
     {
         GameObject go = GameObject.Find(path);
         return go == null || !go.activeInHierarchy ? null : go.GetComponent<SpriteText>().Text;
     }
 
-    static bool InHouse()
+    public static bool InHouse()
     {
         return Application.loadedLevelName == "house" && LoadingLevelControl.instance.Load_State == LoadingLevelControl.LOAD_STATE.Unstart_State;
     }
@@ -62,13 +68,21 @@ public class StartTests : IDisposable
         Assert.Equal("Lucky", GameData.instance.RoleInfo.DogList[0].NickName);
     }
 
-    [Fact]
-    public void AKnownDeviceGoesStraightToTheHouse()
+    /// <summary>This device's account, given the role "Keeper" with its dog "Rex" on the server.</summary>
+    internal static Account KnownDevice(GameServer server)
     {
-        server.State.CreateRole(server.State.ByMac(DogsGameDefines.CurMac_Code), new PtUserRoleCreateInfo
+        Account account = server.State.ByMac(DogsGameDefines.CurMac_Code);
+        server.State.CreateRole(account, new PtUserRoleCreateInfo
         {
             RoleName = "Keeper", Icon = "", Birthday = "", RoomName = "", DogItemID = ServerState.Int(server.State.Dogs[0], "DogItemID"), DogNickName = "Rex", DogGender = 1,
         });
+        return account;
+    }
+
+    [Fact]
+    public void AKnownDeviceGoesStraightToTheHouse()
+    {
+        KnownDevice(server);
         Assert.True(Scenes.Tap("UILogin/GuestLoginBtn"));
 
         Assert.True(RunUntil(InHouse, 30f));

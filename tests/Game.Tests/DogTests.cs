@@ -1,0 +1,96 @@
+using System;
+using System.Linq;
+using System.Reflection;
+using protocol;
+using UnityEngine;
+using Xunit;
+
+// The dog panels, the trick list, the kennel and the dog's native data, through the game's own
+// classes: the known device logged in to the house by the server stand-in in this process, and each
+// window built as the house's prefab holds it (a placeholder whose parts its fields name).
+[Collection("Engine")]
+public class DogTests : IDisposable
+{
+    readonly GameServer server = new GameServer();
+    readonly Account account;
+
+    public DogTests()
+    {
+        StartTests.Open(server);
+        account = StartTests.KnownDevice(server);
+    }
+
+    static void LogIn(Func<bool> arrived)
+    {
+        Assert.True(Scenes.Tap("UILogin/GuestLoginBtn"));
+        Assert.True(StartTests.RunUntil(arrived, 30f));
+    }
+
+    public void Dispose()
+    {
+        server.Stop();
+    }
+
+    static PtCntUserDogInfo MyDog
+    {
+        get { return GameData.instance.GetCntDogInfoByDogID(newGameMain.instance.selectDogManager.dog_id); }
+    }
+
+    static string Message
+    {
+        get { return StartTests.Text("Common/MessageText"); }
+    }
+
+    /// <summary>The window's prefab under the house, its component's fields set to the parts they name.</summary>
+    static T Window<T>(string name) where T : Component
+    {
+        GameObject go = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("New Prefab/dogsUI/" + name));
+        go.name = name;
+        go.transform.parent = GameObject.Find("UIHouse").transform;
+        return Wire(go.AddComponent<T>());
+    }
+
+    static T Wire<T>(T component) where T : Component
+    {
+        foreach (FieldInfo f in component.GetType().GetFields(BindingFlags.Instance | BindingFlags.Public))
+        {
+            Transform part = component.transform.Find(f.Name);
+            if (f.FieldType == typeof(GameObject))
+                f.SetValue(component, part.gameObject);
+            else if (typeof(Component).IsAssignableFrom(f.FieldType))
+                f.SetValue(component, typeof(GameObject).GetMethod("GetComponent", Type.EmptyTypes).MakeGenericMethod(f.FieldType).Invoke(part.gameObject, null));
+        }
+        return component;
+    }
+
+    static void Run(float seconds)
+    {
+        Scenes.Run(seconds, 0.2f);
+    }
+
+    [Fact]
+    public void TheKennelPagesTheDogsAndBuysOneRefusingAPurchaseShortOfGold()
+    {
+        // A role left with no dog enters the game in the kennel.
+        account.Role.DogList.Clear();
+        LogIn(() => Application.loadedLevelName == "kennel" && StartTests.Text("UIKennel/DogNameText") != "");
+        Assert.DoesNotContain("UIKennel/CreateRoleBtn", EZGUIHost.Describe());
+        Assert.Contains("UIKennel/BuyGoldBtn", EZGUIHost.Describe());
+        Assert.Equal(DogsShowInfo.GetDogsBreed(101), StartTests.Text("UIKennel/DogNameText"));
+        Assert.True(Scenes.Tap("UIKennel/DogNextBtn"));
+        Assert.Equal(DogsShowInfo.GetDogsBreed(102), StartTests.Text("UIKennel/DogNameText"));
+        Assert.StartsWith(StartingData.DogGoldPrice(2) + DogsGameDefines.GoldName, StartTests.Text("UIKennel/DogPriceText"));
+
+        account.Role.Gold = StartingData.DogGoldPrice(2) - 1;
+        Assert.True(Scenes.Tap("UIKennel/BuyGoldBtn"));
+        Assert.True(StartTests.RunUntil(() => !string.IsNullOrEmpty(Message), 5f));
+        Assert.Equal(ServerLanguageInfoConfig.ParseInfo("GoldNotEnough"), Message);
+        Assert.Empty(account.Role.DogList);
+
+        Assert.True(Scenes.Type("UIKennel/NickNameField Bella"));
+        Assert.True(Scenes.Tap("UIKennel/BuyCashBtn"));
+        Assert.True(StartTests.RunUntil(StartTests.InHouse, 30f));
+        Assert.Equal(new[] { "Bella" }, GameData.instance.RoleInfo.DogList.Select(d => d.NickName));
+        Assert.Equal(StartingData.Cash - StartingData.DogCashPrice(2), account.Cash);
+    }
+}
