@@ -6,8 +6,7 @@ using UnityEngine;
 public class MyNativeData<T> where T : MyNativeData<T>
 {
     /// <summary>
-    /// Static fields are not virtual, so base members read this empty key, not the subclass's
-    /// "RoleInfo".
+    /// Static fields are not virtual: members read a subclass's key through GetCurDataKey.
     /// </summary>
     public static string DataTypeKey = string.Empty;
 
@@ -20,8 +19,7 @@ public class MyNativeData<T> where T : MyNativeData<T>
 
     public virtual void SetPlayerData(T info)
     {
-        // With the empty base key, id 5 is stored under just "5".
-        PlayerPrefs.SetString(DataTypeKey + info.id , info.ToString());
+        PlayerPrefs.SetString(info.GetCurDataKey() + info.id , info.ToString());
     }
 
     public virtual string GetCurDataKey()

@@ -1,55 +1,20 @@
 using System.Collections;
+using UnityEngine;
 using Xunit;
 
 /// <summary>
 /// The config files as newGameMain.LoadResConfig loads them, and what the game's code reads from them.
 /// </summary>
+[Collection("Engine")]
 public class ConfigTests
 {
     static ConfigTests()
     {
-        // The calls of newGameMain.LoadResConfig, in its order.
-        CharactorConfig.LoadConfig("DogConfigs/Character");
-        PetListCofig.LoadConfig(GameDefines.petListConfig);
-        PetInfoConfig.LoadConfig(GameDefines.petInfoConfig);
-        StateAIConfig.LoadConfig(GameDefines.stateAIConfig);
-        DynamicColliderConfig.LoadConfig(GameDefines.dynamicConfig);
-        AvatarInfomationConfig.LoadConfig(GameDefines.avatarInformationConfig);
-        ItemDataConfig.LoadConfig(GameDefines.ItemDataConfig);
-        ActionAnimationConfig.LoadConfig(GameDefines.ActionAnimationConfigPath);
-        LanguageInfo.LoadFromXml("DogConfigs/PtLanguage");
-        StateBetweenConfig.LoadConfig("DogConfigs/AnimBetweenStates");
-        AnimBoneConfig.LoadConfig("DogConfigs/AnimBoneConfig");
-        PtDogMotionInfoConfig.LoadConfig("DogConfigs/PtDogMotionInfo");
-        PtDogMotionLevelInfoConfig.LoadConfig("DogConfigs/PtDogMotionLevelInfo");
-        PtLbsAddrInfoConfig.LoadConfig("DogConfigs/PtLbsAddrInfo");
-        FriendDogActionConfig.LoadConfig("DogConfigs/FriendDogAction");
-        AnimationSoundConfig.LoadConfig("DogConfigs/AnimationSound");
-        PtParkRegionInfoConfig.LoadConfig("DogConfigs/PtParkRegionInfo");
-        PtGatherItemInfoConfig.LoadConfig("DogConfigs/PtGatherItemInfo");
-        DogsInfoConfig.instance.LoadConfig("DogConfigs/PtDogInfo");
-        GoodsManager.instance.LoadFromXml("DogConfigs/PtGoodsInfo");
-        AvatarAdjustConfig.LoadingConfig("DogConfigs/AvatarAdjust");
-        ContinuousLoginAwardInfoConfig.LoadFromXml("DogConfigs/PtContinuousLoginAwardInfo");
-        FurniInteractConfig.LoadFromXml("DogConfigs/PtFunriInteract");
-        RoleLevelNeedExpConfig.LoadConfig("DogConfigs/PtRoleLevelNeedExpInfo");
-        GoodsExchangeConfig.LoadConfig("DogConfigs/PtGoodsExchangeInfo");
-        DiamondInfoConfig.LoadConfig("DogConfigs/DiamondInfo");
-        MallGoldInfoConfig.LoadConfig("DogConfigs/PtGoldMallInfo");
-        TaskManager.TaskInfo_LoadFromXml("DogConfigs/PtTaskInfo");
-        TaskManager.TaskCondInfo_LoadFromXml("DogConfigs/PtTaskCondInfo");
-        TaskManager.TaskAwardInfo_LoadFromXml("DogConfigs/PtTaskAwardInfo");
-        GameStrategyConfig.LoadFromXml("DogConfigs/GameStrategy");
-        TutorialConfig.LoadFromXml("DogConfigs/TutorialInfo");
-        StreetAnimConfig.LoadConfig("DogConfigs/StreetAnimConfig");
-        PtPatternInfoConfig.LoadConfig("DogConfigs/PtPatternInfo");
-        AvatarBonesConfig.LoadFromXml("DogConfigs/AvatarBonesInfo");
-        GrowInfoConfig.LoadConfig("DogConfigs/GrowInfo");
-        ServerLanguageInfoConfig.LoadFromXml("DogConfigs/PtServerLanguage");
-        PlayerTitleInfo.LoadConfig("DogConfigs/DogTitleConfig");
-        DogsCharacterShowInfo.LoadConfig("DogConfigs/DogsCharacterUIConfig");
-        SwingDogInfo.LoadConfig("DogConfigs/PtSwingDogInfo");
-        MusicManager.LoadSound("01_Sound/Scene/UI/resource");
+        // The game's start loads them: newGameMain.Start enters _GAMESTART, whose LoadResConfig reads them all.
+        EngineLoop.Reset();
+        Scenes.Register();
+        Scenes.Load("GameStart");
+        EngineLoop.Step();
     }
 
     [Fact]

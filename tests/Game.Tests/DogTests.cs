@@ -94,3 +94,30 @@ public class DogTests : IDisposable
         Assert.Equal(StartingData.Cash - StartingData.DogCashPrice(2), account.Cash);
     }
 }
+
+// What the game keeps on the device for a role and its dogs.
+[Collection("Engine")]
+public class DogNativeDataTests
+{
+    [Fact]
+    public void ARoleRecordSavedIsReadBackByANewInstanceAndByTheManager()
+    {
+        // PlayerPrefs outlive a run: a player id of this run's own.
+        int id = new System.Random().Next(1000000, int.MaxValue - 1);
+        new MyNativeRoleData().SetPlayerData(new MyNativeRoleData { id = id });
+        string saved = new MyNativeRoleData().GetPlayerData(new MyNativeRoleData { id = id }).LastRobTime;
+
+        Assert.NotEmpty(saved);
+        NativeDataManager.instance.PlayerId = id;
+        Assert.Equal(saved, NativeDataManager.instance.LastRobTime);
+        NativeDataManager.instance.PlayerId = id + 1;
+        Assert.Equal(string.Empty, NativeDataManager.instance.LastRobTime);
+
+        // A dog's fight order is 100 until one is set for it by this player.
+        Assert.Equal(100, NativeDataManager.instance.GetDogFightOrder(3));
+        NativeDataManager.instance.SetDogFightOrder(3, 2);
+        Assert.Equal(2, NativeDataManager.instance.GetDogFightOrder(3));
+        NativeDataManager.instance.PlayerId = id;
+        Assert.Equal(100, NativeDataManager.instance.GetDogFightOrder(3));
+    }
+}
