@@ -22,6 +22,7 @@ public static class Scenes
 		EngineLoop.Scenes["house"] = () =>
 		{
 			World("house");
+			Make("TextureManager", null, typeof(TextureManager));
 			// The house screen is a prefab in the game: its many panels grow as the code looks them up.
 			GameObject house = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("New Prefab/MainHouseUI/UIHouse"));
 			house.name = "UIHouse";

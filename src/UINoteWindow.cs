@@ -32,6 +32,7 @@ public class UINoteWindow : MonoBehaviour
 	void Awake()
 	{
 		instance = this;
+		DontDestroyOnLoad(gameObject);
 		Button("ConfirmBtn", "ComfirmClick");
 		Button("CancelBtn", "CancelClick");
 		gameObject.SetActive(false);

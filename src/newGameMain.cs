@@ -846,6 +846,7 @@ public class newGameMain : UnityEngine.MonoBehaviour
 			UnityEngine.Object.DontDestroyOnLoad(petControl);
 			UnityEngine.Object.DontDestroyOnLoad(petModel);
 			petManager = AddAllPetManagerComponent(petModel);
+			petManager.SetDogInfo(usr_id, dog_ID, dogItemID);
 			AddTongue(petModel);
 			AddPetComponent(petModel);
 			petModel.transform.localRotation = UnityEngine.Quaternion.identity;

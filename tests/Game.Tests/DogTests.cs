@@ -44,10 +44,15 @@ public class DogTests : IDisposable
     /// <summary>The window's prefab under the house, its component's fields set to the parts they name.</summary>
     static T Window<T>(string name) where T : Component
     {
-        GameObject go = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("New Prefab/dogsUI/" + name));
+        GameObject go = Prefab(name);
         go.name = name;
         go.transform.parent = GameObject.Find("UIHouse").transform;
         return Wire(go.AddComponent<T>());
+    }
+
+    static GameObject Prefab(string name)
+    {
+        return (GameObject)UnityEngine.Object.Instantiate(Resources.Load("New Prefab/dogsUI/" + name));
     }
 
     static T Wire<T>(T component) where T : Component
@@ -66,6 +71,37 @@ public class DogTests : IDisposable
     static void Run(float seconds)
     {
         Scenes.Run(seconds, 0.2f);
+    }
+
+    [Fact]
+    public void TheTrickListLearnsATrickAfterTheOneBeforeAndStrengthensItWithDogSouls()
+    {
+        LogIn(StartTests.InHouse);
+        MyDog.Maturity = account.Role.DogList[0].Maturity = MyDog.C_MaxMaturity;
+        account.Role.DogSoul = GameData.instance.RoleInfo.DogSoul = 15;
+        UIDogsActionContent content = Window<UIDogsActionContent>("DogsAction");
+        content.DogsActionShelfList.ItemPrefab = new MyPrefabObj { Prefab = Wire(Prefab("UIDogsActionItem").AddComponent<UIDogsActionItem>()).gameObject };
+        content.Show(null);
+        UIScrollList list = content.DogsActionShelfList.GetComponent<UIScrollList>();
+        Assert.Equal(PtDogMotionInfoConfig.motionInfoDict.Count, list.Count);
+        UIDogsActionItem sit = (UIDogsActionItem)list.GetItem(0), handshake = (UIDogsActionItem)list.GetItem(1);
+        Assert.Equal(DogsGameDefines.Learn_Word_Text, sit.ActionBtnShowText.Text);
+        Assert.True(sit.ShowData.showRedPoint && !handshake.ShowData.showRedPoint);
+
+        handshake.OnClick(null);
+        Assert.Equal(DogsGameDefines.LearnLastShowText, Message);
+        sit.OnClick(null);
+        Assert.True(StartTests.RunUntil(() => sit.ShowData.HasLearn, 5f));
+        Assert.Equal(1, sit.ShowData.Level);
+        Assert.Equal(DogsGameDefines.UpdateLevel_Word_Text, sit.ActionBtnShowText.Text);
+        Assert.Equal(1, account.Role.DogList[0].MotionList[0].Level);
+
+        Assert.True(EZGUIHost.Tap(sit.ActionStrengthenBtn.gameObject));
+        Assert.True(StartTests.RunUntil(() => sit.ActionName.Text == "坐下 + 1", 5f));
+        Assert.Equal((sit.ShowData.DogsAttack + sit.ShowData.AddAttackPreStrengthLevel).ToString(), sit.ActionAttack.Text);
+        Assert.True(StartTests.RunUntil(() => GameData.instance.RoleInfo.DogSoul == 5, 5f));
+        Assert.True(EZGUIHost.Tap(sit.ActionStrengthenBtn.gameObject));
+        Assert.Equal(DogsGameDefines.NotEnoughOnDogSoul, Message);
     }
 
     [Fact]
