@@ -74,6 +74,30 @@ public class DogTests : IDisposable
     }
 
     [Fact]
+    public void TheDogPanelShowsTheSelectedDogAndItsCareRedPointsFollowTheBag()
+    {
+        LogIn(StartTests.InHouse);
+        UIDogsAttribute panel = Window<UIDogsAttribute>("DogsAttribute");
+        Run(0.1f);
+        MyDog.Maturity = 40;
+        InfoExChange.instance.SetDogsInfo();
+        Assert.Equal("Rex", panel.DogsName.mText);
+        Assert.Equal(0.4f, panel.DogsMatrity.mValue, 3);
+        Assert.Equal(DogsGameDefines.DogsGenerationShowText, panel.PlentyTextObject.Find("generation_show_text").GetComponent<SpriteText>().Text);
+
+        // Low food or water shows a red point only while the bag holds nothing to give.
+        MyDog.Food = MyDog.Water = DogsShowInfo.LowStateValue - 1;
+        DogsLShowInfo dog = InfoExChange.instance.CurDogShowInfo;
+        Assert.False(dog.FoodRed || dog.WaterRed);
+        GameData.instance.RoleInfo.GoodsBag.RemoveAll(g => g.GoodsID == 1001);
+        Assert.True(dog.FoodRed);
+        Assert.False(dog.WaterRed || dog.CleanRed);
+        MyDog.Clean = 0;
+        Assert.True(dog.CleanRed);
+        Assert.False(new DogsLShowInfo(GameData.instance.RoleInfo.UserID, new PtCntUserDogInfo()).FoodRed);
+    }
+
+    [Fact]
     public void TheTrickListLearnsATrickAfterTheOneBeforeAndStrengthensItWithDogSouls()
     {
         LogIn(StartTests.InHouse);
