@@ -296,6 +296,22 @@ public class ClientSession
 				PushMoney();
 				return true;
 			}
+			case MsgId.C2LS_FreshCowry:
+			{
+				// A dog chest opened gives one of the first goods; its group's time is kept, from which the
+				// client counts down to the next.
+				int group = r.ReadInt();
+				byte canUseCash = r.ReadByte();
+				Dictionary<string, string> times = HelperTool.StringSplitReturnDic(account.Self.HasFreshCowryTimeSet, ';', '=');
+				times[group.ToString()] = ServerState.Now();
+				List<string> set = new List<string>();
+				foreach (KeyValuePair<string, string> t in times) set.Add(t.Key + "=" + t.Value);
+				account.Self.HasFreshCowryTimeSet = string.Join(";", set.ToArray());
+				PtCntUserGoodsInfo award = State.AddGoods(account, ServerState.Int(State.Goods[0], "GoodsID"), 1);
+				Reply(new ProtoWriter(MsgId.LS2C_FreshCowryOK).Write(group).Write(canUseCash).Write(0).Write(0).Write(award.GoodsID).Write(1).Write(0).Write(account.Self.HasFreshCowryTimeSet));
+				Reply(new ProtoWriter(MsgId.LS2C_UpdateUserGoods2C).Write(award));
+				return true;
+			}
 			case MsgId.C2LS_OpenGoodsMall:
 			{
 				int mallid = r.ReadInt();

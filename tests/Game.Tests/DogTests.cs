@@ -98,6 +98,26 @@ public class DogTests : IDisposable
     }
 
     [Fact]
+    public void AnOpenedDogChestCountsDownAndRefusesUntilItsHoursPass()
+    {
+        LogIn(StartTests.InHouse);
+        UIDogChestContent content = Window<UIDogChestContent>("DogChest");
+        content.uiDogChestItems = new[] { Prefab("UIDogChestItem2").AddComponent<UIDogChestItem>(), Prefab("UIDogChestItem3").AddComponent<UIDogChestItem>() };
+        Run(0.1f);
+        content.Show(null);
+        Run(1f);
+        UIDogChestItem chest = content.uiDogChestItems[0];
+        Assert.Equal("00:00" + DogsGameDefines.Activity_DogChest_AfterObtainAgain, chest.transform.Find("TimeLeftTxt").GetComponent<SpriteText>().Text);
+
+        Assert.True(EZGUIHost.Tap(chest.transform.Find("ObtainBtn").gameObject));
+        Assert.True(StartTests.RunUntil(() => GameData.instance.RoleSelfInfo.HasFreshCowryTimeSet.StartsWith("1="), 5f));
+        Run(1f);
+        Assert.StartsWith("07:59", chest.transform.Find("TimeLeftTxt").GetComponent<SpriteText>().Text);
+        Assert.True(EZGUIHost.Tap(chest.transform.Find("ObtainBtn").gameObject));
+        Assert.Equal(DogsGameDefines.Activity_DogChest_CanNotObtain, Message);
+    }
+
+    [Fact]
     public void TheTrickListLearnsATrickAfterTheOneBeforeAndStrengthensItWithDogSouls()
     {
         LogIn(StartTests.InHouse);
