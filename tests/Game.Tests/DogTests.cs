@@ -118,6 +118,28 @@ public class DogTests : IDisposable
     }
 
     [Fact]
+    public void AContestDogIsMadeWithItsModelAndIds()
+    {
+        ContestDog dog = newGameMain.instance.CreateContestDog(101, 5, 10001);
+        Assert.Equal(101, dog.dogItemID);
+        Assert.Equal(5, dog.petManager.dog_id);
+        Assert.Equal("PetControl_10001_5", dog.petManager.transform.parent.name);
+    }
+
+    [Fact]
+    public void TheGiveDogPageShowsTheMemberCardCodeToShare()
+    {
+        LogIn(StartTests.InHouse);
+        UIMemberContent member = Window<UIMemberContent>("Member");
+        UIGiveDogDetailContent give = Window<UIGiveDogDetailContent>("GiveDogDetail Window");
+        Run(0.1f);
+        member.GetBriritixCardAwardInfoOK(1, "K9CODE");
+        BaseUIContent.SelectOne("GiveDogDetail Window");
+        Assert.Equal(DogsGameDefines.Activity_Member_GiveDogDetail_Head + "K9CODE", give.transform.Find("GiveDogCodeSendTxt").GetComponent<SpriteText>().Text);
+        Assert.Equal(string.Format(DogsGameDefines.Activity_Member_GiveTo_ShareNote, "K9CODE"), give.transform.Find("DogsShareItem").GetComponent<MyDogsShareItem>().ShareNote);
+    }
+
+    [Fact]
     public void TheTrickListLearnsATrickAfterTheOneBeforeAndStrengthensItWithDogSouls()
     {
         LogIn(StartTests.InHouse);
