@@ -296,6 +296,22 @@ public class ClientSession
 				PushMoney();
 				return true;
 			}
+			case MsgId.C2LS_UnlockDogs:
+			{
+				// A mall dog is unlocked for its diamond price.
+				int dogid = r.ReadInt();
+				XmlElement d = State.Find(State.Dogs, "DogItemID", dogid);
+				int price = d == null ? 0 : StartingData.DogCashPrice(ServerState.Int(d, "RareLevel", 1));
+				if (d == null || !State.Pay(account, EnumMoneyType.EMT_Cash, price))
+				{
+					Reply(new ProtoWriter(MsgId.LS2C_UnlockDogsFail).Write(Err(d == null ? "DogNotExist" : NoMoney(EnumMoneyType.EMT_Cash))).Write(dogid));
+					return true;
+				}
+				account.UnlockDogs = account.UnlockDogs.Length == 0 ? dogid.ToString() : account.UnlockDogs + "," + dogid;
+				Reply(new ProtoWriter(MsgId.LS2C_UnlockDogsOK).Write(dogid).Write(price).Write(account.UnlockDogs));
+				PushMoney();
+				return true;
+			}
 			case MsgId.C2LS_FreshCowry:
 			{
 				// A dog chest opened gives one of the first goods; its group's time is kept, from which the

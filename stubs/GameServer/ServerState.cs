@@ -21,6 +21,7 @@ public class Account
 	public readonly HashSet<int> TakenActivities = new HashSet<int>();
 	public readonly Dictionary<int, string> LastBuyTimes = new Dictionary<int, string>();
 	public int CashBuyGoldTimes;
+	public string UnlockDogs = string.Empty;
 	public string XCode = string.Empty;
 	public long LastCntMsgNo;
 	public long SvrMsgNo;

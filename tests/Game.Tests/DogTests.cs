@@ -171,7 +171,7 @@ public class DogTests : IDisposable
     }
 
     [Fact]
-    public void TheKennelPagesTheDogsAndBuysOneRefusingAPurchaseShortOfGold()
+    public void TheKennelPagesTheDogsUnlocksOneAndBuysItRefusingAPurchaseShortOfGold()
     {
         // A role left with no dog enters the game in the kennel.
         account.Role.DogList.Clear();
@@ -189,11 +189,16 @@ public class DogTests : IDisposable
         Assert.Equal(ServerLanguageInfoConfig.ParseInfo("GoldNotEnough"), Message);
         Assert.Empty(account.Role.DogList);
 
+        Assert.Contains("UIKennel/UnlockBtn", EZGUIHost.Describe());
+        Assert.True(Scenes.Tap("UIKennel/UnlockBtn"));
+        Assert.True(StartTests.RunUntil(() => !EZGUIHost.Describe().Contains("UIKennel/UnlockBtn"), 5f));
+        Assert.Equal("102", GameData.instance.UnLockDogs);
+
         Assert.True(Scenes.Type("UIKennel/NickNameField Bella"));
         Assert.True(Scenes.Tap("UIKennel/BuyCashBtn"));
         Assert.True(StartTests.RunUntil(StartTests.InHouse, 30f));
         Assert.Equal(new[] { "Bella" }, GameData.instance.RoleInfo.DogList.Select(d => d.NickName));
-        Assert.Equal(StartingData.Cash - StartingData.DogCashPrice(2), account.Cash);
+        Assert.Equal(StartingData.Cash - 2 * StartingData.DogCashPrice(2), account.Cash);
     }
 }
 
