@@ -327,6 +327,38 @@ public class ClientSession
 				PushMoney();
 				return true;
 			}
+			case MsgId.C2LS_UnlockDogs:
+			{
+				// A mall dog is unlocked for its diamond price.
+				int dogid = r.ReadInt();
+				XmlElement d = State.Find(State.Dogs, "DogItemID", dogid);
+				int price = d == null ? 0 : StartingData.DogCashPrice(ServerState.Int(d, "RareLevel", 1));
+				if (d == null || !State.Pay(account, EnumMoneyType.EMT_Cash, price))
+				{
+					Reply(new ProtoWriter(MsgId.LS2C_UnlockDogsFail).Write(Err(d == null ? "DogNotExist" : NoMoney(EnumMoneyType.EMT_Cash))).Write(dogid));
+					return true;
+				}
+				account.UnlockDogs = account.UnlockDogs.Length == 0 ? dogid.ToString() : account.UnlockDogs + "," + dogid;
+				Reply(new ProtoWriter(MsgId.LS2C_UnlockDogsOK).Write(dogid).Write(price).Write(account.UnlockDogs));
+				PushMoney();
+				return true;
+			}
+			case MsgId.C2LS_FreshCowry:
+			{
+				// A dog chest opened gives one of the first goods; its group's time is kept, from which the
+				// client counts down to the next.
+				int group = r.ReadInt();
+				byte canUseCash = r.ReadByte();
+				Dictionary<string, string> times = HelperTool.StringSplitReturnDic(account.Self.HasFreshCowryTimeSet, ';', '=');
+				times[group.ToString()] = ServerState.Now();
+				List<string> set = new List<string>();
+				foreach (KeyValuePair<string, string> t in times) set.Add(t.Key + "=" + t.Value);
+				account.Self.HasFreshCowryTimeSet = string.Join(";", set.ToArray());
+				PtCntUserGoodsInfo award = State.AddGoods(account, ServerState.Int(State.Goods[0], "GoodsID"), 1);
+				Reply(new ProtoWriter(MsgId.LS2C_FreshCowryOK).Write(group).Write(canUseCash).Write(0).Write(0).Write(award.GoodsID).Write(1).Write(0).Write(account.Self.HasFreshCowryTimeSet));
+				Reply(new ProtoWriter(MsgId.LS2C_UpdateUserGoods2C).Write(award));
+				return true;
+			}
 			case MsgId.C2LS_OpenGoodsMall:
 			{
 				int mallid = r.ReadInt();

@@ -23,6 +23,7 @@ public class Account
 	/// <summary>The best mini-game score by game id * 256 + game mode.</summary>
 	public readonly Dictionary<int, int> GameScores = new Dictionary<int, int>();
 	public int CashBuyGoldTimes;
+	public string UnlockDogs = string.Empty;
 	public string XCode = string.Empty;
 	public long LastCntMsgNo;
 	public long SvrMsgNo;

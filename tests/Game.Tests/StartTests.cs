@@ -12,6 +12,12 @@ public class StartTests : IDisposable
 
     public StartTests()
     {
+        Open(server);
+    }
+
+    /// <summary>The login screen as the player starts the game, with the server stand-in up.</summary>
+    internal static void Open(GameServer server)
+    {
         EngineLoop.Reset();
         GameData.instance.ReSetGameDate();
         server.Start();
@@ -62,13 +68,21 @@ public class StartTests : IDisposable
         Assert.Equal("Lucky", GameData.instance.RoleInfo.DogList[0].NickName);
     }
 
-    /// <summary>This device's account has a role on the server; the guest login goes to the house.</summary>
-    public static void LogInKnownDevice(GameServer server)
+    /// <summary>This device's account, given the role "Keeper" with its dog "Rex" on the server.</summary>
+    internal static Account KnownDevice(GameServer server)
     {
-        server.State.CreateRole(server.State.ByMac(DogsGameDefines.CurMac_Code), new PtUserRoleCreateInfo
+        Account account = server.State.ByMac(DogsGameDefines.CurMac_Code);
+        server.State.CreateRole(account, new PtUserRoleCreateInfo
         {
             RoleName = "Keeper", Icon = "", Birthday = "", RoomName = "", DogItemID = ServerState.Int(server.State.Dogs[0], "DogItemID"), DogNickName = "Rex", DogGender = 1,
         });
+        return account;
+    }
+
+    /// <summary>This device's account has a role on the server; the guest login goes to the house.</summary>
+    public static void LogInKnownDevice(GameServer server)
+    {
+        KnownDevice(server);
         Assert.True(Scenes.Tap("UILogin/GuestLoginBtn"));
 
         Assert.True(RunUntil(InHouse, 30f));
