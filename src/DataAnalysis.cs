@@ -82,13 +82,13 @@ public class DataAnalysis
 	}
 
 	/// <summary>
-	/// An award id is gold (1), diamonds (2) or a goods id.
+	/// An award id is diamonds (1), gold (2) or a goods id.
 	/// </summary>
 	public static string GetAwardName(int id)
 	{
 		if (id == 1 || id == 2)
 		{
-			return id == 1 ? DogsGameDefines.GoldName : DogsGameDefines.DiamondName;
+			return id == (int)protocol.EuiparmentDefine.ED_CASH ? DogsGameDefines.DiamondName : DogsGameDefines.GoldName;
 		}
 		GoodsManager.GoodItem goods = GoodsManager.instance.Good_GetDictInfo(id);
 		return goods == null ? id.ToString() : goods.GoodsName;
