@@ -26,6 +26,9 @@ public static class Scenes
 			GameObject house = (GameObject)UnityEngine.Object.Instantiate(Resources.Load("New Prefab/MainHouseUI/UIHouse"));
 			house.name = "UIHouse";
 			house.transform.parent = Make("UI Container", Ui(null), typeof(UITutorial)).transform;
+			GameObject l2 = Make("UIL2TypeWindow", house.transform.parent.gameObject);
+			Controls(l2, "TitleText", "CloseBtn", "BackBtn", "ChangeBtn");
+			l2.AddComponent<UIL2TypeWindow>();
 			Controls(house, "HUD/RoleName", "HUD/RoleLevel", "HUD/RoleGold", "HUD/RoleCash");
 			house.AddComponent<UIHouse>();
 		};
@@ -50,7 +53,7 @@ public static class Scenes
 		Make("ConectingWaiting", common);
 		Make("ConectingBackground", common);
 		common.AddComponent<MyExceptionManager>();
-		GameObject note = Make("UINoteWindow");
+		GameObject note = Make("UINoteWindow", common);
 		Controls(note, "Note1Text", "Note2Text", "ItemText", "ConfirmBtn", "CancelBtn");
 		Make("StarEffect", note);
 		note.AddComponent<UINoteWindow>();

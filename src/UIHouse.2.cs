@@ -443,13 +443,12 @@ public partial class UIHouse : UIBase
                 i++;
 
                 //将满了4个或最后一列放入scroll_shopitem 窗口中
-                if (i % (coluim_num * 4) == 0)
+                if (i % (coluim_num * 4) == 0 || i == MallGoldInfoConfig.MallGoldInfoList.Count)
                 {
                     shopitem_list.AddItem(uictn[(i - 1) / (coluim_num * 4)]);
                     shopdiamond_list[(int)shopdiamond_state].Add(uictn[(i - 1) / (coluim_num * 4)]);
                 }
-                // This counts every gold tile. A final page that is only partly filled is counted
-                // but never added to the list or the cache.
+                // This counts every gold tile.
                 shopdiamond_isload[(int)shopdiamond_state]++;
             }
         }

@@ -340,6 +340,22 @@ public class ClientSession
 				Reply(new ProtoWriter(MsgId.LS2C_OpenPatternMallResult).Write(list));
 				return true;
 			}
+			case MsgId.C2LS_DogDrawPattern:
+			{
+				// A pattern id above 0 is paid at the pattern mall's gold price; 0 or less takes the tattoo off.
+				int userdogid = r.ReadInt(), drawgoodsid = r.ReadInt();
+				string drawgoodsunique = r.ReadString();
+				byte resetAll = r.ReadByte();
+				int patternid = r.ReadInt();
+				string patternpos = r.ReadString();
+				if (patternid > 0 && (State.Find(State.Patterns, "PatternID", patternid) == null || !State.Pay(account, EnumMoneyType.EMT_Gold, StartingData.PatternGoldPrice(patternid))))
+				{
+					return false;
+				}
+				Reply(new ProtoWriter(MsgId.LS2C_UpdateUserDogPattern2C).Write(userdogid).Write(new PtCntUserDogPatternInfo { PatternID = Math.Max(0, patternid), PatternPos = patternpos }));
+				PushMoney();
+				return true;
+			}
 			case MsgId.C2LS_CashBuyGold:
 			{
 				int goldnum = r.ReadInt();

@@ -26,20 +26,20 @@ public class StartTests : IDisposable
         server.Stop();
     }
 
-    static bool RunUntil(Func<bool> done, float seconds)
+    public static bool RunUntil(Func<bool> done, float seconds)
     {
         for (float t = 0f; t < seconds && !done(); t += EngineLoop.FrameSeconds)
             Scenes.Run(0f, 0.2f);
         return done();
     }
 
-    static string Text(string path)
+    public static string Text(string path)
     {
         GameObject go = GameObject.Find(path);
         return go == null || !go.activeInHierarchy ? null : go.GetComponent<SpriteText>().Text;
     }
 
-    static bool InHouse()
+    public static bool InHouse()
     {
         return Application.loadedLevelName == "house" && LoadingLevelControl.instance.Load_State == LoadingLevelControl.LOAD_STATE.Unstart_State;
     }

@@ -1,0 +1,227 @@
+using System;
+using System.Linq;
+using protocol;
+using UnityEngine;
+using Xunit;
+
+// The house screen's jobs as a player meets them: a known device logs in through the host's scene
+// table and the server stand-in in this process, then taps the house's buttons.
+[Collection("Engine")]
+public class HouseTests : IDisposable
+{
+    readonly GameServer server = new GameServer();
+    Account account;
+    static System.IO.StringWriter err = new System.IO.StringWriter();
+
+    public HouseTests()
+    {
+        EngineLoop.Reset();
+        GameData.instance.ReSetGameDate();
+        server.Start();
+        try { Enter(); } catch { server.Stop(); System.IO.File.AppendAllText("/tmp/house_err.txt", "=====CTOR\n" + err); throw; }
+    }
+
+    void Enter()
+    {
+        Console.SetError(err); Console.SetOut(err);
+        account = server.State.ByMac(DogsGameDefines.CurMac_Code);
+        server.State.CreateRole(account, new PtUserRoleCreateInfo
+        {
+            RoleName = "Keeper", Icon = "", Birthday = "", RoomName = "", DogItemID = ServerState.Int(server.State.Dogs[0], "DogItemID"), DogNickName = "Rex", DogGender = 1,
+        });
+        Scenes.Register();
+        Scenes.Load("GameStart");
+        StartTests.RunUntil(() => StartTests.Text("NoticePanel/NoticeText") != null && StartTests.Text("UILogin/ServerText") == GameServer.ServerName, 10f);
+        Scenes.Tap("UILogin/GuestLoginBtn");
+        Assert.True(StartTests.RunUntil(StartTests.InHouse, 30f));
+        Scenes.Run(1f, 0.2f);
+    }
+
+    public void Dispose()
+    {
+        server.Stop();
+        System.IO.File.AppendAllText("/tmp/house_err.txt", "=====\n" + err + EZGUIHost.Describe() + "note:" + (UINoteWindow.instance == null ? "null" : UINoteWindow.instance.gameObject.activeInHierarchy + " " + UINoteWindow.instance.transform.parent));
+        err.GetStringBuilder().Clear();
+    }
+
+    static void Tap(string path)
+    {
+        Assert.True(Scenes.Tap(path), path);
+        Scenes.Run(0.5f, 0.2f);
+    }
+
+    static bool Run(Func<bool> done) { return StartTests.RunUntil(done, 5f); }
+
+    static string Text(string path) { return StartTests.Text(path); }
+
+    static System.Collections.Generic.List<string> StoreCalls()
+    {
+        return CalneTia.PluginUtils.UnityActivity.Get<AndroidJavaObject>("sgHandler").calls;
+    }
+
+    /// <summary>Confirms the note window's question (gold, tattoo, task, logout prompts).</summary>
+    static void Confirm()
+    {
+        bool tapped = false;
+        Assert.True(Run(() => tapped = tapped || Scenes.Tap("UINoteWindow/ConfirmBtn")));
+        Scenes.Run(0.5f, 0.2f);
+    }
+
+    [Fact]
+    public void BuyingDiamondsHandsThePackToTheStoreAndAnUnpaidAnswerCreditsNothing()
+    {
+        int before = StoreCalls().Count;
+        Tap("UIHouse/HUD/DiamondShopBtn");
+        Assert.Equal("60", Text("ShopItem_List/0/diamond_1/Diamod_Num"));
+        Tap("ShopItem_List/0/diamond_1/ShopItemBuyBtn");
+
+        Assert.True(Run(() => StoreCalls().Count > before));
+        Assert.StartsWith("Unity_Pay(" + DiamondInfoConfig.DiamondInfoList.Values.First().ProductID + ",", StoreCalls().Last());
+        SGPayIAP.Instance.OnPayFail("unpaid");
+        Scenes.Run(1f, 0.2f);
+        Assert.Equal(StartingData.Cash, account.Cash);
+        Assert.Equal(StartingData.Cash.ToString(), Text("UIHouse/HUD/RoleCash"));
+    }
+
+    [Fact]
+    public void TheSpendingCapRefusesAPackOverTheLimit()
+    {
+        GameData.instance.IsPGMoneySet = true;
+        int before = StoreCalls().Count;
+        Tap("UIHouse/HUD/DiamondShopBtn");
+        Tap("ShopItem_List/0/diamond_4/ShopItemBuyBtn");
+
+        Assert.Equal(DogsGameDefines.OPenSettingFunctionText.Replace("|", DogsGameDefines.BigMoneyLimited_Btn_Show_Text), Text("Common/MessageText"));
+        Scenes.Run(1f, 0.2f);
+        Assert.Equal(before, StoreCalls().Count);
+    }
+
+    [Fact]
+    public void TheNewcomerOfferShowsItsCountdownAndStartsTheStorePaymentOnceTheServerAgrees()
+    {
+        string end = DataAnalysis.GetGameTime().AddHours(1).ToString("yyyy-MM-dd HH:mm:ss");
+        NetControl.instance.netbase.On_LS2C_CheckNewerTimedRechargeResult(60, 1, end, 1, 0);
+        Scenes.Run(1.5f, 0.2f);
+        GameObject pack = GameObject.Find("UIHouse/ActivityPack");
+        Assert.Equal(-59f, pack.transform.localPosition.x);
+        Assert.False(string.IsNullOrEmpty(Text("UIHouse/ActivityPack/Time")));
+
+        int before = StoreCalls().Count;
+        Tap("UIHouse/ActivityPack");
+        Assert.True(Run(() => StoreCalls().Count > before));
+        Assert.Contains(",60,", StoreCalls().Last());
+
+        // The offer over: the button leaves the screen.
+        NetControl.instance.netbase.On_LS2C_CheckNewerTimedRechargeResult(60, 1, end, 0, 0);
+        Scenes.Run(1.5f, 0.2f);
+        Assert.Equal(10000f, pack.transform.localPosition.x);
+    }
+
+    [Fact]
+    public void DiamondsAreExchangedForGoldAndRefusedWhenShort()
+    {
+        Tap("UIHouse/HUD/DiamondShopBtn");
+        Tap("UIL2TypeWindow/ShopLabel_gold");
+        Tap("ShopItem_List/0/Gold_Item(Clone)/10");
+        Confirm();
+        Assert.True(Run(() => Text("UIHouse/HUD/RoleGold") == (StartingData.Gold + 10000).ToString()));
+        Assert.Equal(StartingData.Cash - 10, account.Cash);
+        Assert.Equal((StartingData.Cash - 10).ToString(), Text("UIHouse/HUD/RoleCash"));
+
+        GameData.instance.AccountInfo.Cash = 9;
+        Tap("ShopItem_List/0/Gold_Item(Clone)/10");
+        Assert.Equal(DogsGameDefines.HAVENOT_ENOUGH_JEWEL, Text("Common/MessageText"));
+        Assert.Null(Text("UINoteWindow/ConfirmBtn"));
+    }
+
+    [Fact]
+    public void AnItemIsBoughtWithGoldInTheChosenQuantity()
+    {
+        Tap("UIHouse/HUD/CareShopBtn");
+        Tap("ShopItem_1001/ShopItemBuyBtn");
+        Assert.Equal("100", Text("UIHouse/BuyItemCost"));
+        Tap("UIHouse/AddBuyNum");
+        Tap("UIHouse/AddBuyNum");
+        Tap("UIHouse/PlusBuyNum");
+        Assert.Equal("2", Text("UIHouse/BuyNum"));
+        Assert.Equal("200", Text("UIHouse/BuyItemCost"));
+        Tap("UIHouse/ComfitBuyBtn");
+
+        Assert.True(Run(() => Text("UIHouse/HUD/RoleGold") == (StartingData.Gold - 200).ToString()));
+        Assert.Equal(StartingData.Goods[0, 1] + 2, GameData.instance.RoleInfo.GoodsBag.Find(g => g.GoodsID == 1001).Num);
+    }
+
+    [Fact]
+    public void AnItemIsRefusedWhenTheMoneyIsShort()
+    {
+        GameData.instance.RoleInfo.Gold = 99;
+        Tap("UIHouse/HUD/CareShopBtn");
+        Tap("ShopItem_1001/ShopItemBuyBtn");
+        Tap("UIHouse/ComfitBuyBtn");
+
+        Assert.Equal(DogsGameDefines.HAVENOT_ENOUGH_GOLD, Text("Common/MessageText"));
+        Scenes.Run(1f, 0.2f);
+        Assert.Equal(StartingData.Gold, account.Role.Gold);
+        Assert.Equal(StartingData.Goods[0, 1], account.Role.GoodsBag.Find(g => g.GoodsID == 1001).Num);
+    }
+
+    [Fact]
+    public void TheMessageWindowOpensWithItsTabs()
+    {
+        Tap("UIHouse/MessageWindowOpenBtn");
+        Scenes.Run(1f, 0.2f);
+
+        Assert.Equal(UIHouse.SHOW_STATE.Message_State, UIHouse.cur_showstate);
+        string shown = EZGUIHost.Describe();
+        foreach (string tab in new[] { "Label_Event", "Label_Consume", "Label_Mate", "Label_Steal" })
+            Assert.Contains("UIL2TypeWindow/" + tab + " [UIRadioBtn]", shown);
+        Assert.Contains("UIL2TypeWindow/Label_Event [UIRadioBtn] \"" + DogsGameDefines.MessageLabelText.Split('|')[0] + "\" on", shown);
+    }
+
+    [Fact]
+    public void ATattooChosenAndConfirmedIsDrawnOnTheDogAndPaid()
+    {
+        Tap("UIHouse/HUD/TattooBtn");
+        string pattern = PtPatternInfoConfig.patternInfoList[0].PatternName;
+        Assert.True(Run(() => GameObject.Find("Goods_List") != null && UIHouse.cur_showstate == UIHouse.SHOW_STATE.DogTattoo_State));
+        Scenes.Run(3f, 0.2f);
+        GameObject tile = UnityEngine.Object.FindObjectsOfType<UIButton>().First(b => b.name == "pic" && (b.Data as string) == pattern).gameObject;
+        Assert.True(EZGUIHost.Tap(tile));
+        Scenes.Run(0.5f, 0.2f);
+        Assert.True(EZGUIHost.Tap(tile));
+        Confirm();
+
+        int price = StartingData.PatternGoldPrice(PtPatternInfoConfig.patternInfoList[0].PatternID);
+        Assert.True(Run(() => Text("UIHouse/HUD/RoleGold") == (StartingData.Gold - price).ToString()));
+        Assert.Equal(UIHouse.SHOW_STATE.Empty_State, UIHouse.cur_showstate);
+    }
+
+    [Fact]
+    public void TasksAreListedFinishedWithDiamondsAndTheirAwardClaimed()
+    {
+        Tap("UIHouse/TaskAlert");
+        Assert.True(Run(() => GameObject.Find("TaskDetailList/1001/TaskBtn") != null));
+        Tap("TaskDetailList/1001/TaskBtn");
+        Tap("OneTaskDetail Window/1001");
+        Confirm();
+        Assert.True(Run(() => account.TaskStates[1001] == 1 && GameObject.Find("TaskDetailList/1001/TaskBtn") != null));
+        Assert.Equal(StartingData.Cash - DogsGameDefines.DirectFinishTaskCash, account.Cash);
+
+        // The panel closed and opened again shows the finished task's detail afresh.
+        Tap("UIHouse/TaskAlert");
+        Tap("UIHouse/TaskAlert");
+        Assert.True(Run(() => GameObject.Find("TaskDetailList/1001/TaskBtn") != null));
+        Tap("TaskDetailList/1001/TaskBtn");
+        Tap("UIHouse/OneTaskGetAwardBtn");
+        Assert.True(Run(() => GameData.instance.RoleInfo.Gold == StartingData.Gold + 200));
+        Assert.Equal(2, account.TaskStates[1001]);
+    }
+
+    [Fact]
+    public void LogoutReturnsToTheLoginScreen()
+    {
+        Tap("UIHouse/HUD/LogOutBtn");
+        Confirm();
+        Assert.True(StartTests.RunUntil(() => Application.loadedLevelName == "GameStart" && GameObject.Find("UILogin/GuestLoginBtn") != null, 10f));
+    }
+}
