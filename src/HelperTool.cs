@@ -56,7 +56,7 @@ public class HelperTool
 				return t;
 			}
 		}
-		return null;
+		return transforms.Length == 0 ? null : transforms[0].Find(name);
 	}
 
 	public static GameObject FindChildGameObject(GameObject parent, string name)

@@ -11,19 +11,17 @@ public class HouseTests : IDisposable
 {
     readonly GameServer server = new GameServer();
     Account account;
-    static System.IO.StringWriter err = new System.IO.StringWriter();
 
     public HouseTests()
     {
         EngineLoop.Reset();
         GameData.instance.ReSetGameDate();
         server.Start();
-        try { Enter(); } catch { server.Stop(); System.IO.File.AppendAllText("/tmp/house_err.txt", "=====CTOR\n" + err); throw; }
+        try { Enter(); } catch { server.Stop(); throw; }
     }
 
     void Enter()
     {
-        Console.SetError(err); Console.SetOut(err);
         account = server.State.ByMac(DogsGameDefines.CurMac_Code);
         server.State.CreateRole(account, new PtUserRoleCreateInfo
         {
@@ -40,8 +38,6 @@ public class HouseTests : IDisposable
     public void Dispose()
     {
         server.Stop();
-        System.IO.File.AppendAllText("/tmp/house_err.txt", "=====\n" + err + EZGUIHost.Describe() + "note:" + (UINoteWindow.instance == null ? "null" : UINoteWindow.instance.gameObject.activeInHierarchy + " " + UINoteWindow.instance.transform.parent));
-        err.GetStringBuilder().Clear();
     }
 
     static void Tap(string path)
@@ -181,6 +177,10 @@ public class HouseTests : IDisposable
     [Fact]
     public void ATattooChosenAndConfirmedIsDrawnOnTheDogAndPaid()
     {
+        // The dog's art is a blank placeholder: one skinned body mesh stands in for its model.
+        GameObject body = new GameObject("dog_body");
+        body.AddComponent<SkinnedMeshRenderer>();
+        body.transform.parent = newGameMain.instance.selectPetModel.transform;
         Tap("UIHouse/HUD/TattooBtn");
         string pattern = PtPatternInfoConfig.patternInfoList[0].PatternName;
         Assert.True(Run(() => GameObject.Find("Goods_List") != null && UIHouse.cur_showstate == UIHouse.SHOW_STATE.DogTattoo_State));
