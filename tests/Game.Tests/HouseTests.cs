@@ -148,6 +148,19 @@ public class HouseTests : IDisposable
     }
 
     [Fact]
+    public void AnItemWithADiamondPriceIsPaidInDiamonds()
+    {
+        Tap("UIHouse/HUD/CareShopBtn");
+        Tap("ShopItem_1004/ShopItemBuyBtn");
+        Assert.Equal("5", Text("UIHouse/BuyItemCost"));
+        Tap("UIHouse/ComfitBuyBtn");
+
+        Assert.True(Run(() => Text("UIHouse/HUD/RoleCash") == (StartingData.Cash - 5).ToString()));
+        Assert.Equal(StartingData.Gold, account.Role.Gold);
+        Assert.Equal(1, GameData.instance.RoleInfo.GoodsBag.Find(g => g.GoodsID == 1004).Num);
+    }
+
+    [Fact]
     public void AnItemIsRefusedWhenTheMoneyIsShort()
     {
         GameData.instance.RoleInfo.Gold = 99;
@@ -183,9 +196,9 @@ public class HouseTests : IDisposable
         body.transform.parent = newGameMain.instance.selectPetModel.transform;
         Tap("UIHouse/HUD/TattooBtn");
         string pattern = PtPatternInfoConfig.patternInfoList[0].PatternName;
-        Assert.True(Run(() => GameObject.Find("Goods_List") != null && UIHouse.cur_showstate == UIHouse.SHOW_STATE.DogTattoo_State));
-        Scenes.Run(3f, 0.2f);
-        GameObject tile = UnityEngine.Object.FindObjectsOfType<UIButton>().First(b => b.name == "pic" && (b.Data as string) == pattern).gameObject;
+        UIButton found = null;
+        Assert.True(Run(() => (found = UnityEngine.Object.FindObjectsOfType<UIButton>().FirstOrDefault(b => b.name == "pic" && (b.Data as string) == pattern)) != null));
+        GameObject tile = found.gameObject;
         Assert.True(EZGUIHost.Tap(tile));
         Scenes.Run(0.5f, 0.2f);
         Assert.True(EZGUIHost.Tap(tile));
@@ -194,6 +207,46 @@ public class HouseTests : IDisposable
         int price = StartingData.PatternGoldPrice(PtPatternInfoConfig.patternInfoList[0].PatternID);
         Assert.True(Run(() => Text("UIHouse/HUD/RoleGold") == (StartingData.Gold - price).ToString()));
         Assert.Equal(UIHouse.SHOW_STATE.Empty_State, UIHouse.cur_showstate);
+    }
+
+    [Fact]
+    public void ATattooIsRefusedWhenGoldIsShortAndTakingItOffCostsNothing()
+    {
+        GameObject body = new GameObject("dog_body");
+        body.AddComponent<SkinnedMeshRenderer>();
+        body.transform.parent = newGameMain.instance.selectPetModel.transform;
+        Tap("UIHouse/HUD/TattooBtn");
+        UIButton[] tiles = null;
+        Assert.True(Run(() => (tiles = UnityEngine.Object.FindObjectsOfType<UIButton>().Where(b => b.name == "pic").ToArray()).Length > PtPatternInfoConfig.patternInfoList.Count));
+        GameData.instance.RoleInfo.Gold = 1;
+        GameObject pattern = tiles.First(b => (b.Data as string) == PtPatternInfoConfig.patternInfoList[0].PatternName).gameObject;
+        EZGUIHost.Tap(pattern);
+        EZGUIHost.Tap(pattern);
+        Confirm();
+        Assert.Equal(DogsGameDefines.HAVENOT_ENOUGH_GOLD, Text("Common/MessageText"));
+        Assert.Equal(UIHouse.SHOW_STATE.DogTattoo_State, UIHouse.cur_showstate);
+
+        GameObject none = tiles.First(b => (b.Data as string) == "pattern_0").gameObject;
+        EZGUIHost.Tap(none);
+        EZGUIHost.Tap(none);
+        Confirm();
+        Assert.Equal(UIHouse.SHOW_STATE.Empty_State, UIHouse.cur_showstate);
+        Scenes.Run(1f, 0.2f);
+        Assert.Equal(StartingData.Gold, account.Role.Gold);
+    }
+
+    [Fact]
+    public void FinishingATaskWithDiamondsNeedsMoreThanItsCost()
+    {
+        GameData.instance.AccountInfo.Cash = DogsGameDefines.DirectFinishTaskCash;
+        Tap("UIHouse/TaskAlert");
+        Assert.True(Run(() => GameObject.Find("TaskDetailList/1001/TaskBtn") != null));
+        Tap("TaskDetailList/1001/TaskBtn");
+        Tap("OneTaskDetail Window/1001");
+
+        Assert.Equal(DogsGameDefines.HAVENOT_DIA_TO_TASK_FINISH, Text("ExceptWindow/ExceptText"));
+        Assert.Null(Text("UINoteWindow/ConfirmBtn"));
+        Assert.Equal(0, account.TaskStates[1001]);
     }
 
     [Fact]
