@@ -31,11 +31,11 @@ public static class Scenes
 			GameObject l2 = Make("UIL2TypeWindow", house.transform.parent.gameObject);
 			Controls(l2, "TitleText", "CloseBtn", "BackBtn", "ChangeBtn");
 			l2.AddComponent<UIL2TypeWindow>();
+			l2.SetActive(false);
 			Controls(house, "HUD/RoleName", "HUD/RoleLevel", "HUD/RoleGold", "HUD/RoleCash");
 			Make("Photo Window/Phtoto", house);
 			house.AddComponent<UIHouse>();
-			// The prefab's second-level window, its gift and activity contents (hidden until shown) and the red points.
-			Make("L2TypeWindow", house, typeof(UIL2TypeWindow)).SetActive(false);
+			// The prefab's gift and activity contents (hidden until shown) and the red points.
 			foreach (Type content in new[] { typeof(UIGift), typeof(UIActivityLogin), typeof(UILevelUp), typeof(UIInvitePeng), typeof(UIActivity), typeof(UIBenefitContent), typeof(UISendGiftContent),
 				typeof(UIGiftExchange), typeof(UIMemberContent), typeof(UIGiveDogDetailContent), typeof(UIExchangeDogDetailContent), typeof(UIClanLottery), typeof(UIFirstRechangeContent), typeof(UIGiftPackage) })
 			{
