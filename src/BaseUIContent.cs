@@ -3,7 +3,8 @@ using UnityEngine;
 
 /// <summary>
 /// Base of every window content. Contents register by object name when they wake, so SelectOne can
-/// show one by name; Show and Hide switch the content's object on and off.
+/// show one by name; Show and Hide switch the content's object on and off, and Show starts a content
+/// not started yet.
 /// </summary>
 public class BaseUIContent : MonoBehaviour
 {
@@ -25,6 +26,10 @@ public class BaseUIContent : MonoBehaviour
 	public virtual void Show(object mood)
 	{
 		gameObject.SetActive(true);
+		if (!IsStart)
+		{
+			Start();
+		}
 	}
 
 	public virtual void Hide(object mood)

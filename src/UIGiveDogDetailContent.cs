@@ -29,7 +29,6 @@ public class UIGiveDogDetailContent : BaseUIContent
     public override void Show(object mood)
     {
         base.Show(mood);
-        Start();
 
         // Reads the code cached by the member panel, so that panel must have received its card
         // info first or the code is null here.

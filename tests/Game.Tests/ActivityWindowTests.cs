@@ -266,7 +266,7 @@ public class ActivityWindowTests : IDisposable
     public void TheMemberCardIsTakenOnceADayAndThenItsCodeCanBeGiven()
     {
         UIMemberContent member = ActivityTab<UIMemberContent>(4);
-        Transform takeAndGive = member.transform.FindChild("UIMemberTakeAndGiveItem");
+        Transform takeAndGive = member.transform.FindChild("UIMember List/UIMemberTakeAndGiveItem");
         UIStateToggleBtn take = takeAndGive.FindChild("TakeInButton/TakeInButtonState").GetComponent<UIStateToggleBtn>();
         Assert.True(StartTests.RunUntil(() => take.StateNum == 1, 3f));
         Assert.Null(GameObject.Find("Common/ConectingWaiting"));
