@@ -40,6 +40,7 @@ public static class Program
 					Console.WriteLine(Application.loadedLevelName);
 					break;
 				case "quit":
+					Application.Quit();
 					return;
 				case "":
 					break;
@@ -48,5 +49,6 @@ public static class Program
 					break;
 			}
 		}
+		Application.Quit();
 	}
 }
