@@ -58,6 +58,36 @@ public class ClientMessageManager
 		book.pageno++;
 	}
 
+	/// <summary>
+	/// A page of logs from the server: each takes the next id of its kind's book; robberies among the
+	/// events fill the steal book as well.
+	/// </summary>
+	public void AddLogs(EnumGameLogType type, PtCntUserGameLogList logs)
+	{
+		foreach (PtCntUserGameLogInfo log in logs)
+		{
+			Add(Book(type), log);
+			if (type == EnumGameLogType.EGLT_Event && (log.LogContext == EnumGameLogContext.EGLC_Robed || log.LogContext == EnumGameLogContext.EGLC_TakeGold))
+				Add(Steal_Message, log);
+		}
+	}
+
+	private static void Add(MessageBook book, PtCntUserGameLogInfo log)
+	{
+		book.message_list[++book.max_id] = log;
+	}
+
+	/// <summary>
+	/// Starts the books over and asks for the first page of each kind the message window's tabs show.
+	/// </summary>
+	public static void ApplyFirstPages()
+	{
+		instance = new ClientMessageManager();
+		instance.MessageApplyToServer(EnumGameLogType.EGLT_Event);
+		instance.MessageApplyToServer(EnumGameLogType.EGLT_Expense);
+		instance.MessageApplyToServer(EnumGameLogType.EGLT_RelationShip);
+	}
+
 	public void ReSetCMM()
 	{
 		instance = new ClientMessageManager();

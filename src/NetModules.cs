@@ -146,4 +146,12 @@ public class NetBroad : protocol.BroadProto.ClientRequest.IReceiveRequest { publ
 public class NetQzone : protocol.QzoneProto.ClientRequest.IReceiveRequest { public static readonly NetQzone instance = new NetQzone(); }
 public class NetPremier : protocol.PremierProto.ClientRequest.IReceiveRequest { public static readonly NetPremier instance = new NetPremier(); }
 public class NetAd : protocol.AdProto.ClientRequest.IReceiveRequest { public static readonly NetAd instance = new NetAd(); }
-public class NetGameLog : protocol.GameLogProto.ClientRequest.IReceiveRequest { public static readonly NetGameLog instance = new NetGameLog(); }
+public class NetGameLog : protocol.GameLogProto.ClientRequest.IReceiveRequest
+{
+	public static readonly NetGameLog instance = new NetGameLog();
+
+	public void On_BS2C_GetMyGameLogListOK(protocol.EnumGameLogType logtype, byte pageno, protocol.PtCntUserGameLogList gameloglist, int sessionID)
+	{
+		ClientMessageManager.instance.AddLogs(logtype, gameloglist);
+	}
+}

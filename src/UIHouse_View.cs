@@ -78,6 +78,7 @@ public partial class UIHouse : UIBase
 		CheckUIFocus(); //检查管理家界面是否打开
 		MessageSetUpL2(); //UIL2Window Panel Open
 		ChangeShowState(SHOW_STATE.Message_State);
+		ClientMessageManager.ApplyFirstPages();
 		cur_showname = event_rb.name;
 		addevent_color=true;
 

@@ -14,12 +14,18 @@ namespace protocol.GameLogProto
     {
         public interface IReceiveRequest
         {
+            void On_BS2C_GetMyGameLogListOK(EnumGameLogType logtype, byte pageno, PtCntUserGameLogList gameloglist, int sessionID);
         }
 
         public static class ReceiveRequest
         {
             public static bool Parse(IReceiveRequest handler, byte[] data, int sessionID)
             {
+                ProtoReader r = new ProtoReader(data);
+                switch (r.Id)
+                {
+                    case MsgId.BS2C_GetMyGameLogListOK: handler.On_BS2C_GetMyGameLogListOK((EnumGameLogType)r.ReadInt(), r.ReadByte(), r.Read<PtCntUserGameLogList>(), sessionID); return true;
+                }
                 return false;
             }
         }

@@ -446,5 +446,6 @@ namespace protocol
         public const short C2BS_QzoneGetAppFriends = 1436;
         public const short C2BS_QzoneCheckIsFriend = 1437;
         public const short LS2C_GetBriritixCardAwardInfoOK = 1438;
+        public const short BS2C_GetMyGameLogListOK = 1439;
     }
 }

@@ -4,6 +4,7 @@
 // reads, computed from ServerState. Game answers go back wrapped in PS2C_CommunitToClient.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Net.Sockets;
 using System.Reflection;
 using System.Xml;
@@ -298,6 +299,16 @@ public class ClientSession
 				Reply(new ProtoWriter(MsgId.LS2C_GetGameScoreOK).Write(dogid).Write(gameid).Write(mode).Write(score).Write(ServerState.Now()).Write(0));
 				return true;
 			}
+			case MsgId.C2BS_GetMyGameLogList:
+			{
+				// A page of ten logs of one kind, newest first.
+				EnumGameLogType logtype = (EnumGameLogType)r.ReadInt();
+				byte pageno = r.ReadByte();
+				PtCntUserGameLogList page = new PtCntUserGameLogList();
+				page.AddRange(account.GameLogs.Where(l => l.Key == logtype).Select(l => l.Value).Reverse().Skip(pageno * 10).Take(10));
+				Reply(new ProtoWriter(MsgId.BS2C_GetMyGameLogListOK).Write((int)logtype).Write(pageno).Write(page));
+				return true;
+			}
 			case MsgId.C2LS_OpenDogMall:
 			{
 				PtCntDogMallList list = new PtCntDogMallList();
@@ -339,6 +350,7 @@ public class ClientSession
 					return true;
 				}
 				account.UnlockDogs = account.UnlockDogs.Length == 0 ? dogid.ToString() : account.UnlockDogs + "," + dogid;
+				GameLog(EnumGameLogType.EGLT_Expense, EnumGameLogContext.EGLC_UnlockDogs, dogid + "|" + price);
 				Reply(new ProtoWriter(MsgId.LS2C_UnlockDogsOK).Write(dogid).Write(price).Write(account.UnlockDogs));
 				PushMoney();
 				return true;
@@ -385,6 +397,7 @@ public class ClientSession
 				}
 				PtCntUserGoodsInfo stack = State.AddGoods(account, goodsid, buynum);
 				account.LastBuyTimes[goodsid] = ServerState.Now();
+				GameLog(EnumGameLogType.EGLT_Expense, EnumGameLogContext.EGLC_BuyGoods, goodsid + "|" + price);
 				PtCntUserGoodsList got = new PtCntUserGoodsList();
 				got.Add(new PtCntUserGoodsInfo { GoodsID = goodsid, UniqueID = stack.UniqueID, Num = buynum });
 				Reply(new ProtoWriter(MsgId.LS2C_BuyGoodsOK).Write(mallid).Write(got).Write(account.Self.C_TempDiscountAvailableNum));
@@ -706,6 +719,12 @@ public class ClientSession
 			}
 		}
 		return false;
+	}
+
+	/// <summary>Keeps a game log of the player's own doing.</summary>
+	void GameLog(EnumGameLogType logtype, EnumGameLogContext context, string param)
+	{
+		account.GameLogs.Add(new KeyValuePair<EnumGameLogType, PtCntUserGameLogInfo>(logtype, new PtCntUserGameLogInfo { LogContext = context, LogParam = param, LogTime = ServerState.Now(), RelatedUserID = account.UserID }));
 	}
 
 	/// <summary>Takes one of a bag stack and tells the client what is left.</summary>

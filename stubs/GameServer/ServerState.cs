@@ -22,6 +22,8 @@ public class Account
 	public readonly Dictionary<int, string> LastBuyTimes = new Dictionary<int, string>();
 	/// <summary>The best mini-game score by game id * 256 + game mode.</summary>
 	public readonly Dictionary<int, int> GameScores = new Dictionary<int, int>();
+	/// <summary>The game logs with their kind, oldest first.</summary>
+	public readonly List<KeyValuePair<EnumGameLogType, PtCntUserGameLogInfo>> GameLogs = new List<KeyValuePair<EnumGameLogType, PtCntUserGameLogInfo>>();
 	public int CashBuyGoldTimes;
 	public string UnlockDogs = string.Empty;
 	public string XCode = string.Empty;

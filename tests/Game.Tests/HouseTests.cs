@@ -175,8 +175,12 @@ public class HouseTests : IDisposable
     }
 
     [Fact]
-    public void TheMessageWindowOpensWithItsTabs()
+    public void TheMessageWindowOpensWithItsTabsAndAPurchaseShowsInTheConsumeTab()
     {
+        Tap("UIHouse/HUD/CareShopBtn");
+        Tap("ShopItem_1001/ShopItemBuyBtn");
+        Tap("UIHouse/ComfitBuyBtn");
+        Assert.True(Run(() => Text("UIHouse/HUD/RoleGold") == (StartingData.Gold - 100).ToString()));
         Tap("UIHouse/MessageWindowOpenBtn");
         Scenes.Run(1f, 0.2f);
 
@@ -185,6 +189,10 @@ public class HouseTests : IDisposable
         foreach (string tab in new[] { "Label_Event", "Label_Consume", "Label_Mate", "Label_Steal" })
             Assert.Contains("UIL2TypeWindow/" + tab + " [UIRadioBtn]", shown);
         Assert.Contains("UIL2TypeWindow/Label_Event [UIRadioBtn] \"" + DogsGameDefines.MessageLabelText.Split('|')[0] + "\" on", shown);
+
+        Tap("UIL2TypeWindow/Label_Consume");
+        string row = DogsGameDefines.MESSAGE_BuyGoods.Replace("(0)", GoodsManager.instance.Good_GetDictInfo(1001).GoodsName).Replace("(1)", "100" + DogsGameDefines.GoldName);
+        Assert.True(Run(() => EZGUIHost.Describe().Contains("/Message_Text [SpriteText] \"" + row + "\"")), EZGUIHost.Describe());
     }
 
     [Fact]
