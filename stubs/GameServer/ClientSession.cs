@@ -501,14 +501,44 @@ public class ClientSession
 				// enter-game key (NetBase.GetProtocolIDEncryptDta); a wrong token or an old order is refused.
 				int order = r.ReadInt(), token = r.ReadInt(), cashnum = r.ReadInt();
 				string givefor = r.ReadString();
-				if (cashnum <= 0 || order <= account.LastProtocolOrder || token != (order % 78) * (account.EncryptKey * order % 51))
+				if (cashnum <= 0 || !TakeOrder(order, token))
 				{
 					Reply(new ProtoWriter(MsgId.LS2C_CntGiveCashFail).Write(Err("UnknownError")).Write(cashnum).Write(givefor));
 					return true;
 				}
-				account.LastProtocolOrder = order;
 				account.Cash += cashnum;
 				Reply(new ProtoWriter(MsgId.LS2C_CntGiveCashOK).Write(cashnum).Write(givefor).Write(cashnum));
+				PushMoney();
+				return true;
+			}
+			case MsgId.C2LS_CntAddAdCount:
+			{
+				// A watched ad, sent with the order number and token as above; each one gives its diamonds.
+				int order = r.ReadInt(), token = r.ReadInt(), userdogid = r.ReadInt(), addcount = r.ReadInt();
+				string givefor = r.ReadString();
+				if (addcount <= 0 || !TakeOrder(order, token))
+				{
+					Reply(new ProtoWriter(MsgId.LS2C_CntAddAdCountFail).Write(Err("UnknownError")).Write(userdogid).Write(addcount).Write(givefor));
+					return true;
+				}
+				account.Cash += addcount * StartingData.AdAwardCash;
+				Reply(new ProtoWriter(MsgId.LS2C_CntAddAdCountOK).Write(userdogid).Write(addcount).Write(givefor).Write(addcount * StartingData.AdAwardCash));
+				PushMoney();
+				return true;
+			}
+			case MsgId.C2LS_UnlockGoods:
+			{
+				// A shop item is unlocked for its diamond price; one with none cannot be.
+				int goodsid = r.ReadInt();
+				XmlElement g = State.Find(State.Goods, "GoodsID", goodsid);
+				int price = g == null ? 0 : ServerState.Int(g, "CashPrice");
+				if (!State.Pay(account, EnumMoneyType.EMT_Cash, price))
+				{
+					Reply(new ProtoWriter(MsgId.LS2C_UnlockGoodsFail).Write(Err(price == 0 ? "UnknownError" : "CashNotEnough")).Write(goodsid));
+					return true;
+				}
+				account.UnlockGoods = account.UnlockGoods.Length == 0 ? goodsid.ToString() : account.UnlockGoods + "," + goodsid;
+				Reply(new ProtoWriter(MsgId.LS2C_UnlockGoodsOK).Write(goodsid).Write(price).Write(account.UnlockGoods));
 				PushMoney();
 				return true;
 			}
@@ -723,6 +753,17 @@ public class ClientSession
 		else if (State.Find(State.Goods, "GoodsID", goodsid) != null) Reply(new ProtoWriter(MsgId.LS2C_UpdateUserGoods2C).Write(State.AddGoods(account, goodsid, num)));
 	}
 
+	/// <summary>
+	/// Takes a request's order number if its token is the one made from the enter-game key
+	/// (NetBase.GetProtocolIDEncryptDta); false for a wrong token or an old order.
+	/// </summary>
+	bool TakeOrder(int order, int token)
+	{
+		if (order <= account.LastProtocolOrder || token != (order % 78) * (account.EncryptKey * order % 51)) return false;
+		account.LastProtocolOrder = order;
+		return true;
+	}
+
 	int ActivityRow(byte type, int id)
 	{
 		for (int i = 0; i < StartingData.Activities.GetLength(0); i++)
@@ -738,8 +779,10 @@ public class ClientSession
 		return new PtCntActivityInfo
 		{
 			ActivityID = id, ActivityName = StartingData.Activities[i, 2], CondDescribe = StartingData.Activities[i, 3],
-			AwardDescribe = StartingData.Activities[i, 4], ActiveParam = StartingData.Activities[i, 4],
-			ActivityEndTime = DateTime.Now.AddDays(30).ToString("yyyy-MM-dd HH:mm:ss"), State = (byte)(account.TakenActivities.Contains(id) ? 1 : 0),
+			AwardDescribe = StartingData.Activities[i, 4],
+			// The daily benefit (type 3) shows its days taken of the activity's days.
+			ActiveParam = StartingData.Activities[i, 0] == "3" ? "TotalDays=" + StartingData.ActivityDays + ";PassDays=" + (account.TakenActivities.Contains(id) ? 1 : 0) : StartingData.Activities[i, 4],
+			ActivityEndTime = DateTime.Now.AddDays(StartingData.ActivityDays).ToString("yyyy-MM-dd HH:mm:ss"), State = (byte)(account.TakenActivities.Contains(id) ? 1 : 0),
 		};
 	}
 }

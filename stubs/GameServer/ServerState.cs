@@ -24,6 +24,7 @@ public class Account
 	public readonly Dictionary<int, int> GameScores = new Dictionary<int, int>();
 	public int CashBuyGoldTimes;
 	public string UnlockDogs = string.Empty;
+	public string UnlockGoods = string.Empty;
 	public string XCode = string.Empty;
 	public long LastCntMsgNo;
 	public long SvrMsgNo;
@@ -46,6 +47,8 @@ public static class StartingData
 	public const int CashGoodsID = 1;
 	public const int GoldGoodsID = 2;
 	public const int DirectFinishTaskCash = 5;
+	public const int AdAwardCash = 1;
+	public const int ActivityDays = 30;
 	public static readonly int[,] Goods = { { 1001, 5 }, { 1002, 5 } };
 	public static int DogGoldPrice(int rareLevel) { return 2000 * rareLevel; }
 	public static int DogCashPrice(int rareLevel) { return 20 * rareLevel; }

@@ -179,6 +179,7 @@ public class ActivityWindowTests : IDisposable
         Assert.True(DogsGameDefines.isFirstRecharge);
         Assert.True(benefit.gameObject.activeSelf);
         Assert.Equal(0, benefit.SignBtn.StateNum);
+        Assert.Equal("0 / " + StartingData.ActivityDays, benefit.SignNumText.Text);
 
         benefit.OnClick(null);
         Assert.True(Answered());

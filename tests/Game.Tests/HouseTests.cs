@@ -174,6 +174,33 @@ public class HouseTests : IDisposable
         Assert.Equal(StartingData.Goods[0, 1], account.Role.GoodsBag.Find(g => g.GoodsID == 1001).Num);
     }
 
+    /// <summary>Asks to unlock a shop item through the lock button its shop row holds, and confirms.</summary>
+    static UIButton Unlock(int goodsId)
+    {
+        UIButton button = new GameObject("LockBtn" + goodsId).AddComponent<UIButton>();
+        button.gameObject.AddComponent<Collider>();
+        button.Data = goodsId;
+        UIHouse.instance.UnlockShopClick(button);
+        Confirm();
+        return button;
+    }
+
+    [Fact]
+    public void AShopItemIsUnlockedForItsDiamondPriceAndRefusedWhenShort()
+    {
+        UIButton unlocked = Unlock(1004);
+        Assert.True(Run(() => Text("UIHouse/HUD/RoleCash") == (StartingData.Cash - 5).ToString()));
+        Assert.Equal("1004", GameData.instance.UnLockGoods);
+        Assert.Equal(DogsGameDefines.UnLockGoodsSucess, Text("Common/MessageText"));
+        Assert.False(unlocked.collider.enabled);
+
+        account.Cash = 2;
+        Unlock(1005);
+        Assert.True(Run(() => Text("ExceptWindow/ExceptText") == ServerLanguageInfoConfig.ParseInfo("CashNotEnough")));
+        Assert.Equal(2, account.Cash);
+        Assert.Equal("1004", GameData.instance.UnLockGoods);
+    }
+
     [Fact]
     public void TheMessageWindowOpensWithItsTabs()
     {

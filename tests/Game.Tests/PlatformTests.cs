@@ -104,6 +104,8 @@ public class PlatformTests : IDisposable
             UnityEngine.Advertisements.Advertisement.result = UnityEngine.Advertisements.ShowResult.Finished;
             ads.ShowAds();
             Assert.True(RunUntil(() => serverLog.ToString().Contains("C2LS_CntAddAdCount"), 5f));
+            Assert.True(RunUntil(() => Text("UIHouse/HUD/RoleCash") == (StartingData.Cash + StartingData.AdAwardCash).ToString(), 5f));
+            Assert.Equal(StartingData.Cash + StartingData.AdAwardCash, Me.Cash);
             Assert.False(ads.CanClick_UnityAds);
         }
         finally
