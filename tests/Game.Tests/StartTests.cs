@@ -32,10 +32,11 @@ public class StartTests : IDisposable
         server.Stop();
     }
 
+    // Frames at the player's pace, so that the game's own time-outs run no faster than the sockets do.
     public static bool RunUntil(Func<bool> done, float seconds)
     {
         for (float t = 0f; t < seconds && !done(); t += EngineLoop.FrameSeconds)
-            Scenes.Run(0f, 0.2f);
+            Scenes.Run(0f, 1f);
         return done();
     }
 
