@@ -262,7 +262,7 @@ public class NetControl : MonoBehaviour
                         default:
                             break;
                     }
-                    // This is switched off even outside the LOGIN scene, so reaching the network
+                    // This is switched off even outside the _GAMESTART scene, so reaching the network
                     // in another scene ends the poll without fetching.
                     Check_NetworkSituation = false;
                     checktime = 1f;

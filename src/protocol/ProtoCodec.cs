@@ -29,12 +29,9 @@ namespace protocol
         }
 
         public ProtoWriter Write(byte v) { mBuffer.Add(v); return this; }
-        public ProtoWriter Write(bool v) { mBuffer.Add(v ? (byte)1 : (byte)0); return this; }
         public ProtoWriter Write(short v) { mBuffer.AddRange(BitConverter.GetBytes(v)); return this; }
         public ProtoWriter Write(int v) { mBuffer.AddRange(BitConverter.GetBytes(v)); return this; }
         public ProtoWriter Write(long v) { mBuffer.AddRange(BitConverter.GetBytes(v)); return this; }
-        public ProtoWriter Write(float v) { mBuffer.AddRange(BitConverter.GetBytes(v)); return this; }
-        public ProtoWriter Write(double v) { mBuffer.AddRange(BitConverter.GetBytes(v)); return this; }
 
         public ProtoWriter Write(string v)
         {
@@ -80,11 +77,9 @@ namespace protocol
         }
 
         public byte ReadByte() { return mData[mPos++]; }
-        public bool ReadBool() { return mData[mPos++] != 0; }
         public short ReadShort() { short v = BitConverter.ToInt16(mData, mPos); mPos += 2; return v; }
         public int ReadInt() { int v = BitConverter.ToInt32(mData, mPos); mPos += 4; return v; }
         public long ReadLong() { long v = BitConverter.ToInt64(mData, mPos); mPos += 8; return v; }
-        public float ReadFloat() { float v = BitConverter.ToSingle(mData, mPos); mPos += 4; return v; }
         public double ReadDouble() { double v = BitConverter.ToDouble(mData, mPos); mPos += 8; return v; }
 
         public string ReadString()

@@ -63,18 +63,6 @@ public class UIPanelManager : MonoBehaviour
         SHOW_MODE_BRINGBACK,
         SHOW_MODE_SHOW,
     }
-
-    /// <summary>Brings in the panel of that name and dismisses the others.</summary>
-    public void BringIn(string panelName)
-    {
-        foreach (UIPanelBase panel in GetComponentsInChildren<UIPanelBase>())
-        {
-            if (panel.name == panelName)
-                panel.BringIn();
-            else
-                panel.Dismiss();
-        }
-    }
 }
 
 /// <summary>The scene's UI manager: it knows whether the last touch went to a control.</summary>

@@ -32,7 +32,6 @@ namespace UnityEngine
             playing = animation;
             return true;
         }
-        public bool IsPlaying(string name) { return playing == name; }
         public IEnumerator GetEnumerator() { return states.GetEnumerator(); }
     }
 }

@@ -5,7 +5,7 @@ using System.IO;
 namespace UnityEngine
 {
     public enum RuntimePlatform { WindowsPlayer, WindowsEditor, OSXEditor, WindowsWebPlayer, IPhonePlayer, Android }
-    public enum NetworkReachability { NotReachable, ReachableViaCarrierDataNetwork, ReachableViaLocalAreaNetwork }
+    public enum NetworkReachability { NotReachable, ReachableViaLocalAreaNetwork }
 
     public enum SystemLanguage { Chinese, English }
 

@@ -105,7 +105,6 @@ namespace UnityEngine
             foreach (Transform child in go.transform.children) Collect(child.gameObject, list);
         }
 
-        public void SendMessage(string methodName) { foreach (Component c in components.ToArray()) if (c is MonoBehaviour) Call(c, methodName); }
         public void SendMessage(string methodName, object value)
         {
             foreach (Component c in components.ToArray()) if (c is MonoBehaviour) Call(c, methodName, value);

@@ -13,7 +13,6 @@ namespace UnityEngine
     {
         static System.Random random = new System.Random();
         public static int Range(int min, int max) { return min < max ? random.Next(min, max) : min; }
-        public static float Range(float min, float max) { return min + (float)random.NextDouble() * (max - min); }
         public static float value { get { return (float)random.NextDouble(); } }
     }
 }

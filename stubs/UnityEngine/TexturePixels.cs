@@ -6,7 +6,7 @@ using System.IO;
 
 namespace UnityEngine
 {
-    public enum TextureFormat { RGB24, RGBA32, ARGB32 }
+    public enum TextureFormat { RGB24, RGBA32 }
 
     public struct Color32
     {
