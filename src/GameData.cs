@@ -95,11 +95,6 @@ public partial class GameData
 		get { return PlayerPrefs.GetString("LastSucuessAccount"); }
 	}
 
-	public string LastSucessPassword
-	{
-		get { return PlayerPrefs.GetString("LastSucessPassword"); }
-	}
-
 	/// <summary>
 	/// Keeps the last account that logged in, for the next start's login screen.
 	/// </summary>

@@ -11,14 +11,10 @@ namespace UnityEngine
         public Animation animation { get { return gameObject.animation; } }
         public Rigidbody rigidbody { get { return gameObject.rigidbody; } }
         public Collider collider { get { return gameObject.collider; } }
-        public Camera camera { get { return gameObject.camera; } }
         public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
 
         public T GetComponent<T>() where T : Component { return gameObject.GetComponent<T>(); }
-        public Component GetComponent(string type) { return gameObject.GetComponent(type); }
-        public T GetComponentInChildren<T>() where T : Component { return gameObject.GetComponentInChildren<T>(); }
         public T[] GetComponentsInChildren<T>() where T : Component { return gameObject.GetComponentsInChildren<T>(); }
-        public void SendMessage(string methodName, object value) { gameObject.SendMessage(methodName, value); }
 
         internal override void DestroyNow()
         {
