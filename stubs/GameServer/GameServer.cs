@@ -71,8 +71,13 @@ public class GameServer
 		}
 	}
 
+	static GameServer running;
+
+	/// <summary>One stand-in a process: a new one takes the ports over from one left running.</summary>
 	public void Start()
 	{
+		if (running != null) running.Stop();
+		running = this;
 		IPAddress ip = IPAddress.Parse(Host);
 		Listen(ip, 843, "policy");
 		Listen(ip, Port("AgentPort"), "agent");
