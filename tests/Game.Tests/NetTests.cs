@@ -116,8 +116,7 @@ public class NetTests : IDisposable
     {
         StartTests.LogInKnownDevice(server);
         server.Stop();
-        Scenes.Run(1f, 0.2f);
-        Assert.True(newGameMain.instance.NIStartToCheck);
+        Assert.True(StartTests.RunUntil(() => newGameMain.instance.NIStartToCheck, 10f));
 
         GameData.instance.PlayerTaskList = null;
         Net.GetTaskList(1);
@@ -138,9 +137,7 @@ public class NetTests : IDisposable
 
         Assert.True(StartTests.RunUntil(() => GameObject.Find("Network Interrupt(Clone)/NoticeReStartPanel/ReStartBtn") != null, 5f));
         Assert.Equal(DogsGameDefines.NETWORK_RELOGIN, GameObject.Find("Network Interrupt(Clone)/NoticeReStartPanel/ReStartBtn").GetComponent<UIButton>().Text);
-        Scenes.Run(5f, 0.2f);
-        Assert.Equal(NetState.DisConnect, Net.netstate);
-        Assert.False(newGameMain.instance.NIStartToCheck);
+        Assert.True(StartTests.RunUntil(() => Net.netstate == NetState.DisConnect && !newGameMain.instance.NIStartToCheck, 10f));
     }
 
     [Fact]

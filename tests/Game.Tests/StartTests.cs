@@ -103,9 +103,8 @@ public class StartTests : IDisposable
         GameServer.CurrentVersion = "1.0.3";
         RunUntil(() => Text("ReturnInfoWindow/ReturnInfoText") != null, 5f);
         Scenes.Tap("UILogin/GuestLoginBtn");
-        Scenes.Run(5f, 0.2f);
 
-        Assert.Contains(DogsGameDefines.NETWORK_RETURN_WRONG_VERSION, Text("ReturnInfoWindow/ReturnInfoText") + Text("UpdateWindow/UpdateText"));
+        Assert.True(RunUntil(() => (Text("ReturnInfoWindow/ReturnInfoText") + Text("UpdateWindow/UpdateText")).Contains(DogsGameDefines.NETWORK_RETURN_WRONG_VERSION), 10f));
         Assert.Equal("GameStart", Application.loadedLevelName);
     }
 
