@@ -1,7 +1,8 @@
 // The engine's part that Unity's scene files play: for each scene, the root objects and components
-// that src finds by name (scenes themselves are not written; prefabs come as placeholders). Used by
-// the host and by the tests.
+// that src finds by name (scenes themselves are not written; prefabs come as placeholders, but for
+// the few built here). Used by the host and by the tests.
 using System;
+using System.Collections.Generic;
 using System.Reflection;
 using System.Threading;
 using UnityEngine;
@@ -50,17 +51,55 @@ public static class Scenes
 			string scene = name;
 			EngineLoop.Scenes[scene] = () => { World(scene); Ui(null); };
 		}
+		Prefabs();
+	}
+
+	/// <summary>The managers the scenes make by name; the quick restart's prefabs "New Prefab/ReStart/name" are the same.</summary>
+	static readonly Dictionary<string, Func<GameObject>> Managers = new Dictionary<string, Func<GameObject>>
+	{
+		["GameMainLogic"] = () =>
+		{
+			GameObject main = Make("GameMainLogic");
+			main.AddComponent<newGameMain>().gameMainLogic = main;
+			return main;
+		},
+		["Net_Control"] = () => Make("Net_Control", null, typeof(NetControl), typeof(GameTimeManager)),
+		["LoadingManager"] = () =>
+		{
+			GameObject loading = Make("LoadingManager");
+			Make("White BG", loading, typeof(UIButton), typeof(Collider));
+			loading.AddComponent<LoadingLevelControl>();
+			return loading;
+		},
+		["MouseManager"] = () => Make("MouseManager", null, typeof(MouseBehaviourManager)),
+		["Camera_Target"] = () => Make("Camera_Target", null, typeof(DogsCameraContorl)),
+	};
+
+	/// <summary>
+	/// The prefabs the game makes copies of with what it finds in them: the quick restart's managers and
+	/// the network interrupt window, whose panels wait dismissed and whose wait panel's quit button is
+	/// scaled to nothing until the code brings them in.
+	/// </summary>
+	static void Prefabs()
+	{
+		foreach (KeyValuePair<string, Func<GameObject>> manager in Managers)
+			EngineLoop.Prefabs["New Prefab/ReStart/" + manager.Key] = manager.Value;
+		EngineLoop.Prefabs["New Prefab/ReStart/AutoReLoginPart"] = () => Make("AutoReLoginPart", null, typeof(AutoReLogin));
+		EngineLoop.Prefabs["New Prefab/MainHouseUI/Network Interrupt"] = () =>
+		{
+			GameObject window = Make("Network Interrupt");
+			Controls(window, "NoticeReStartPanel/Notice Word", "NoticeReStartPanel/ReStartBtn", "NoticeReStartPanel/GameQuitBtn", "NoticeWaitePanel/Notice Word", "NoticeWaitePanel/ReStartBtn");
+			Make("NoticeReStartPanel", window, typeof(UIPanel)).GetComponent<UIPanel>().Dismiss();
+			Make("NoticeWaitePanel", window, typeof(UIPanel)).GetComponent<UIPanel>().Dismiss();
+			Make("NoticeWaitePanel/ReStartBtn", window).transform.localScale = Vector3.zero;
+			return window;
+		};
 	}
 
 	static void GameStart()
 	{
-		GameObject main = Make("GameMainLogic");
-		main.AddComponent<newGameMain>().gameMainLogic = main;
-		Make("Net_Control", null, typeof(NetControl), typeof(GameTimeManager));
-		GameObject loading = Make("LoadingManager");
-		Make("White BG", loading, typeof(UIButton), typeof(Collider));
-		loading.AddComponent<LoadingLevelControl>();
-		Make("MouseManager", null, typeof(MouseBehaviourManager));
+		foreach (string manager in new[] { "GameMainLogic", "Net_Control", "LoadingManager", "MouseManager" })
+			Managers[manager]();
 		Make("MoreGame", null, typeof(RecommendManager), typeof(MoreGameApi));
 		GameObject common = Make("Common");
 		Controls(common, "MessageText", "ExceptWindow/ExceptText", "ExceptWindow/ExceptOkBtn");
@@ -94,7 +133,7 @@ public static class Scenes
 	static void World(string scene)
 	{
 		Make("Main Camera", null, typeof(Camera)).tag = "MainCamera";
-		Make("Camera_Target", null, typeof(DogsCameraContorl));
+		Managers["Camera_Target"]();
 		if (scene.EndsWith("house") || scene == "bathroom")
 			Make("DropManager", null, typeof(GetDropManager), typeof(FurniControlManager));
 		if (scene == "street")

@@ -1515,6 +1515,8 @@ public class newGameMain : UnityEngine.MonoBehaviour
 			GameData.instance.m_Maccode = NetControl.instance.netbase.m_mac_code;
 			GameData.instance.m_PlatKey = NetControl.instance.netbase.m_platKey;
 			GameData.instance.isguest_login = NetControl.instance.netbase.m_isguest_login;
+			// Unlike a log-out, this restart logs in again by itself (AutoReLogin, below).
+			GameData.instance.IsAutoLog = true;
 			NetControl.instance.DestoryForReStartGame();
 			UnityEngine.Resources.UnloadUnusedAssets();
 			System.GC.Collect();

@@ -61,6 +61,9 @@ public static class EZGUIHost
             return false;
         for (Transform t = c.transform; t != null; t = t.parent)
         {
+            // A control scaled to nothing is not drawn, and nothing touches it.
+            if (t.localScale.Equals(Vector3.zero))
+                return false;
             UIPanelBase panel = t.GetComponent<UIPanelBase>();
             if (panel != null && !panel.IsShown)
                 return false;

@@ -22,11 +22,14 @@ public abstract class UIPanelBase : MonoBehaviour
     /// <summary>The bring-in and the dismiss transition.</summary>
     public EZTransitionList Transitions = new EZTransitionList { list = new[] { new EZTransition(), new EZTransition() } };
 
-    public bool IsShown { get; private set; } = true;
+    /// <summary>Whether the panel is on show; copies of a prefab keep its panels' state.</summary>
+    public bool shown = true;
 
-    public void BringIn() { IsShown = true; }
+    public bool IsShown { get { return shown; } }
 
-    public void Dismiss() { IsShown = false; }
+    public void BringIn() { shown = true; }
+
+    public void Dismiss() { shown = false; }
 
     /// <summary>The modes that bring a panel in show it; the others take it away.</summary>
     public void StartTransition(UIPanelManager.SHOW_MODE mode)

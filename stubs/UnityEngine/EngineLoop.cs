@@ -11,6 +11,9 @@ namespace UnityEngine
 
         // Scene name -> function that creates the scene's root objects; Application.LoadLevel asks it.
         public static readonly Dictionary<string, Action> Scenes = new Dictionary<string, Action>();
+        // Prefab path -> function that builds the prefab; Resources.Load asks it, and what it builds is not in the scene.
+        public static readonly Dictionary<string, Func<GameObject>> Prefabs = new Dictionary<string, Func<GameObject>>();
+        internal static bool buildingPrefab;
         public static float FrameSeconds = 1f / 30f;
 
         internal static List<GameObject> objects = new List<GameObject>();
@@ -55,7 +58,7 @@ namespace UnityEngine
         public static void Reset()
         {
             foreach (GameObject go in objects.ToArray()) if (go.transform.parent == null) go.DestroyNow();
-            objects.Clear(); coroutines.Clear(); invokes.Clear(); destroyQueue.Clear(); Scenes.Clear();
+            objects.Clear(); coroutines.Clear(); invokes.Clear(); destroyQueue.Clear(); Scenes.Clear(); Prefabs.Clear();
             pendingLevel = null; pendingOperation = null; frame = 0;
             Application.loadedLevelName = string.Empty;
             Time.time = Time.deltaTime = Time.realtimeSinceStartup = 0f;

@@ -13,7 +13,7 @@ namespace UnityEngine
         public string tag = "Untagged";
 
         public GameObject() : this("New Game Object") { }
-        public GameObject(string name) : this(name, true) { }
+        public GameObject(string name) : this(name, !EngineLoop.buildingPrefab) { }
         internal GameObject(string name, bool live)
         {
             this.name = name;

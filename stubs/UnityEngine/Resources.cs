@@ -1,4 +1,4 @@
-// Stand-in for the Unity engine: Resources.Load reads files under Resources/ beside the program; a path with no file is a blank placeholder prefab.
+// Stand-in for the Unity engine: Resources.Load reads files under Resources/ beside the program; a path with no file is the prefab a host registered, else a blank placeholder prefab.
 using System;
 using System.IO;
 
@@ -8,6 +8,12 @@ namespace UnityEngine
     {
         public static Object Load(string path)
         {
+            Func<GameObject> build;
+            if (EngineLoop.Prefabs.TryGetValue(path, out build))
+            {
+                EngineLoop.buildingPrefab = true;
+                try { return build(); } finally { EngineLoop.buildingPrefab = false; }
+            }
             string dir = Path.Combine(AppContext.BaseDirectory, "Resources", Path.GetDirectoryName(path));
             string[] files = Directory.Exists(dir) ? Directory.GetFiles(dir, Path.GetFileName(path) + ".*") : new string[0];
             if (files.Length > 0 && (files[0].EndsWith(".png") || files[0].EndsWith(".jpg"))) return Load(path, typeof(Texture2D));

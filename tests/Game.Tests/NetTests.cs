@@ -144,6 +144,25 @@ public class NetTests : IDisposable
     }
 
     [Fact]
+    public void RelogInOnTheRestartPanelBuildsTheManagersAgainAndEndsInTheHouseWithTheSameRole()
+    {
+        StartTests.LogInKnownDevice(server);
+        Me.XCode = "expired";
+        server.Stop();
+        server.Start();
+        Assert.True(StartTests.RunUntil(() => EZGUIHost.Describe().Contains("NoticeReStartPanel/ReStartBtn"), 5f));
+        Assert.DoesNotContain("NoticeWaitePanel", EZGUIHost.Describe());
+
+        NetControl before = NetControl.instance;
+        Assert.True(Scenes.Tap("NoticeReStartPanel/ReStartBtn"));
+        Assert.True(StartTests.RunUntil(() => Application.loadedLevelName == "LoadingLevel", 5f));
+        Assert.True(StartTests.RunUntil(StartTests.InHouse, 30f));
+        Assert.NotSame(before, NetControl.instance);
+        Assert.Equal("Keeper", StartTests.Text("UIHouse/HUD/RoleName"));
+        Assert.Equal(StartingData.Cash.ToString(), StartTests.Text("UIHouse/HUD/RoleCash"));
+    }
+
+    [Fact]
     public void TheServerTimeIsTakenFromNetBaseOnly()
     {
         StartTests.LogInKnownDevice(server);
