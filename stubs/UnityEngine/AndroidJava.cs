@@ -1,5 +1,6 @@
 // Stand-in for the Unity engine: AndroidJavaObject and AndroidJavaClass reach no Java side here; they record each call
-// ("method(arg,arg)") and answer with empty values; a field is another recording object.
+// ("method(arg,arg)") and answer with empty values; a field is another recording object. The store's Unity_Pay is answered
+// as its SDK answers, by a message to the game's "PluginAgent" object in the next frame, and always unpaid: OnPayFail.
 using System;
 using System.Collections.Generic;
 
@@ -13,7 +14,19 @@ namespace UnityEngine
 
         public AndroidJavaObject(string className, params object[] args) { this.className = className; }
 
-        public void Call(string methodName, params object[] args) { calls.Add(methodName + "(" + string.Join(",", args) + ")"); }
+        public void Call(string methodName, params object[] args)
+        {
+            calls.Add(methodName + "(" + string.Join(",", args) + ")");
+            if (methodName == "Unity_Pay") UnitySendMessage("PluginAgent", "OnPayFail", "unpaid");
+        }
+        static void UnitySendMessage(string objectName, string methodName, string message)
+        {
+            EngineLoop.nativeMessages.Add(() =>
+            {
+                GameObject go = GameObject.Find(objectName);
+                if (go != null) go.SendMessage(methodName, message);
+            });
+        }
         public T Call<T>(string methodName, params object[] args)
         {
             Call(methodName, args);

@@ -17,6 +17,8 @@ namespace UnityEngine
         internal static List<Coroutine> coroutines = new List<Coroutine>();
         internal static List<Invocation> invokes = new List<Invocation>();
         internal static List<KeyValuePair<Object, float>> destroyQueue = new List<KeyValuePair<Object, float>>();
+        // Messages the native side sent (UnitySendMessage), delivered in the next frame after Update.
+        internal static List<Action> nativeMessages = new List<Action>();
         internal static int frame;
         internal static string pendingLevel;
         internal static AsyncOperation pendingOperation;
@@ -36,6 +38,7 @@ namespace UnityEngine
                     if (routine != null) Start(b, routine, null);
                 }
             Send("Update");
+            foreach (Action message in nativeMessages.ToArray()) { nativeMessages.Remove(message); message(); }
             foreach (Invocation i in invokes.ToArray())
                 if (invokes.Contains(i) && i.owner && Time.time >= i.at)
                 {
@@ -55,7 +58,7 @@ namespace UnityEngine
         public static void Reset()
         {
             foreach (GameObject go in objects.ToArray()) if (go.transform.parent == null) go.DestroyNow();
-            objects.Clear(); coroutines.Clear(); invokes.Clear(); destroyQueue.Clear(); Scenes.Clear();
+            objects.Clear(); coroutines.Clear(); invokes.Clear(); destroyQueue.Clear(); nativeMessages.Clear(); Scenes.Clear();
             pendingLevel = null; pendingOperation = null; frame = 0;
             Application.loadedLevelName = string.Empty;
             Time.time = Time.deltaTime = Time.realtimeSinceStartup = 0f;

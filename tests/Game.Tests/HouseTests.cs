@@ -73,8 +73,8 @@ public class HouseTests : IDisposable
 
         Assert.True(Run(() => StoreCalls().Count > before));
         Assert.StartsWith("Unity_Pay(" + DiamondInfoConfig.DiamondInfoList.Values.First().ProductID + ",", StoreCalls().Last());
-        SGPayIAP.Instance.OnPayFail("unpaid");
-        Scenes.Run(1f, 0.2f);
+        // The store stand-in's own answer: not paid, and the player is told.
+        Assert.True(Run(() => Text("Common/MessageText") == DogsGameDefines.REQUEST_ORDER_FAILED));
         Assert.Equal(StartingData.Cash, account.Cash);
         Assert.Equal(StartingData.Cash.ToString(), Text("UIHouse/HUD/RoleCash"));
     }

@@ -57,11 +57,8 @@ public class PlatformTests : IDisposable
         Assert.True(RunUntil(() => store.calls.Exists(c => c.StartsWith("Unity_Pay(1,")), 5f));
         Assert.Matches(@"^Unity_Pay\(1,\w+,6,60,1,\d+,http", store.calls.FindLast(c => c.StartsWith("Unity_Pay")));
 
-        // The store's answer, sent by name as the native side sends it: not paid.
-        GameObject.Find("PluginAgent").SendMessage("OnPayFail", "unpaid");
-        Scenes.Run(1f, 0.2f);
-
-        Assert.Equal(DogsGameDefines.REQUEST_ORDER_FAILED, Text("Common/MessageText"));
+        // The store stand-in answers by name, as the native side does: not paid.
+        Assert.True(RunUntil(() => Text("Common/MessageText") == DogsGameDefines.REQUEST_ORDER_FAILED, 5f));
         Assert.Equal(StartingData.Cash, Me.Cash);
         Assert.Equal(StartingData.Cash.ToString(), Text("UIHouse/HUD/RoleCash"));
 
