@@ -44,6 +44,12 @@ public static class Scenes
 			}
 			foreach (string point in new[] { "HUD/GiftRedPoint", "levelredpoint", "loginredpoint", "inviteredpoint" })
 				Make(point, house);
+			// The HUD's photo button and the photo's frame, the ScreenShot that takes the photo and the
+			// share SDKs' objects, named as the SDKs answer them.
+			Controls(house, "HUD/PhotoBtn");
+			Make("Photo Window/PhotoBG", house, typeof(UIButton));
+			foreach (Type sdk in new[] { typeof(ScreenShot), typeof(FacebookAgent), typeof(WeiboBehavior), typeof(WeiXinBehavior) })
+				Make(sdk.Name, null, sdk);
 		};
 		foreach (string name in new[] { "contest", "bathroom", "park", "street", "friendshouse", "backyard", "friendsbackyard", "babyhouse" })
 		{

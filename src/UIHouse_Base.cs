@@ -93,6 +93,7 @@ public partial class UIHouse : UIBase
 	GameObject newerTimedRechargeObj;
 	SpriteText newerTimedRechargeTxt;
 	UIRadioBtn freeDiamondRadioBtn, shopother_rb;
+	static UnityAdsAgent unityAds;
 
 	// Tattoo
 	UIPanel TaTTooWindow;
@@ -181,6 +182,7 @@ public partial class UIHouse : UIBase
 		Btn("HUD/CareShopBtn", "Map_Care_Function");
 		Btn("HUD/TattooBtn", "Fun_Map_Beauty");
 		Btn("HUD/LogOutBtn", "LogOutClick");
+		Btn("HUD/PhotoBtn", "TakePhotoClick");
 		Btn("ActivityPack", "BuyNewTimedRecharge");
 		map_btn = W<UIStateToggleBtn>("MapBtn");
 		mapRedPoints[0] = W<UIStateToggleBtn>("MapRedPoint");
@@ -218,6 +220,8 @@ public partial class UIHouse : UIBase
 		NextBuyCrownText = W<CountDownText>("NextBuyCrownText");
 		foreach (string n in new[] { "AddBuyNum", "PlusBuyNum", "BackToShopBtn", "ComfitBuyBtn" })
 			Btn(n, "ShopBuyGoods");
+		freeDiamondRadioBtn = W<UIRadioBtn>("FreeDiamondRadioBtn");
+		OpCloseFreeDiamondShop(false);
 
 		// Tattoo, tasks and messages find the rest by their own names.
 		W<UIPanel>("TaTToo Window");
@@ -234,7 +238,8 @@ public partial class UIHouse : UIBase
 		HelperTool.FindChildGameObject(FindPanel("TaskDetail Window").gameObject, "OneTaskDetail Window");
 		W<UIScrollList>("TaskDetailList");
 		PhotoWindow = FindPanel("Photo Window");
-		PhotoBG = W<UIButton>("PhotoBG");
+		PhotoWindow.uiPanelBase.Dismiss();
+		PhotoBG = Btn("PhotoBG", "ClosePhotoWindow");
 		LoadTattooPatternt();
 		LoadTaskInit();
 		LoadingMessageDetailWindow();
@@ -314,6 +319,8 @@ public partial class UIHouse : UIBase
 	{
 		OpenShop(SHOP_STATE.Diamond_State, DogsGameDefines.MapDiamondTitile, "ShopLabel_diamond|ShopLabel_gold", DogsGameDefines.DiamondShopLabelText);
 		OpenCloseDiamondShopWindow(true);
+		FreeDiamondRadioBtnSetting();
+		OpCloseFreeDiamondShop(true);
 		ChangeShowState(SHOW_STATE.DiamondShop_State);
 	}
 
@@ -334,6 +341,8 @@ public partial class UIHouse : UIBase
 			BuyComfirmInfoClear();
 		shopitem_list.ClearList(false);
 		shopshowname = rb.name;
+		if (rb == freeDiamondRadioBtn)
+			ShowFreeDiamondVideo();
 		string tab = rb.name.Substring("ShopLabel_".Length);
 		if (shop_state == SHOP_STATE.Diamond_State)
 			ChangeShopDiamondState(GetShopDiamondStateByName(tab));
@@ -436,6 +445,19 @@ public partial class UIHouse : UIBase
 		ChangeShopDiamondState(SHOP_DIAMOND_STATE.ShopDiamondDiamond_State);
 	}
 
+	/// <summary>
+	/// The free-diamond tab shows a video through the one ads agent; AdsManager takes its result.
+	/// </summary>
+	void ShowFreeDiamondVideo()
+	{
+		if (unityAds == null)
+		{
+			unityAds = new UnityAdsAgent();
+			unityAds.Inity_UnityAds();
+		}
+		unityAds.ShowAds();
+	}
+
 	void OpCloseFreeDiamondShop(bool isshow)
 	{
 		if (freeDiamondRadioBtn != null)
@@ -468,6 +490,48 @@ public partial class UIHouse : UIBase
 			dot.parent = ShopPointerBtnS.transform;
 			dot.gameObject.SetActive(i < pages);
 		}
+	}
+	#endregion
+
+	#region photo and its share buttons
+	/// <summary>
+	/// The HUD's photo button: the scene's ScreenShot takes the picture and opens the photo window.
+	/// </summary>
+	void TakePhotoClick()
+	{
+		GameObject.Find("ScreenShot").GetComponent<ScreenShot>().takePhoto();
+	}
+
+	/// <summary>
+	/// Tapping the photo's frame closes the window; the picture and its share buttons go.
+	/// </summary>
+	void ClosePhotoWindow()
+	{
+		PhotoWindow.uiPanelBase.Dismiss();
+		GameObject.Find("ScreenShot").GetComponent<ScreenShot>().DestoryPhoto();
+	}
+
+	static string SavedPhotoPath { get { return Application.persistentDataPath + "/SavedScreen.jpg"; } }
+
+	/// <summary>
+	/// The photo window's share buttons: the saved picture goes to the share SDK, whose result
+	/// class tells the player and reports a shared photo to the server.
+	/// </summary>
+	public void FacebookSharePicture()
+	{
+		FacebookAgent.Instance.ShareImage(SavedPhotoPath, string.Empty);
+	}
+
+	public void SinaSharePicture()
+	{
+		WeiboBehavior.Instance.SetShareResult(new WeiboShareResult());
+		WeiboBehavior.Instance.ShareImage(SavedPhotoPath, string.Empty);
+	}
+
+	public void WXSharePicture()
+	{
+		WeiXinBehavior.Instance.SetShareResult(new WeiXinShareResult());
+		WeiXinBehavior.Instance.ShareImage(SavedPhotoPath, string.Empty);
 	}
 	#endregion
 

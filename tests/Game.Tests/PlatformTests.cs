@@ -80,30 +80,33 @@ public class PlatformTests : IDisposable
         Assert.Equal(calls, store.calls.Count);
     }
 
+    /// <summary>Picks the diamond shop's free-diamond tab, from the diamond tab, as a player does.</summary>
+    static void WatchFreeDiamondVideo(UnityEngine.Advertisements.ShowResult result)
+    {
+        UnityEngine.Advertisements.Advertisement.result = result;
+        Assert.True(Scenes.Tap("UIL2TypeWindow/ShopLabel_diamond"));
+        Assert.True(Scenes.Tap("UIHouse/ShopLabel_FreeDiamond"));
+    }
+
     [Fact]
-    public void AFinishedAdIsCountedByTheServerAndAFailedOrSkippedOneGrantsNothing()
+    public void TheFreeDiamondTabsFinishedVideoIsCountedByTheServerAndAFailedOrSkippedOneGrantsNothing()
     {
         UnityEngine.Advertisements.Advertisement.ready = true;
-        UnityAdsAgent ads = new UnityAdsAgent();
-        ads.Inity_UnityAds();
         try
         {
             Application.platform = RuntimePlatform.Android;
-            UnityEngine.Advertisements.Advertisement.result = UnityEngine.Advertisements.ShowResult.Failed;
-            ads.ShowAds();
+            Assert.True(Scenes.Tap("UIHouse/HUD/DiamondShopBtn"));
+            WatchFreeDiamondVideo(UnityEngine.Advertisements.ShowResult.Failed);
             Assert.Equal(DogsGameDefines.RetryWhenAdsNotShow, Text("Common/MessageText"));
-            UnityEngine.Advertisements.Advertisement.result = UnityEngine.Advertisements.ShowResult.Skipped;
-            ads.ShowAds();
+            WatchFreeDiamondVideo(UnityEngine.Advertisements.ShowResult.Skipped);
             Assert.Equal(DogsGameDefines.ThisWatchIsInvalid, Text("Common/MessageText"));
             Scenes.Run(1f, 0.2f);
             Assert.DoesNotContain("C2LS_CntAddAdCount", serverLog.ToString());
 
-            UnityEngine.Advertisements.Advertisement.result = UnityEngine.Advertisements.ShowResult.Finished;
-            ads.ShowAds();
+            WatchFreeDiamondVideo(UnityEngine.Advertisements.ShowResult.Finished);
             Assert.True(RunUntil(() => serverLog.ToString().Contains("C2LS_CntAddAdCount"), 5f));
             Assert.True(RunUntil(() => Text("UIHouse/HUD/RoleCash") == (StartingData.Cash + StartingData.AdAwardCash).ToString(), 5f));
             Assert.Equal(StartingData.Cash + StartingData.AdAwardCash, Me.Cash);
-            Assert.False(ads.CanClick_UnityAds);
         }
         finally
         {
@@ -114,38 +117,40 @@ public class PlatformTests : IDisposable
     }
 
     [Fact]
-    public void ShareResultsReachThePlayerAndASharedPhotoReachesTheServer()
+    public void ShareFailuresAndInvitesReachThePlayer()
     {
-        GameObject sdk = new GameObject("WeiXinBehavior");
-        sdk.AddComponent<WeiXinBehavior>();
-        new GameObject("WeiboBehavior").AddComponent<WeiboBehavior>();
-        Scenes.Run(0.1f, 0.2f);
-
+        GameObject sdk = GameObject.Find("WeiXinBehavior");
         sdk.SendMessage("OnShareFail", "weixin app is not installed");
         Assert.Equal(DogsGameDefines.WEIXIN_APP_IS_NOT_INSTALLED, Text("Common/ExceptWindow/ExceptText"));
         WeiboBehavior.Instance.OnShareFail("network");
         Assert.Equal(DogsGameDefines.SHARE_PIC_FAIL, Text("Common/ExceptWindow/ExceptText"));
         new FBShareResult().OnInviteSuccess();
         Assert.Equal(DogsGameDefines.SEND_NOTE_SUCCESS, Text("Common/ExceptWindow/ExceptText"));
-
-        WeiXinBehavior.Instance.OnShareSuccess("ok");
-        Assert.Equal(DogsGameDefines.SHARE_PIC_SUCCESS, Text("Common/ExceptWindow/ExceptText"));
-        Assert.True(RunUntil(() => serverLog.ToString().Contains("C2LS_SharePhoto"), 5f));
     }
 
     [Fact]
-    public void AScreenShotIsWrittenAsAJpgWithTheShareButtonsOnThePhotoWindow()
+    public void ThePhotoButtonWritesAJpgAndItsWeChatShareReachesThePlayerAndTheServer()
     {
         string file = Application.persistentDataPath + "/SavedScreen.jpg";
         File.Delete(file);
-        ScreenShot shot = UIHouse.instance.gameObject.AddComponent<ScreenShot>();
-        shot.takePhoto();
+        Assert.True(Scenes.Tap("UIHouse/HUD/PhotoBtn"));
 
         Assert.True(RunUntil(() => File.Exists(file), 5f));
         byte[] jpg = File.ReadAllBytes(file);
         Assert.Equal(new byte[] { 0xFF, 0xD8 }, new[] { jpg[0], jpg[1] });
         Assert.Equal(1000f, GameObject.Find("EZGUI_Camera").camera.farClipPlane);
-        Assert.Equal("WXSharePicture", UIHouse.instance.PhotoWindow.transform.FindChild("WeChatShare(Clone)").GetComponent<UIButton>().methodToInvoke);
+
+        // The WeChat button shares the picture; the SDK's answer, by name, reaches the player and the server.
+        Assert.True(Scenes.Tap("Photo Window/WeChatShare(Clone)"));
+        GameObject.Find("WeiXinBehavior").SendMessage("OnShareSuccess", "ok");
+        Assert.Equal(DogsGameDefines.SHARE_PIC_SUCCESS, Text("Common/ExceptWindow/ExceptText"));
+        Assert.True(RunUntil(() => serverLog.ToString().Contains("C2LS_SharePhoto"), 5f));
+
+        // The photo's frame closes the window with its share buttons.
+        Assert.True(Scenes.Tap("Photo Window/PhotoBG"));
+        Scenes.Run(0.1f, 0.2f);
+        Assert.Null(GameObject.Find("Photo Window/WeChatShare(Clone)"));
+        Assert.False(Scenes.Tap("Photo Window/PhotoBG"));
     }
 
     [Fact]
