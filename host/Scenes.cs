@@ -44,6 +44,26 @@ public static class Scenes
 			}
 			foreach (string point in new[] { "HUD/GiftRedPoint", "levelredpoint", "loginredpoint", "inviteredpoint" })
 				Make(point, house);
+			// The dog panels, the note text and the game help (hidden until their house controls open them).
+			UIDogsActionContent action = Make("DogsAction", house, typeof(UIDogsActionContent)).GetComponent<UIDogsActionContent>();
+			action.scrollList = Make("DogsActionShelfList", action.gameObject, typeof(UIScrollList)).GetComponent<UIScrollList>();
+			Wire(action).gameObject.SetActive(false);
+			action.DogsActionShelfList.FirstPrefab = null;
+			UIDogsActionItem row = action.DogsActionShelfList.ItemPrefab.Prefab.GetComponent<UIDogsActionItem>();
+			row.IconPosi = Make("IconPosi", row.gameObject);
+			UIButton learn = Make("ActionBtn", row.gameObject, typeof(UIButton)).GetComponent<UIButton>();
+			learn.scriptWithMethodToInvoke = row;
+			learn.methodToInvoke = "OnClick";
+			UIDogsAttribute sheet = (UIDogsAttribute)Wire(Make("DogsAttribute", house, typeof(UIDogsAttribute)).GetComponent<UIDogsAttribute>());
+			sheet.DogsIconPosi = Make("DogsIconPosi", sheet.gameObject);
+			sheet.gameObject.SetActive(false);
+			GameObject noteText = Make("NoteText Window", house, typeof(UINoteTextContent));
+			noteText.GetComponent<UINoteTextContent>().NoteText = Make("NoteItem/NoteText", noteText, typeof(SpriteText)).GetComponent<SpriteText>();
+			Make("NoteItem", noteText, typeof(UIListItemContainer));
+			Wire(noteText.GetComponent<UINoteTextContent>()).gameObject.SetActive(false);
+			Controls(house, "GameSupport/HelpText");
+			Make("GameSupport", house, typeof(UIGameSupport)).SetActive(false);
+			Controls(house, "HUD/DogsActionBtn", "HUD/DogsAttributeBtn", "HUD/NoteTextBtn", "HUD/GameHelpBtn");
 		};
 		foreach (string name in new[] { "contest", "bathroom", "park", "street", "friendshouse", "backyard", "friendsbackyard", "babyhouse" })
 		{

@@ -182,6 +182,10 @@ public partial class UIHouse : UIBase
 		Btn("HUD/TattooBtn", "Fun_Map_Beauty");
 		Btn("HUD/LogOutBtn", "LogOutClick");
 		Btn("ActivityPack", "BuyNewTimedRecharge");
+		Btn("HUD/DogsActionBtn", "OpenDogsAction");
+		Btn("HUD/DogsAttributeBtn", "OpenDogsAttribute");
+		Btn("HUD/NoteTextBtn", "OpenNoteText");
+		Btn("HUD/GameHelpBtn", "OpenGameHelp");
 		map_btn = W<UIStateToggleBtn>("MapBtn");
 		mapRedPoints[0] = W<UIStateToggleBtn>("MapRedPoint");
 		mapRedPoints[1] = W<UIStateToggleBtn>("ActionRedPoint");
@@ -560,6 +564,43 @@ public partial class UIHouse : UIBase
 	public void MapbtnShowRed(TipBtn which)
 	{
 		MapbtnShowRed(1);
+	}
+
+	/// <summary>
+	/// The selected dog's trick list.
+	/// </summary>
+	void OpenDogsAction()
+	{
+		BaseUIContent.SelectOne("DogsAction");
+	}
+
+	/// <summary>
+	/// The selected dog's attribute sheet: open, it is refreshed with the other open dog panels.
+	/// </summary>
+	void OpenDogsAttribute()
+	{
+		W<UIDogsAttribute>("DogsAttribute").gameObject.SetActive(true);
+		InfoExChange.instance.SetDogsInfo();
+	}
+
+	/// <summary>
+	/// The game's tips in the note-text list (shown afresh, so its one row is not added twice).
+	/// </summary>
+	void OpenNoteText()
+	{
+		UINoteTextContent content = W<UINoteTextContent>("NoteText Window");
+		content.Hide(null);
+		content.Show(string.Join("\n", GameStrategyConfig.StrategyList.ToArray()));
+	}
+
+	/// <summary>
+	/// The game help from the web server; its answer closes the connecting overlay.
+	/// </summary>
+	void OpenGameHelp()
+	{
+		UIGameSupport.instance.gameObject.SetActive(true);
+		OPCloseConectingWaiting(true, true);
+		NetControl.instance.GetGameHelp();
 	}
 
 	void LogOutClick()

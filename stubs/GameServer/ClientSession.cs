@@ -631,6 +631,9 @@ public class ClientSession
 				string unique = r.ReadString();
 				r.ReadInt();
 				int maturity = r.ReadInt(), gold = r.ReadInt();
+				// The goods' own effect (a grow potion's maturity) comes from its goods data, not from the client.
+				XmlElement goods = State.Find(State.Goods, "GoodsID", goodsid);
+				maturity = goods == null ? 0 : ServerState.Int(goods, "Maturity");
 				PtCntUserDogInfo dog = role.DogList.Find(d => d.UserDogID == dogid);
 				PtCntUserGoodsInfo stack = role.GoodsBag.Find(g => g.GoodsID == goodsid);
 				if (userid != account.UserID || dog == null || stack == null || stack.Num < 1)
@@ -640,9 +643,10 @@ public class ClientSession
 				}
 				dog.Maturity = Math.Min(dog.C_MaxMaturity, dog.Maturity + maturity);
 				role.Gold += gold;
+				// The dog's new maturity is sent before the answer, whose listener reads it.
+				Reply(new ProtoWriter(MsgId.LS2C_UpdateUserDog2C).Write(dog));
 				Reply(new ProtoWriter(MsgId.LS2C_UseDogRestoreGoodsOK).Write(userid).Write(dogid).Write(goodsid).Write(unique).Write(0).Write(maturity).Write(gold).Write(0));
 				Consume(stack);
-				Reply(new ProtoWriter(MsgId.LS2C_UpdateUserDog2C).Write(dog));
 				PushMoney();
 				return true;
 			}

@@ -77,11 +77,12 @@ public class DogTests : IDisposable
     public void TheDogPanelShowsTheSelectedDogAndItsCareRedPointsFollowTheBag()
     {
         LogIn(StartTests.InHouse);
-        UIDogsAttribute panel = Window<UIDogsAttribute>("DogsAttribute");
-        Run(0.1f);
         MyDog.Maturity = 40;
-        InfoExChange.instance.SetDogsInfo();
+        Assert.True(Scenes.Tap("UIHouse/HUD/DogsAttributeBtn"));
+        UIDogsAttribute panel = UnityEngine.Object.FindObjectsOfType<UIDogsAttribute>().Single();
+        Run(0.1f);
         Assert.Equal("Rex", panel.DogsName.mText);
+        Assert.StartsWith("RGBA(0.357, 0.137, 0.098, 1.000)(RGBA(0.000, 0.510, 0.000, 1.000)", panel.DogsCharm.mText);
         Assert.Equal(0.4f, panel.DogsMatrity.mValue, 3);
         Assert.Equal(DogsGameDefines.DogsGenerationShowText, panel.PlentyTextObject.Find("generation_show_text").GetComponent<SpriteText>().Text);
 
@@ -140,24 +141,30 @@ public class DogTests : IDisposable
     }
 
     [Fact]
-    public void TheTrickListLearnsATrickAfterTheOneBeforeAndStrengthensItWithDogSouls()
+    public void TheTrickListLearnsATrickAfterTheOneBeforeWithAGrowPotionAndStrengthensItWithDogSouls()
     {
         LogIn(StartTests.InHouse);
-        MyDog.Maturity = account.Role.DogList[0].Maturity = MyDog.C_MaxMaturity;
+        // 15 short of full maturity: the small grow potion is offered for diamonds, then drunk.
+        MyDog.Maturity = account.Role.DogList[0].Maturity = MyDog.C_MaxMaturity - 15;
         account.Role.DogSoul = GameData.instance.RoleInfo.DogSoul = 15;
-        UIDogsActionContent content = Window<UIDogsActionContent>("DogsAction");
-        content.DogsActionShelfList.ItemPrefab = new MyPrefabObj { Prefab = Wire(Prefab("UIDogsActionItem").AddComponent<UIDogsActionItem>()).gameObject };
-        content.Show(null);
-        UIScrollList list = content.DogsActionShelfList.GetComponent<UIScrollList>();
+        Assert.True(Scenes.Tap("UIHouse/HUD/DogsActionBtn"));
+        UIScrollList list = UIDogsActionContent.instance.DogsActionShelfList.GetComponent<UIScrollList>();
         Assert.Equal(PtDogMotionInfoConfig.motionInfoDict.Count, list.Count);
         UIDogsActionItem sit = (UIDogsActionItem)list.GetItem(0), handshake = (UIDogsActionItem)list.GetItem(1);
         Assert.Equal(DogsGameDefines.Learn_Word_Text, sit.ActionBtnShowText.Text);
-        Assert.True(sit.ShowData.showRedPoint && !handshake.ShowData.showRedPoint);
+        Assert.False(sit.ShowData.showRedPoint);
 
-        handshake.OnClick(null);
+        Assert.True(EZGUIHost.Tap(handshake.transform.Find("ActionBtn").gameObject));
         Assert.Equal(DogsGameDefines.LearnLastShowText, Message);
-        sit.OnClick(null);
+        Assert.True(EZGUIHost.Tap(sit.transform.Find("ActionBtn").gameObject));
+        Assert.Equal(DogsGameDefines.MaturityNotEnough_BuyGrowPotion.Replace("XX", UseORBuyGoodsByID.GetPriceByID(1008)), StartTests.Text("UINoteWindow/Note1Text"));
+        Assert.True(Scenes.Tap("UINoteWindow/ConfirmBtn"));
+        Assert.True(StartTests.RunUntil(() => GameData.instance.RoleInfo.GoodsBag.Exists(g => g.GoodsID == 1008), 5f));
+        Assert.True(EZGUIHost.Tap(sit.transform.Find("ActionBtn").gameObject));
+        Assert.Equal(DogsGameDefines.MaturityNotEnough_UseGrowPotion, StartTests.Text("UINoteWindow/Note1Text"));
+        Assert.True(Scenes.Tap("UINoteWindow/ConfirmBtn"));
         Assert.True(StartTests.RunUntil(() => sit.ShowData.HasLearn, 5f));
+        Assert.Equal(MyDog.C_MaxMaturity, MyDog.Maturity);
         Assert.Equal(1, sit.ShowData.Level);
         Assert.Equal(DogsGameDefines.UpdateLevel_Word_Text, sit.ActionBtnShowText.Text);
         Assert.Equal(1, account.Role.DogList[0].MotionList[0].Level);
