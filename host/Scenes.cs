@@ -44,6 +44,12 @@ public static class Scenes
 			}
 			foreach (string point in new[] { "HUD/GiftRedPoint", "levelredpoint", "loginredpoint", "inviteredpoint" })
 				Make(point, house);
+			// The daily login reward window, hidden until the house shows it.
+			GameObject daily = Make("UIDailyReward", house.transform.parent.gameObject);
+			Make("DailyRewardWindow", daily, typeof(UIPanel)).GetComponent<UIPanel>().Dismiss();
+			for (int day = 1; day <= UIDailyReward.DayCount; day++)
+				Make("DailyRewardWindow/Day" + day, daily, typeof(UIStateToggleBtn));
+			daily.AddComponent<UIDailyReward>();
 		};
 		foreach (string name in new[] { "contest", "bathroom", "park", "street", "friendshouse", "backyard", "friendsbackyard", "babyhouse" })
 		{

@@ -98,6 +98,8 @@ public class NetTask : ClientRequest.IReceiveRequest
         }
         GameData.instance.ChangeTaskNum(taskList);
         GameData.instance.ReSetPlayerTaskList(taskList);
+        if (UITutorial.instance != null)
+            UITutorial.instance.ReSetCurTutorial(taskList);
 
         if (UIHouse.instance != null)
         {

@@ -241,6 +241,8 @@ public partial class UIHouse : UIBase
 		ShowNewerTimedRechargeBtn();
 		// The activity lists of the login come back while the house loads: their red points show now.
 		newGameMain.instance.ActivityRedPoint();
+		DailyRewardShow();
+		NetControl.instance.netbase.CheckNewerTimedRecharge();
 	}
 
 	void Update()

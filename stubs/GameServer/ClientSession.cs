@@ -201,6 +201,23 @@ public class ClientSession
 	}
 
 	/// <summary>
+	/// At the role's first login of a day: the days logged in in a row and that day's award (diamonds,
+	/// gold or a goods id), which the login activity gives when claimed.
+	/// </summary>
+	void SendLoginAward()
+	{
+		if (account.LoginAwardDay == DateTime.Today)
+		{
+			return;
+		}
+		account.LoginAwardDay = DateTime.Today;
+		XmlElement a = State.Find(State.LoginAwards, "ContinuousLoginNum", account.LoginDays);
+		int goodsid = a == null ? 0 : ServerState.Int(a, "GoodsID"), num = a == null ? 0 : ServerState.Int(a, "GoodsNum");
+		Reply(new ProtoWriter(MsgId.LS2C_HasContinousLoginAward).Write(account.LoginDays).Write(goodsid == StartingData.CashGoodsID ? num : 0)
+			.Write(goodsid == StartingData.GoldGoodsID ? num : 0).Write(0).Write(goodsid == StartingData.CashGoodsID || goodsid == StartingData.GoldGoodsID ? 0 : goodsid));
+	}
+
+	/// <summary>
 	/// Queues the answers to one request; false when the request is not answered here.
 	/// </summary>
 	bool Answer(ProtoReader r)
@@ -246,6 +263,7 @@ public class ClientSession
 				else
 				{
 					SendEnterGame();
+					SendLoginAward();
 				}
 				return true;
 			case MsgId.C2AS_UserRegAccount:
@@ -276,6 +294,7 @@ public class ClientSession
 			Reply(new ProtoWriter(MsgId.LS2C_UserCreateRoleOK_Send1).Write(loadguid).Write(account.Role).Write(account.Self));
 			Reply(new ProtoWriter(MsgId.LS2C_UserCreateRoleOK_Send2).Write(loadguid).Write((byte)0).Write(account.Role.GoodsBag));
 			Reply(new ProtoWriter(MsgId.LS2C_UserCreateRoleOK_SendOver).Write(loadguid).Write(account.Cash).Write(account.EncryptKey));
+			SendLoginAward();
 			return true;
 		}
 		// The kennel lists the dogs to buy before the role exists.
@@ -499,6 +518,14 @@ public class ClientSession
 				// Only leave to start a store payment; the payment itself is never confirmed here.
 				int chargeCash = r.ReadInt();
 				Reply(new ProtoWriter(MsgId.LS2C_RequestRechargeOK).Write(chargeCash).Write((byte)1));
+				return true;
+			}
+			case MsgId.C2LS_CheckNewerTimedRecharge:
+			{
+				// The newcomer's offer is open to a role that has never recharged, until its end time.
+				bool never = account.Self.ChargeTimesSet.Length == 0;
+				string end = account.RoleCreated.AddHours(StartingData.NewerTimedRechargeHours).ToString("yyyy-MM-dd HH:mm:ss");
+				Reply(new ProtoWriter(MsgId.LS2C_CheckNewerTimedRechargeResult).Write(StartingData.NewerTimedRechargeCash).Write((byte)1).Write(end).Write((byte)(never ? 1 : 0)));
 				return true;
 			}
 			case MsgId.C2LS_BuyCashOnApple:

@@ -36,6 +36,8 @@ public class Account
 	public DateTime LastLoginDay;
 	public readonly HashSet<int> TakenLoginAwards = new HashSet<int>();
 	public DateTime BriritixCardTakenDay;
+	public DateTime LoginAwardDay;
+	public DateTime RoleCreated;
 }
 
 /// <summary>
@@ -51,6 +53,9 @@ public static class StartingData
 	public const int DirectFinishTaskCash = 5;
 	public const int AdAwardCash = 1;
 	public const int ActivityDays = 30;
+	/// <summary>The newcomer's timed offer: diamonds of a pack in DiamondInfo.xml, open for these hours from the role's creation.</summary>
+	public const int NewerTimedRechargeCash = 60;
+	public const int NewerTimedRechargeHours = 72;
 	public static readonly int[,] Goods = { { 1001, 5 }, { 1002, 5 } };
 	public static int DogGoldPrice(int rareLevel) { return 2000 * rareLevel; }
 	public static int DogCashPrice(int rareLevel) { return 20 * rareLevel; }
@@ -164,6 +169,7 @@ public class ServerState
 	public void CreateRole(Account a, PtUserRoleCreateInfo info)
 	{
 		a.RoleName = info.RoleName;
+		a.RoleCreated = DateTime.Now;
 		a.Role = new PtCntUserRoleInfo
 		{
 			UserID = a.UserID, RoleName = info.RoleName, Level = 1, Gold = StartingData.Gold, OnceHasDogBreeds = string.Empty,
