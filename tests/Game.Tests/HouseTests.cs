@@ -17,16 +17,16 @@ public class HouseTests : IDisposable
         EngineLoop.Reset();
         GameData.instance.ReSetGameDate();
         server.Start();
-        try { Enter(); } catch { server.Stop(); throw; }
-    }
-
-    void Enter()
-    {
         account = server.State.ByMac(DogsGameDefines.CurMac_Code);
         server.State.CreateRole(account, new PtUserRoleCreateInfo
         {
             RoleName = "Keeper", Icon = "", Birthday = "", RoomName = "", DogItemID = ServerState.Int(server.State.Dogs[0], "DogItemID"), DogNickName = "Rex", DogGender = 1,
         });
+        try { Enter(); } catch { server.Stop(); throw; }
+    }
+
+    void Enter()
+    {
         Scenes.Register();
         Scenes.Load("GameStart");
         StartTests.RunUntil(() => StartTests.Text("NoticePanel/NoticeText") != null && StartTests.Text("UILogin/ServerText") == GameServer.ServerName, 10f);
@@ -93,24 +93,50 @@ public class HouseTests : IDisposable
     }
 
     [Fact]
-    public void TheNewcomerOfferShowsItsCountdownAndStartsTheStorePaymentOnceTheServerAgrees()
+    public void EnteringTheHouseShowsTheNewcomerOfferWithItsCountdownAndATapStartsTheStorePayment()
     {
-        string end = DataAnalysis.GetGameTime().AddHours(1).ToString("yyyy-MM-dd HH:mm:ss");
-        NetControl.instance.netbase.On_LS2C_CheckNewerTimedRechargeResult(60, 1, end, 1, 0);
-        Scenes.Run(1.5f, 0.2f);
-        GameObject pack = GameObject.Find("UIHouse/ActivityPack");
-        Assert.Equal(-59f, pack.transform.localPosition.x);
-        Assert.False(string.IsNullOrEmpty(Text("UIHouse/ActivityPack/Time")));
+        // The offer waits behind the first task's tutorial: with that task over, the game is started again.
+        account.TaskStates[1001] = 2;
+        Restart();
+        Assert.True(Run(() => PackX() == -59f));
+        Assert.Equal(account.RoleCreated.AddHours(StartingData.NewerTimedRechargeHours).ToString("yyyy-MM-dd HH:mm:ss"), GameData.instance.NewerTimedRechargeEndTime);
+        Assert.StartsWith((StartingData.NewerTimedRechargeHours - 1) + ":", Text("UIHouse/ActivityPack/Time"));
 
         int before = StoreCalls().Count;
         Tap("UIHouse/ActivityPack");
         Assert.True(Run(() => StoreCalls().Count > before));
-        Assert.Contains(",60,", StoreCalls().Last());
+        Assert.Contains("," + StartingData.NewerTimedRechargeCash + ",", StoreCalls().Last());
 
-        // The offer over: the button leaves the screen.
-        NetControl.instance.netbase.On_LS2C_CheckNewerTimedRechargeResult(60, 1, end, 0, 0);
-        Scenes.Run(1.5f, 0.2f);
-        Assert.Equal(10000f, pack.transform.localPosition.x);
+        // A role that has recharged is not offered it: the button leaves the screen.
+        account.Self.ChargeTimesSet = StartingData.NewerTimedRechargeCash + "=1";
+        Restart();
+        Assert.True(Run(() => PackX() == 10000f && GameData.instance.NewerTimedRechargeCanRecharge == 0));
+    }
+
+    /// <summary>The game started again on this device: the login goes to the house.</summary>
+    void Restart()
+    {
+        EngineLoop.Reset();
+        GameData.instance.ReSetGameDate();
+        Enter();
+    }
+
+    static float PackX()
+    {
+        GameObject pack = GameObject.Find("UIHouse/ActivityPack");
+        return pack == null ? float.NaN : pack.transform.localPosition.x;
+    }
+
+    [Fact]
+    public void EnteringTheHouseShowsTheDailyRewardOnceADay()
+    {
+        Assert.Contains("DailyRewardWindow/Day1 [UIStateToggleBtn] \"\" state 1", EZGUIHost.Describe());
+        Assert.Contains("DailyRewardWindow/Day2 [UIStateToggleBtn] \"\" state 0", EZGUIHost.Describe());
+
+        // The same day again, on a restarted game: no second reward.
+        Restart();
+        Assert.Equal(0, GameData.instance.continuedays);
+        Assert.DoesNotContain("DailyRewardWindow/Day", EZGUIHost.Describe());
     }
 
     [Fact]

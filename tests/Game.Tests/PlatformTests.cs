@@ -154,14 +154,13 @@ public class PlatformTests : IDisposable
     [Fact]
     public void TheHouseTriggersTheTaskTutorialAndFinishingAStepMovesOn()
     {
-        // The task list comes after the first house has started, so the tutorial starts in the next.
-        Scenes.Load("house");
-        Scenes.Run(0.5f, 0.2f);
+        // The task list comes after the house has started: it is handed to the tutorial on arrival.
+        Assert.True(RunUntil(() => GameObject.Find("UI Container/TutorialWord(Clone)") != null, 5f));
         SpriteText word = GameObject.Find("UI Container/TutorialWord(Clone)").GetComponent<SpriteText>();
         Assert.Equal("点这里打开照顾菜单", word.Text);
         Assert.True(UITutorial.instance.ShowTutorial);
 
-        UITutorial.instance.TutorialTrigger((int)UIHouse.SHOW_STATE.DiamondShop_State, -1);
+        Assert.True(Scenes.Tap("UIHouse/HUD/DiamondShopBtn"));
         Assert.False(UITutorial.instance.ShowTutorial);
         Assert.Equal(Vector3.zero, word.transform.localScale);
 
