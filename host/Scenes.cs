@@ -44,6 +44,15 @@ public static class Scenes
 			}
 			foreach (string point in new[] { "HUD/GiftRedPoint", "levelredpoint", "loginredpoint", "inviteredpoint" })
 				Make(point, house);
+			Controls(house, "HUD/ActivityBtn", "HUD/GiftBtn");
+			UIButton recharge = Make("FirstRechange/SignBtn", house, typeof(UIButton)).GetComponent<UIButton>();
+			recharge.scriptWithMethodToInvoke = recharge.transform.parent.GetComponent<UIFirstRechangeContent>();
+			recharge.methodToInvoke = "OnClick";
+			// The dog-chest tab: its two chest rows follow the note row.
+			UIDogChestContent chest = Make("DogChest", house, typeof(UIDogChestContent)).GetComponent<UIDogChestContent>();
+			chest.uiDogChestItems = new[] { Make("UIDogChestItem2", chest.gameObject, typeof(UIDogChestItem)).GetComponent<UIDogChestItem>(),
+				Make("UIDogChestItem3", chest.gameObject, typeof(UIDogChestItem)).GetComponent<UIDogChestItem>() };
+			chest.gameObject.SetActive(false);
 		};
 		foreach (string name in new[] { "contest", "bathroom", "park", "street", "friendshouse", "backyard", "friendsbackyard", "babyhouse" })
 		{
@@ -115,9 +124,13 @@ public static class Scenes
 		return camera;
 	}
 
+	static readonly System.Collections.Generic.Dictionary<string, string> Clicks = new System.Collections.Generic.Dictionary<string, string>
+		{ { "SignBtn", "OnClick" }, { "UICollectBtn", "OnClick" }, { "GiftBtn", "GiftExchangeClick" } };
+
 	/// <summary>
 	/// What a prefab's inspector sets on a game component: each empty public field, from the child named
-	/// after it; a list's row prefab ("ItemPrefab") carries the list's row component, set up the same way.
+	/// after it; a list's row prefab ("ItemPrefab") carries the list's row component, set up the same way;
+	/// a button named in Clicks calls that method of the component when it has one.
 	/// </summary>
 	static Component Wire(Component c)
 	{
@@ -132,6 +145,11 @@ public static class Scenes
 					if (f.Name == "ItemPrefab" && t.IsGenericType)
 						Wire(prefab.GetComponent(t.GetGenericArguments()[0].Name));
 					f.SetValue(c, new MyPrefabObj { Prefab = prefab });
+				}
+				if (Clicks.ContainsKey(f.Name) && t.GetMethod(Clicks[f.Name]) != null)
+				{
+					((AutoSpriteControlBase)f.GetValue(c)).scriptWithMethodToInvoke = (MonoBehaviour)c;
+					((AutoSpriteControlBase)f.GetValue(c)).methodToInvoke = Clicks[f.Name];
 				}
 			}
 		return c;

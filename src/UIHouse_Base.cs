@@ -181,6 +181,8 @@ public partial class UIHouse : UIBase
 		Btn("HUD/CareShopBtn", "Map_Care_Function");
 		Btn("HUD/TattooBtn", "Fun_Map_Beauty");
 		Btn("HUD/LogOutBtn", "LogOutClick");
+		Btn("HUD/ActivityBtn", "OpenActivity");
+		Btn("HUD/GiftBtn", "OpenGift");
 		Btn("ActivityPack", "BuyNewTimedRecharge");
 		map_btn = W<UIStateToggleBtn>("MapBtn");
 		mapRedPoints[0] = W<UIStateToggleBtn>("MapRedPoint");
@@ -315,6 +317,19 @@ public partial class UIHouse : UIBase
 		OpenShop(SHOP_STATE.Diamond_State, DogsGameDefines.MapDiamondTitile, "ShopLabel_diamond|ShopLabel_gold", DogsGameDefines.DiamondShopLabelText);
 		OpenCloseDiamondShopWindow(true);
 		ChangeShowState(SHOW_STATE.DiamondShop_State);
+	}
+
+	// The activities open on their first tab (the mood is the tab index); the gifts on none.
+	void OpenActivity()
+	{
+		CheckUIFocus();
+		W<UIActivity>("Activity").Show(0);
+	}
+
+	void OpenGift()
+	{
+		CheckUIFocus();
+		W<UIGift>("Gift").Show(null);
 	}
 
 	void Map_Care_Function()

@@ -56,12 +56,12 @@ public abstract class AutoSpriteControlBase : MonoBehaviour, IUIObject
     }
 
     /// <summary>Calls the named method of the script, with the control as argument when the
-    /// method takes one.</summary>
+    /// method takes one, or with none (null) when it takes another kind of control.</summary>
     protected internal void InvokeMethod()
     {
         if (scriptWithMethodToInvoke == null || string.IsNullOrEmpty(methodToInvoke))
             return;
-        MethodInfo plain = null;
+        MethodInfo plain = null, other = null;
         for (System.Type t = scriptWithMethodToInvoke.GetType(); t != null; t = t.BaseType)
             foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
             {
@@ -73,9 +73,12 @@ public abstract class AutoSpriteControlBase : MonoBehaviour, IUIObject
                     return;
                 }
                 if (ps.Length == 0 && plain == null) plain = m;
+                if (ps.Length == 1 && typeof(AutoSpriteControlBase).IsAssignableFrom(ps[0].ParameterType) && other == null) other = m;
             }
         if (plain != null)
             Call(plain, null);
+        else if (other != null)
+            Call(other, new object[] { null });
     }
 
     // A fault in the called method is logged, as the engine does, and the touch goes on.

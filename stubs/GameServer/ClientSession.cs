@@ -174,6 +174,12 @@ public class ClientSession
 
 	static string NoMoney(EnumMoneyType money) { return money == EnumMoneyType.EMT_Cash ? "CashNotEnough" : "GoldNotEnough"; }
 
+	/// <summary>
+	/// A gift tab's claim (login day, level gift, invite) is answered with its result and then the
+	/// refreshed list, the two answers the tab waits for before it asks for the list itself.
+	/// </summary>
+	void ListAfterClaim(ProtoWriter listRequest) { AnswerGame(new ProtoReader(listRequest.ToArray()), account.Role); }
+
 	void PushMoney()
 	{
 		Reply(new ProtoWriter(MsgId.LS2C_UpdateUserMoney2C).Write(account.Role.Gold).Write(0).Write(account.Role.GoldBag).Write(account.Role.TakeGoldBagTime));
@@ -483,6 +489,7 @@ public class ClientSession
 				if (i < 0 || account.TakenActivities.Contains(id) || role.Level < int.Parse(StartingData.Activities[i, 3]))
 				{
 					Reply(new ProtoWriter(MsgId.LS2C_TakeActivityAwardFail).Write(Err(i < 0 ? "UnknownError" : account.TakenActivities.Contains(id) ? "TaskAwardTaken" : "LevelNotEnough")).Write(type).Write(id));
+					if (type == 2) ListAfterClaim(new ProtoWriter(MsgId.C2LS_GetActivityList).Write(type));
 					return true;
 				}
 				string[] award = StartingData.Activities[i, 4].Split('|');
@@ -492,6 +499,7 @@ public class ClientSession
 				account.Cash += cash;
 				Reply(new ProtoWriter(MsgId.LS2C_TakeActivityAwardOK).Write(type).Write(id).Write(cash).Write(gold).Write(new PtCntUserGoodsList()));
 				PushMoney();
+				if (type == 2) ListAfterClaim(new ProtoWriter(MsgId.C2LS_GetActivityList).Write(type));
 				return true;
 			}
 			case MsgId.C2LS_RequestRecharge:
@@ -698,6 +706,7 @@ public class ClientSession
 				return true;
 			case MsgId.C2LS_ClickReceiveInviteAward:
 				Reply(new ProtoWriter(MsgId.LS2C_ClickReceiveInviteAwardFail).Write(Err("UnknownError")).Write(r.ReadInt()));
+				ListAfterClaim(new ProtoWriter(MsgId.C2LS_GetInviteCodeUsedNum));
 				return true;
 			case MsgId.C2LS_GetBriritixCardAwardInfo:
 			case MsgId.C2LS_TakeBriritixCardAward:
@@ -726,11 +735,13 @@ public class ClientSession
 				if (a == null || num > account.LoginDays || !account.TakenLoginAwards.Add(num))
 				{
 					Reply(new ProtoWriter(MsgId.LS2C_GetContinuousLoginAwardFail).Write(Err("UnknownError")).Write(num));
+					ListAfterClaim(new ProtoWriter(MsgId.C2LS_GetContinuousLoginNum));
 					return true;
 				}
 				Give(role, ServerState.Int(a, "GoodsID"), ServerState.Int(a, "GoodsNum"));
 				Reply(new ProtoWriter(MsgId.LS2C_GetContinuousLoginAwardOK).Write(num));
 				PushMoney();
+				ListAfterClaim(new ProtoWriter(MsgId.C2LS_GetContinuousLoginNum));
 				return true;
 			}
 			case MsgId.C2RS_GetOnlinePlayerList:

@@ -66,6 +66,25 @@ public class ActivityWindowTests : IDisposable
     }
 
     [Fact]
+    public void TheHouseControlsOpenTheActivityAndGiftWindowsAndTheirButtonsAct()
+    {
+        Assert.True(Scenes.Tap("UIHouse/HUD/ActivityBtn"));
+        Assert.True(Answered());
+        Assert.Equal(DogsGameDefines.ActivityLabelWithoutFirstRechargeText.Split('|'), UIL2TypeWindow.instance.L2Type_rb.Select(b => b.Text));
+        Assert.True(Window<UIBenefitContent>("Benefit").gameObject.activeSelf);
+        Assert.True(EZGUIHost.Tap(UIL2TypeWindow.instance.L2Type_rb[3].gameObject));
+        Assert.True(Window<UIDogChestContent>("DogChest").gameObject.activeSelf && !Window<UIBenefitContent>("Benefit").gameObject.activeSelf);
+        Assert.True(EZGUIHost.Tap(UIL2TypeWindow.instance.L2Type_rb[2].gameObject));
+        Assert.True(Scenes.Tap("UIHouse/GiftExchange/GiftBtn"));
+        Assert.Equal(DogsGameDefines.InputCannotBeEmpty, Message());
+
+        Assert.True(EZGUIHost.Tap(UIL2TypeWindow.instance.transform.FindChild("CloseBtn").gameObject));
+        Assert.True(Scenes.Tap("UIHouse/HUD/GiftBtn"));
+        Assert.Equal(DogsGameDefines.UIGiftLevelText.Split('|'), UIL2TypeWindow.instance.L2Type_rb.Select(b => b.Text));
+        Assert.True(Window<UIGift>("Gift").gameObject.activeSelf && !Window<UIGiftExchange>("GiftExchange").gameObject.activeSelf);
+    }
+
+    [Fact]
     public void TheGiftWindowsLoginTabListsTheDaysAndClaimingADayShowsItTakenAndPaysIt()
     {
         UIGift gift = Window<UIGift>("Gift");
@@ -82,7 +101,7 @@ public class ActivityWindowTests : IDisposable
         int gold = GameData.instance.RoleInfo.Gold;
 
         day.OnClick(day.UICollectBtn);
-        Assert.True(Answered(8f));
+        Assert.True(Answered());
         day = Rows<UIContinunousLoginItem>(login.InviteGiftShelf)[0];
         Assert.Equal(1, day.ShowData.Value);
         Assert.Equal(DogsGameDefines.CollectOk, day.RewardBtnShowText.Text);
@@ -108,7 +127,7 @@ public class ActivityWindowTests : IDisposable
         Assert.Equal(DogsGameDefines.LoginDayLack, Message());
 
         days[0].OnClick(days[0].UICollectBtn);
-        Assert.True(Answered(8f));
+        Assert.True(Answered());
         days = Rows<UIContinunousLoginItem>(login.InviteGiftShelf);
         days[0].OnClick(days[0].UICollectBtn);
         Assert.Null(MyRequestChecker.CurRChecker);
@@ -130,7 +149,7 @@ public class ActivityWindowTests : IDisposable
         Assert.Equal(DogsGameDefines.LevelRequestNotEnough, Message());
 
         gifts[0].OnClick(gifts[0].UICollectBtn);
-        Assert.True(Answered(8f));
+        Assert.True(Answered());
         gifts = Rows<UILevelGiftItem>(levelUp.LevelGiftShelf);
         Assert.True(gifts[0].ShowData.IsTake);
         Assert.Equal(DogsGameDefines.CollectOk, gifts[0].RewardBtnShowText.Text);
@@ -159,7 +178,7 @@ public class ActivityWindowTests : IDisposable
 
         UIContinunousLoginItem day = Rows<UIContinunousLoginItem>(Tab(0).GetComponent<UIActivityLogin>().InviteGiftShelf)[0];
         day.OnClick(day.UICollectBtn);
-        Assert.True(Answered(8f));
+        Assert.True(Answered());
         Assert.Equal(10000f, GameObject.Find("GiftRedPoint").transform.localPosition.x);
         Assert.Equal(10000f, GameObject.Find("loginredpoint").transform.localPosition.x);
     }
