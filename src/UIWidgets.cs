@@ -9,7 +9,8 @@ public class MyTextField : UITextField
 }
 
 /// <summary>
-/// A text that counts down: while enabled it shows Format with the time left, once a second.
+/// A text that counts down: while enabled it shows Format with the time left, once a second, until
+/// the time is up.
 /// </summary>
 public class CountDownText : SpriteText
 {
@@ -44,6 +45,13 @@ public class CountDownText : SpriteText
 
 	void ShowTime()
 	{
+		// A time already up (a crown never bought counts from 1900) stops the count and shows none.
+		if (CountDownTime <= TimeSpan.Zero)
+		{
+			countDownEnable = false;
+			Text = " ";
+			return;
+		}
 		Text = string.Format(Format, DataAnalysis.GetCountDownShowText(CountDownTime));
 	}
 }

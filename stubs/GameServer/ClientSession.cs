@@ -458,7 +458,7 @@ public class ClientSession
 			{
 				int goodsid = r.ReadInt();
 				string last;
-				Reply(new ProtoWriter(MsgId.LS2C_QueryGoodsBuyTimeResult).Write(goodsid).Write(account.LastBuyTimes.TryGetValue(goodsid, out last) ? last : "2000-01-01 00:00:00"));
+				Reply(new ProtoWriter(MsgId.LS2C_QueryGoodsBuyTimeResult).Write(goodsid).Write(account.LastBuyTimes.TryGetValue(goodsid, out last) ? last : "1900-01-01 00:00:00"));
 				return true;
 			}
 			case MsgId.C2LS_GetActivityList:
@@ -565,9 +565,18 @@ public class ClientSession
 			}
 			case MsgId.C2LS_ExchangeActiveCard:
 			{
-				// No gift code is issued by this stand-in, so none is valid.
+				// A known code gives its award once; an unknown or used one is refused.
 				string cardcode = r.ReadString();
-				Reply(new ProtoWriter(MsgId.LS2C_ExchangeActiveCardFail).Write(Err("UnknownError")).Write(cardcode));
+				int c = Enumerable.Range(0, StartingData.GiftCodes.GetLength(0)).FirstOrDefault(i => StartingData.GiftCodes[i, 0] == cardcode, -1);
+				if (c < 0 || !State.UsedGiftCodes.Add(cardcode))
+				{
+					Reply(new ProtoWriter(MsgId.LS2C_ExchangeActiveCardFail).Write(Err("UnknownError")).Write(cardcode));
+					return true;
+				}
+				int goodsid = int.Parse(StartingData.GiftCodes[c, 1]), num = int.Parse(StartingData.GiftCodes[c, 2]);
+				Give(role, goodsid, num);
+				Reply(new ProtoWriter(MsgId.LS2C_ExchangeActiveCardOK).Write(cardcode).Write(goodsid).Write(num).Write(new PtCntUserGoodsList()));
+				PushMoney();
 				return true;
 			}
 			case MsgId.C2LS_TakeGodOfWealthAward:

@@ -231,7 +231,12 @@ public class GameServer
 		if (path == "/MoreGame/MoreGame_android.xml")
 		{
 			return "<root><Language Title=\"更多游戏\" Close=\"关闭\" Recommend=\"推荐\" Current=\"当前\" Have=\"已安装\" NotHave=\"未安装\" Download=\"下载\" Open=\"打开\" Community=\"社区\" Help=\"帮助\" Mail=\"邮件\"/>"
-				+ "<Recommends/><Normals><Game Url=\"Lonfundog201201\" Name=\"狗狗\" Desc=\"养狗\"/></Normals></root>";
+				+ "<Recommends/><Normals><Game Url=\"Lonfundog201201\" Name=\"狗狗\" Desc=\"养狗\" HelpVersion=\"1\" HelpPath=\"" + WebRoot + "/MoreGame/Help_android.xml\"/></Normals></root>";
+		}
+		if (path == "/MoreGame/Help_android.xml")
+		{
+			// The help of this game's entry: MoreGameApi.GetHelp reads the root's Help attribute.
+			return "<root Help=\"点击狗狗可以照顾它；在商店购买食物和用品；完成任务可以获得奖励。\"/>";
 		}
 		return null;
 	}

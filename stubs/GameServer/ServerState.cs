@@ -63,7 +63,12 @@ public static class StartingData
 		{ "2", "202", "10级礼包", "10", "1000|20" },
 		{ "3", "301", "每日福利", "1", "200|0" },
 		{ "5", "501", "新手礼包", "1", "1000|10" },
+		// The present (type 4), taken once a day; its award as the send-gift tab reads it, "gold|diamonds|goods".
+		{ "4", PresentActivityID, "每日赠礼", "1", "300|0|0" },
 	};
+	public const string PresentActivityID = "401";
+	// gift code, award goods id (1 diamonds, 2 gold, else goods), number; each code gives once
+	public static readonly string[,] GiftCodes = { { "DOG-GOLD-1000", "2", "1000" }, { "DOG-GEM-20", "1", "20" }, { "DOG-FOOD-5", "1001", "5" } };
 	public const string Dogs = "<r><Data DogItemID=\"101\" RareLevel=\"1\"/><Data DogItemID=\"102\" RareLevel=\"2\"/></r>";
 	public const string GoodsInfo = "<r><Goods GoodsID=\"1001\" CashPrice=\"0\" GoldPrice=\"100\"/><Goods GoodsID=\"1002\" CashPrice=\"0\" GoldPrice=\"50\"/></r>";
 	public const string Patterns = "<r><Data PatternID=\"1\"/></r>";
@@ -81,6 +86,7 @@ public class ServerState
 	readonly Dictionary<string, Account> byMac = new Dictionary<string, Account>();
 	readonly Dictionary<string, Account> byName = new Dictionary<string, Account>();
 	readonly Dictionary<int, Account> byId = new Dictionary<int, Account>();
+	public readonly HashSet<string> UsedGiftCodes = new HashSet<string>();
 	int nextUserID = 10001;
 	int nextDogID = 1;
 	int nextOrder = 1;
@@ -151,6 +157,7 @@ public class ServerState
 	public static void CountLoginDay(Account a)
 	{
 		DateTime today = DateTime.Today;
+		if (a.LastLoginDay != today) a.TakenActivities.Remove(int.Parse(StartingData.PresentActivityID));
 		a.LoginDays = a.LastLoginDay == today ? a.LoginDays : a.LastLoginDay == today.AddDays(-1) ? a.LoginDays + 1 : 1;
 		a.LastLoginDay = today;
 	}

@@ -217,13 +217,16 @@ public class ActivityWindowTests : IDisposable
     }
 
     [Fact]
-    public void WithNoPresentTheSendGiftTabCannotBeTaken()
+    public void TheSendGiftTabGivesItsPresentOnce()
     {
         UISendGiftContent send = ActivityTab<UISendGiftContent>(1);
-        Assert.Equal(1, send.SignBtn.StateNum);
+        Assert.Equal(0, send.SignBtn.StateNum);
+        int gold = GameData.instance.RoleInfo.Gold;
+        send.OnClick(null);
+        Assert.True(StartTests.RunUntil(() => GameData.instance.RoleInfo.Gold == gold + 300, 3f));
         send.OnClick(null);
         Assert.Null(MyRequestChecker.CurRChecker);
-        Assert.Equal(DogsGameDefines.ActivitCannotGet, Message());
+        Assert.Equal(DogsGameDefines.AlreadyGetGift, Message());
     }
 
     [Fact]
@@ -239,6 +242,16 @@ public class ActivityWindowTests : IDisposable
         Assert.NotNull(MyRequestChecker.CurRChecker);
         Assert.True(Answered());
         Assert.Equal(string.Empty, exchange.ExchangeInput.Text);
+
+        // A known code gives its award once.
+        int gold = GameData.instance.RoleInfo.Gold;
+        for (int i = 0; i < 2; i++)
+        {
+            exchange.ExchangeInput.Text = "DOG-GOLD-1000";
+            exchange.GiftExchangeClick(exchange.GiftBtn);
+            Assert.True(Answered());
+        }
+        Assert.Equal(gold + 1000, GameData.instance.RoleInfo.Gold);
     }
 
     [Fact]

@@ -148,6 +148,15 @@ public class HouseTests : IDisposable
     }
 
     [Fact]
+    public void ACrownNeverBoughtShowsNoCountdown()
+    {
+        Tap("UIHouse/HUD/CareShopBtn");
+        Tap("UIL2TypeWindow/ShopLabel_other");
+        Tap("ShopItem_91011/ShopItemBuyBtn");
+        Assert.True(Run(() => Text("UIHouse/NextBuyCrownText") == " "), Text("UIHouse/NextBuyCrownText"));
+    }
+
+    [Fact]
     public void AnItemWithADiamondPriceIsPaidInDiamonds()
     {
         Tap("UIHouse/HUD/CareShopBtn");
