@@ -183,6 +183,8 @@ public partial class UIHouse : UIBase
 		Btn("HUD/TattooBtn", "Fun_Map_Beauty");
 		Btn("HUD/LogOutBtn", "LogOutClick");
 		Btn("HUD/PhotoBtn", "TakePhotoClick");
+		Btn("HUD/ActivityBtn", "OpenActivity");
+		Btn("HUD/GiftBtn", "OpenGift");
 		Btn("ActivityPack", "BuyNewTimedRecharge");
 		Btn("HUD/DogsActionBtn", "OpenDogsAction");
 		Btn("HUD/DogsAttributeBtn", "OpenDogsAttribute");
@@ -328,6 +330,19 @@ public partial class UIHouse : UIBase
 		FreeDiamondRadioBtnSetting();
 		OpCloseFreeDiamondShop(true);
 		ChangeShowState(SHOW_STATE.DiamondShop_State);
+	}
+
+	// The activities open on their first tab (the mood is the tab index); the gifts on none.
+	void OpenActivity()
+	{
+		CheckUIFocus();
+		W<UIActivity>("Activity").Show(0);
+	}
+
+	void OpenGift()
+	{
+		CheckUIFocus();
+		W<UIGift>("Gift").Show(null);
 	}
 
 	void Map_Care_Function()
