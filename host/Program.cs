@@ -10,7 +10,7 @@ public static class Program
 	{
 		Scenes.Register();
 		Scenes.Load("GameStart");
-		Console.WriteLine("scene GameStart; commands: wait <seconds>, tap <path>, type <path> <text>, key <KeyCode>, show, scene, quit");
+		Console.WriteLine("scene GameStart; commands: wait <seconds>, tap <path>, type <path> <text>, key <KeyCode>, click <x> <y>, slide <path> <value>, scroll <path> <position>, show, scene, quit");
 		string line;
 		while ((line = Console.ReadLine()) != null)
 		{
@@ -33,6 +33,17 @@ public static class Program
 					Input.PressKey((KeyCode)Enum.Parse(typeof(KeyCode), arg));
 					Scenes.Run(0f, 1f);
 					break;
+				case "click":
+					Console.WriteLine(Click(arg));
+					break;
+				case "slide":
+					Console.WriteLine(Set(arg, (go, v) => EZGUIHost.Slide(go, v)) ? "slid " + arg : "no slider at " + arg);
+					Scenes.Run(0f, 1f);
+					break;
+				case "scroll":
+					Console.WriteLine(Set(arg, Scroll) ? "scrolled " + arg : "no list at " + arg);
+					Scenes.Run(0f, 1f);
+					break;
 				case "show":
 					Console.Write(EZGUIHost.Describe());
 					break;
@@ -50,5 +61,40 @@ public static class Program
 			}
 		}
 		Application.Quit();
+	}
+
+	/// <summary>"path value": the last word is the value for the object at the path.</summary>
+	static bool Set(string pathAndValue, Func<GameObject, float, bool> set)
+	{
+		int space = pathAndValue.LastIndexOf(' ');
+		float value;
+		GameObject go = space < 0 ? null : Scenes.Find(pathAndValue.Substring(0, space));
+		return go != null && float.TryParse(pathAndValue.Substring(space + 1), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out value) && set(go, value);
+	}
+
+	/// <summary>Scrolls the list on the object to the position, 0 the top and 1 the bottom, as a drag does.</summary>
+	static bool Scroll(GameObject go, float position)
+	{
+		UIScrollList list = go.GetComponent<UIScrollList>();
+		if (list == null)
+			return false;
+		list.ScrollPosition = position;
+		return true;
+	}
+
+	/// <summary>A press and release of the mouse at the screen point; tells which particles then play and where.</summary>
+	static string Click(string xy)
+	{
+		string[] words = xy.Split(' ');
+		Vector3 at = new Vector3(float.Parse(words[0], System.Globalization.CultureInfo.InvariantCulture), float.Parse(words[1], System.Globalization.CultureInfo.InvariantCulture), 0f);
+		Input.SetMouseButton(0, true, at);
+		Scenes.Run(0f, 1f);
+		Input.SetMouseButton(0, false, at);
+		Scenes.Run(0f, 1f);
+		string said = "clicked at " + at;
+		foreach (ParticleSystem ps in UnityEngine.Object.FindObjectsOfType<ParticleSystem>())
+			if (ps.isPlaying)
+				said += "; " + ps.name + " plays at " + ps.transform.position;
+		return said;
 	}
 }

@@ -78,7 +78,12 @@ public static class Scenes
 			"FindPasswordPanel/FindAccountField", "FindPasswordPanel/FindOkBtn", "FindPasswordPanel/FindCancelBtn",
 			"NoticePanel/NoticeText", "NoticePanel/NoticeCloseBtn", "ReturnInfoWindow/ReturnInfoText", "ReturnInfoWindow/ReturnInfoOkBtn", "UpdateWindow/UpdateText");
 		login.AddComponent<UILogin>();
-		GameObject choose = Make("UIChooseServer", Make("UI Container/L2TypeWindow", Ui(null), typeof(UIL2TypeWindow)), typeof(UIScrollList));
+		// The server list's window stays in the scene (its list is found by name) as a panel out of sight until shown.
+		GameObject window = Make("UI Container/L2TypeWindow", Ui(null), typeof(UIPanel));
+		Controls(window, "CloseBtn");
+		window.AddComponent<UIL2TypeWindow>().CurShowWindow = window.GetComponent<UIPanel>();
+		window.GetComponent<UIPanel>().Dismiss();
+		GameObject choose = Make("UIChooseServer", window, typeof(UIScrollList));
 		choose.AddComponent<UIChooseServer>().NoteScroller = choose.GetComponent<UIScrollList>();
 		choose.GetComponent<UIChooseServer>().ItemPrefab = new MyPrefabObj { Prefab = (GameObject)Resources.Load("New Prefab/ServerChoiceItem") };
 	}
@@ -173,9 +178,28 @@ public static class Scenes
 		}
 	}
 
+	/// <summary>The object the path names, as GameObject.Find does; "path#n" names the n-th of them in the scene, as show numbers them.</summary>
+	public static GameObject Find(string path)
+	{
+		int hash = path.LastIndexOf('#'), n;
+		if (hash < 0 || !int.TryParse(path.Substring(hash + 1), out n))
+			return GameObject.Find(path);
+		string[] parts = path.Substring(0, hash).Split('/');
+		foreach (Transform t in UnityEngine.Object.FindObjectsOfType<Transform>())
+		{
+			Transform at = t;
+			int i = parts.Length - 1;
+			for (; i >= 0 && at != null && at.name == parts[i]; i--)
+				at = at.parent;
+			if (i < 0 && --n == 0)
+				return t.gameObject;
+		}
+		return null;
+	}
+
 	public static bool Tap(string path)
 	{
-		GameObject go = GameObject.Find(path);
+		GameObject go = Find(path);
 		return go != null && EZGUIHost.Tap(go);
 	}
 
@@ -184,7 +208,7 @@ public static class Scenes
 	{
 		for (int space = pathAndText.IndexOf(' '); space > 0; space = pathAndText.IndexOf(' ', space + 1))
 		{
-			GameObject go = GameObject.Find(pathAndText.Substring(0, space));
+			GameObject go = Find(pathAndText.Substring(0, space));
 			if (go != null && go.GetComponent<UITextField>() != null)
 				return EZGUIHost.Type(go, pathAndText.Substring(space + 1));
 		}

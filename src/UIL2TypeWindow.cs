@@ -111,6 +111,10 @@ public class UIL2TypeWindow : MonoBehaviour
 	{
 		L2TypeWindowShowFlag = true;
 		gameObject.SetActive(true);
+		if (CurL2Content != null)
+		{
+			CurL2Content.gameObject.SetActive(true);
+		}
 		if (CurShowWindow != null)
 		{
 			CurShowWindow.BringIn();
@@ -118,13 +122,19 @@ public class UIL2TypeWindow : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Closes the window: the close action registered by the shown screen runs once, then is dropped.
+	/// Closes the window and hides its content: the close action registered by the shown screen runs
+	/// once, then is dropped.
 	/// </summary>
 	public void L2WindowClose()
 	{
 		EZValueChangedDelegate closeAction = ColseButtonActionDele;
 		ColseButtonActionDele = null;
+		MyL2BaseContent content = CurL2Content;
 		CurL2Content = null;
+		if (content != null)
+		{
+			content.Hide(null);
+		}
 		L2TypeWindowShowFlag = false;
 		ShowHideBackBtn(false);
 		if (closeAction != null)

@@ -30,8 +30,6 @@ public abstract class AutoSpriteControlBase : MonoBehaviour, IUIObject
     protected EZValueChangedDelegate changeDelegate;
     bool hidden;
 
-    public AutoSpriteControlBase() { EZGUIHost.controls.Add(this); }
-
     public virtual string Text { get { return text; } set { text = value ?? ""; } }
 
     public object Data { get { return data; } set { data = value; } }
@@ -206,8 +204,6 @@ public class SpriteText : MonoBehaviour
 {
     public string text = "";
     public Color color = Color.white;
-
-    public SpriteText() { EZGUIHost.controls.Add(this); }
 
     public string Text { get { return text; } set { text = value ?? ""; } }
 

@@ -6,7 +6,6 @@ using UnityEngine;
 
 public static class EZGUIHost
 {
-    internal static readonly List<MonoBehaviour> controls = new List<MonoBehaviour>();
     internal static float lastHitTime = -1f;
 
     /// <summary>Touches the control on the object; false when there is none to touch.</summary>
@@ -34,17 +33,39 @@ public static class EZGUIHost
         return true;
     }
 
-    /// <summary>One line for each control and label on show: path, kind, text and state.</summary>
+    /// <summary>Moves the slider on the object to the value (0 to 1), as a drag of its knob.</summary>
+    public static bool Slide(GameObject go, float value)
+    {
+        UISlider slider = go.GetComponent<AutoSpriteControlBase>() as UISlider;
+        if (slider == null || !slider.controlIsEnabled || !Shown(slider))
+            return false;
+        lastHitTime = Time.time;
+        slider.Value = value;
+        return true;
+    }
+
+    /// <summary>
+    /// One line for each control and label on show in the scene: path, kind, text and state. Where
+    /// several objects share a path, "#n" after it tells the n-th of them in the scene.
+    /// </summary>
     public static string Describe()
     {
-        controls.RemoveAll(c => c == null);
-        StringBuilder sb = new StringBuilder();
-        foreach (MonoBehaviour c in controls.ToArray())
+        Dictionary<string, List<GameObject>> byPath = new Dictionary<string, List<GameObject>>();
+        foreach (Transform t in Object.FindObjectsOfType<Transform>())
         {
-            if (!Shown(c) || (c is SpriteText && c.GetComponent<AutoSpriteControlBase>() is UITextField))
+            string p = Path(t);
+            if (!byPath.ContainsKey(p))
+                byPath[p] = new List<GameObject>();
+            byPath[p].Add(t.gameObject);
+        }
+        StringBuilder sb = new StringBuilder();
+        foreach (MonoBehaviour c in Object.FindObjectsOfType<MonoBehaviour>())
+        {
+            if (!(c is AutoSpriteControlBase || c is SpriteText) || !Shown(c) || (c is SpriteText && c.GetComponent<AutoSpriteControlBase>() is UITextField))
                 continue;
             AutoSpriteControlBase control = c as AutoSpriteControlBase;
-            sb.Append(Path(c.transform)).Append(" [").Append(c.GetType().Name).Append("] \"")
+            List<GameObject> same = byPath[Path(c.transform)];
+            sb.Append(Path(c.transform)).Append(same.Count > 1 ? "#" + (same.IndexOf(c.gameObject) + 1) : "").Append(" [").Append(c.GetType().Name).Append("] \"")
               .Append(control != null ? control.Text : ((SpriteText)c).Text).Append('"');
             if (control != null)
                 sb.Append(control.State()).Append(control.controlIsEnabled ? "" : " disabled");

@@ -27,7 +27,6 @@ namespace UnityEngine
             frame++;
             Time.deltaTime = FrameSeconds * Time.timeScale;
             Time.time += Time.deltaTime;
-            Time.realtimeSinceStartup += FrameSeconds;
             foreach (MonoBehaviour b in Running())
                 if (!b.started && b.enabled && b.gameObject.activeInHierarchy)
                 {
@@ -58,7 +57,8 @@ namespace UnityEngine
             objects.Clear(); coroutines.Clear(); invokes.Clear(); destroyQueue.Clear(); Scenes.Clear();
             pendingLevel = null; pendingOperation = null; frame = 0;
             Application.loadedLevelName = string.Empty;
-            Time.time = Time.deltaTime = Time.realtimeSinceStartup = 0f;
+            Time.time = Time.deltaTime = 0f;
+            Time.clock.Restart();
             Time.timeScale = 1f;
         }
 

@@ -91,12 +91,14 @@ namespace UnityEngine
         public T GetComponentInChildren<T>() where T : Component
         {
             T[] all = GetComponentsInChildren<T>();
-            return all.Length > 0 ? all[0] : placeholder ? (T)GetComponent(typeof(T)) : null;
+            return all.Length > 0 ? all[0] : null;
         }
+        // A placeholder with none of them grows one, as it does for a single lookup.
         public T[] GetComponentsInChildren<T>() where T : Component
         {
             List<T> list = new List<T>();
             Collect(this, list);
+            if (list.Count == 0 && placeholder && !typeof(T).IsAbstract) list.Add((T)GetComponent(typeof(T)));
             return list.ToArray();
         }
         static void Collect<T>(GameObject go, List<T> list) where T : Component

@@ -1,11 +1,13 @@
-// Stand-in for the Unity engine: a particle system; nothing is drawn, so playing does nothing.
+// Stand-in for the Unity engine: a particle system; nothing is drawn, it only knows whether it plays.
 namespace UnityEngine
 {
     public class ParticleSystem : Component
     {
-        public void Play() { }
+        public bool isPlaying { get; private set; }
 
-        public void Stop() { }
+        public void Play() { isPlaying = true; }
+
+        public void Stop() { isPlaying = false; }
 
         public void Clear() { }
     }

@@ -46,11 +46,11 @@ public class ActivityWindowTests : IDisposable
         return GameObject.Find("UIHouse").transform.FindChild(name).GetComponent<T>();
     }
 
-    /// <summary>Runs frames until the request queue is idle, slowly enough for a busy machine's answers.</summary>
+    /// <summary>Runs frames at the player's pace until the request queue is idle (a request no answer reaches goes on after its real-time time-out).</summary>
     static bool Answered(float seconds = 3f)
     {
         for (float t = 0f; t < seconds && MyRequestChecker.CurRChecker != null; t += EngineLoop.FrameSeconds)
-            Scenes.Run(0f, 0.5f);
+            Scenes.Run(0f, 1f);
         return MyRequestChecker.CurRChecker == null;
     }
 

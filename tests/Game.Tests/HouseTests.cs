@@ -225,11 +225,8 @@ public class HouseTests : IDisposable
     [Fact]
     public void ATattooChosenAndConfirmedIsDrawnOnTheDogAndPaid()
     {
-        // The dog's art is a blank placeholder: one skinned body mesh stands in for its model.
-        GameObject body = new GameObject("dog_body");
-        body.AddComponent<SkinnedMeshRenderer>();
-        body.transform.parent = newGameMain.instance.selectPetModel.transform;
         Tap("UIHouse/HUD/TattooBtn");
+        Assert.Equal(DogsGameDefines.TatooShop_NOTE, Text("Common/MessageText"));
         string pattern = PtPatternInfoConfig.patternInfoList[0].PatternName;
         UIButton found = null;
         Assert.True(Run(() => (found = UnityEngine.Object.FindObjectsOfType<UIButton>().FirstOrDefault(b => b.name == "pic" && (b.Data as string) == pattern)) != null));
@@ -247,9 +244,6 @@ public class HouseTests : IDisposable
     [Fact]
     public void ATattooIsRefusedWhenGoldIsShortAndTakingItOffCostsNothing()
     {
-        GameObject body = new GameObject("dog_body");
-        body.AddComponent<SkinnedMeshRenderer>();
-        body.transform.parent = newGameMain.instance.selectPetModel.transform;
         Tap("UIHouse/HUD/TattooBtn");
         UIButton[] tiles = null;
         Assert.True(Run(() => (tiles = UnityEngine.Object.FindObjectsOfType<UIButton>().Where(b => b.name == "pic").ToArray()).Length > PtPatternInfoConfig.patternInfoList.Count));

@@ -130,10 +130,9 @@ public class UIFrameworkTests
 
         MyRequestChecker.AddOneRequest(ClaimThenList);
         MyRequestChecker.OnAnswer(true, 12);
-        Run(MyRequestChecker.AnswerTimeOut - 1f);
+        Scenes.Run(MyRequestChecker.AnswerTimeOut - 1f, 1f);
         Assert.Equal(new[] { "claim" }, log);
-        Run(2f);
-        Assert.Equal("list", log.Last());
+        Assert.True(StartTests.RunUntil(() => log.Last() == "list", 2f));
         MyRequestChecker.OnAnswer(true, "levels");
         Assert.Equal("got levels", log.Last());
     }
