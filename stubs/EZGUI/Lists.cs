@@ -1,5 +1,6 @@
 // Stand-in for the EZGUI UI kit: the scroll list and its items. Items are kept in order and
-// parented under the list; the scroll position runs from 0 (top) to 1 (bottom).
+// parented under the list; the scroll position runs from 0 (top) to 1 (bottom), and an added item
+// leaves the rows in view where they were (the position shrinks as the list grows).
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -32,6 +33,7 @@ public class UIScrollList : MonoBehaviour
         item.transform.parent = transform;
         item.gameObject.SetActive(true);
         items.Insert(position, item);
+        scrollPosition = scrollPosition * (items.Count - 1) / items.Count;
     }
 
     /// <summary>Takes the item out of the list; a kept item is set aside inactive.</summary>
