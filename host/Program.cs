@@ -37,7 +37,7 @@ public static class Program
 					Console.WriteLine(Click(arg));
 					break;
 				case "slide":
-					Console.WriteLine(Set(arg, (go, v) => EZGUIHost.Slide(go, v)) ? "slid " + arg : "no slider at " + arg);
+					Console.WriteLine(Set(arg, EZGUIHost.Slide) ? "slid " + arg : "no slider at " + arg);
 					Scenes.Run(0f, 1f);
 					break;
 				case "scroll":

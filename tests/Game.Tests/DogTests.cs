@@ -111,8 +111,7 @@ public class DogTests : IDisposable
 
         Assert.True(EZGUIHost.Tap(chest.transform.Find("ObtainBtn").gameObject));
         Assert.True(StartTests.RunUntil(() => GameData.instance.RoleSelfInfo.HasFreshCowryTimeSet.StartsWith("1="), 5f));
-        Run(1f);
-        Assert.StartsWith("07:59", chest.transform.Find("TimeLeftTxt").GetComponent<SpriteText>().Text);
+        Assert.True(StartTests.RunUntil(() => chest.transform.Find("TimeLeftTxt").GetComponent<SpriteText>().Text.StartsWith("07:59"), 3f));
         Assert.True(EZGUIHost.Tap(chest.transform.Find("ObtainBtn").gameObject));
         Assert.Equal(DogsGameDefines.Activity_DogChest_CanNotObtain, Message);
     }
