@@ -32,7 +32,6 @@ namespace UnityEngine
             frame++;
             Time.deltaTime = FrameSeconds * Time.timeScale;
             Time.time += Time.deltaTime;
-            Time.realtimeSinceStartup += FrameSeconds;
             foreach (MonoBehaviour b in Running())
                 if (!b.started && b.enabled && b.gameObject.activeInHierarchy)
                 {
@@ -64,7 +63,8 @@ namespace UnityEngine
             objects.Clear(); coroutines.Clear(); invokes.Clear(); destroyQueue.Clear(); nativeMessages.Clear(); Scenes.Clear(); Prefabs.Clear();
             pendingLevel = null; pendingOperation = null; frame = 0;
             Application.loadedLevelName = string.Empty;
-            Time.time = Time.deltaTime = Time.realtimeSinceStartup = 0f;
+            Time.time = Time.deltaTime = 0f;
+            Time.clock.Restart();
             Time.timeScale = 1f;
         }
 
