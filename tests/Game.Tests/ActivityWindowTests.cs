@@ -245,12 +245,12 @@ public class ActivityWindowTests : IDisposable
 
         // A known code gives its award once.
         int gold = GameData.instance.RoleInfo.Gold;
-        for (int i = 0; i < 2; i++)
-        {
-            exchange.ExchangeInput.Text = "DOG-GOLD-1000";
-            exchange.GiftExchangeClick(exchange.GiftBtn);
-            Assert.True(Answered());
-        }
+        exchange.ExchangeInput.Text = "DOG-GOLD-1000";
+        exchange.GiftExchangeClick(exchange.GiftBtn);
+        Assert.True(StartTests.RunUntil(() => GameData.instance.RoleInfo.Gold == gold + 1000, 3f));
+        exchange.ExchangeInput.Text = "DOG-GOLD-1000";
+        exchange.GiftExchangeClick(exchange.GiftBtn);
+        Assert.True(Answered());
         Assert.Equal(gold + 1000, GameData.instance.RoleInfo.Gold);
     }
 
