@@ -130,7 +130,9 @@ public class UIFrameworkTests
 
         MyRequestChecker.AddOneRequest(ClaimThenList);
         MyRequestChecker.OnAnswer(true, 12);
-        Scenes.Run(MyRequestChecker.AnswerTimeOut - 1f, 1f);
+        // The time-out counts real time, which a busy machine's frames may fall behind.
+        for (float since = Time.realtimeSinceStartup; Time.realtimeSinceStartup - since < MyRequestChecker.AnswerTimeOut - 1f; )
+            Scenes.Run(0f, 1f);
         Assert.Equal(new[] { "claim" }, log);
         Assert.True(StartTests.RunUntil(() => log.Last() == "list", 2f));
         MyRequestChecker.OnAnswer(true, "levels");
