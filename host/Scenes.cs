@@ -77,6 +77,10 @@ public static class Scenes
 			for (int day = 1; day <= UIDailyReward.DayCount; day++)
 				Make("DailyRewardWindow/Day" + day, daily, typeof(UIStateToggleBtn));
 			daily.AddComponent<UIDailyReward>();
+			// Its close button calls the house's DailyRewardShow again, which closes a window shown today.
+			UIButton closeDaily = Make("DailyRewardWindow/CloseBtn", daily, typeof(UIButton)).GetComponent<UIButton>();
+			closeDaily.scriptWithMethodToInvoke = house.GetComponent<UIHouse>();
+			closeDaily.methodToInvoke = "DailyRewardShow";
 			Controls(house, "HUD/ActivityBtn", "HUD/GiftBtn");
 			UIButton recharge = Make("FirstRechange/SignBtn", house, typeof(UIButton)).GetComponent<UIButton>();
 			recharge.scriptWithMethodToInvoke = recharge.transform.parent.GetComponent<UIFirstRechangeContent>();

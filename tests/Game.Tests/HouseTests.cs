@@ -132,6 +132,8 @@ public class HouseTests : IDisposable
     {
         Assert.Contains("DailyRewardWindow/Day1 [UIStateToggleBtn] \"\" state 1", EZGUIHost.Describe());
         Assert.Contains("DailyRewardWindow/Day2 [UIStateToggleBtn] \"\" state 0", EZGUIHost.Describe());
+        Tap("DailyRewardWindow/CloseBtn");
+        Assert.DoesNotContain("DailyRewardWindow/Day", EZGUIHost.Describe());
 
         // The same day again, on a restarted game: no second reward.
         Restart();
