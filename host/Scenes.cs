@@ -204,7 +204,7 @@ public static class Scenes
 		return camera;
 	}
 
-	static readonly System.Collections.Generic.Dictionary<string, string> Clicks = new System.Collections.Generic.Dictionary<string, string>
+	static readonly Dictionary<string, string> Clicks = new Dictionary<string, string>
 		{ { "SignBtn", "OnClick" }, { "UICollectBtn", "OnClick" }, { "GiftBtn", "GiftExchangeClick" } };
 
 	/// <summary>
