@@ -43,6 +43,7 @@ public class UIChooseServer : MyL2BaseContent
             ChooseServerItem.SetNewerstServer(mood);
         }
 
+        NoteScroller.ClearList(true);
         serveruilist = new List<UIServerChoiceItem>(); 
         List<ChooseServerItem> items = ChooseServerItem.GetChooseServerList(mood);
         foreach (ChooseServerItem info in items)

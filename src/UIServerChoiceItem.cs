@@ -19,7 +19,9 @@ public class UIServerChoiceItem : UIListItemContainer
 		btn.Text = Info.Server;
 		btn.scriptWithMethodToInvoke = this;
 		btn.methodToInvoke = "OnClick";
-		btn.Value = Info.Server == NativeDataManager.TypeGetServerChoice();
+		// The saved choice, else the server in use (before any choice, the default one).
+		string chosen = NativeDataManager.TypeGetServerChoice();
+		btn.Value = Info.Server == (chosen != string.Empty ? chosen : ChooseServerItem.CurChooseServerItem.Server);
 	}
 
 	void OnClick()

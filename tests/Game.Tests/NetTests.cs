@@ -93,9 +93,11 @@ public class NetTests : IDisposable
     [Fact]
     public void AChosenServerIsSavedNamedAndLoggedInTo()
     {
-        Assert.True(Scenes.Tap("UILogin/ServerBtn"));
+        // Two quick taps list each server once, the one in use on before any choice.
+        Assert.True(Scenes.Tap("UILogin/ServerBtn") && Scenes.Tap("UILogin/ServerBtn"));
         UIScrollList list = UIChooseServer.instance.NoteScroller;
-        Assert.True(StartTests.RunUntil(() => list.Count == 2, 5f));
+        Assert.True(StartTests.RunUntil(() => list.Count == 2 && MyRequestChecker.CurRChecker == null, 5f));
+        Assert.True(((UIServerChoiceItem)list.GetItem(0)).GetComponent<UIRadioBtn>().Value);
         UIServerChoiceItem second = (UIServerChoiceItem)list.GetItem(1);
         Assert.True(EZGUIHost.Tap(second.gameObject));
 
@@ -106,7 +108,8 @@ public class NetTests : IDisposable
 
         // The next list keeps the saved choice rather than the server's default.
         Assert.True(Scenes.Tap("UILogin/ServerBtn"));
-        Assert.True(StartTests.RunUntil(() => list.Count > 2, 5f));
+        Assert.True(StartTests.RunUntil(() => list.Count == 2 && list.GetItem(1) != second, 5f));
+        Assert.True(((UIServerChoiceItem)list.GetItem(1)).GetComponent<UIRadioBtn>().Value);
         Assert.Equal(GameServer.ServerName2, ChooseServerItem.CurChooseServerItem.Server);
         Assert.Equal(GameServer.ServerName2, StartTests.Text("UILogin/ServerText"));
     }
