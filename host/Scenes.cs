@@ -44,7 +44,7 @@ public static class Scenes
 				Wire(Make(name.EndsWith("DogDetail") ? name + " Window" : name, house, content).GetComponent(content.Name)).gameObject.SetActive(false);
 			}
 			foreach (string point in new[] { "HUD/GiftRedPoint", "levelredpoint", "loginredpoint", "inviteredpoint" })
-				Make(point, house);
+				Make(point, house, typeof(UIButton));
 			// The HUD's photo button and the photo's frame, the ScreenShot that takes the photo and the
 			// share SDKs' objects, named as the SDKs answer them.
 			Controls(house, "HUD/PhotoBtn");

@@ -80,6 +80,7 @@ public static class EZGUIHost
             return false;
         if (c is AutoSpriteControlBase && ((AutoSpriteControlBase)c).IsHidden())
             return false;
+        Transform root = c.transform;
         for (Transform t = c.transform; t != null; t = t.parent)
         {
             // A control scaled to nothing is not drawn, and nothing touches it.
@@ -88,8 +89,12 @@ public static class EZGUIHost
             UIPanelBase panel = t.GetComponent<UIPanelBase>();
             if (panel != null && !panel.IsShown)
                 return false;
+            root = t;
         }
-        return true;
+        // Nor is one outside the screen (the game moves some to x 10000 to hide them): the UI
+        // camera at the root sees a screen's width and height around itself.
+        Vector3 at = c.transform.position - root.position;
+        return System.Math.Abs(at.x) <= Screen.width / 2f && System.Math.Abs(at.y) <= Screen.height / 2f;
     }
 
     static string Path(Transform t)

@@ -172,15 +172,15 @@ public class ActivityWindowTests : IDisposable
     public void TheGiftRedPointShowsWhileALoginDayWaitsAndGoesWhenItIsClaimed()
     {
         StartTests.RunUntil(() => newGameMain.instance.m_GetContinuousLoginListFlag == 0, 3f);
-        Assert.Equal(-30f, GameObject.Find("GiftRedPoint").transform.localPosition.x);
-        Assert.Equal(-40f, GameObject.Find("loginredpoint").transform.localPosition.x);
-        Assert.Equal(10000f, GameObject.Find("levelredpoint").transform.localPosition.x);
+        Assert.Contains("UIHouse/HUD/GiftRedPoint [UIButton]", EZGUIHost.Describe());
+        Assert.Contains("UIHouse/loginredpoint [UIButton]", EZGUIHost.Describe());
+        Assert.DoesNotContain("levelredpoint", EZGUIHost.Describe());
 
         UIContinunousLoginItem day = Rows<UIContinunousLoginItem>(Tab(0).GetComponent<UIActivityLogin>().InviteGiftShelf)[0];
-        day.OnClick(day.UICollectBtn);
+        Assert.True(EZGUIHost.Tap(day.UICollectBtn.gameObject));
         Assert.True(Answered());
-        Assert.Equal(10000f, GameObject.Find("GiftRedPoint").transform.localPosition.x);
-        Assert.Equal(10000f, GameObject.Find("loginredpoint").transform.localPosition.x);
+        Assert.DoesNotContain("GiftRedPoint", EZGUIHost.Describe());
+        Assert.DoesNotContain("loginredpoint", EZGUIHost.Describe());
     }
 
     static T ActivityTab<T>(int index) where T : Component

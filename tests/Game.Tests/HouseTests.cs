@@ -95,7 +95,11 @@ public class HouseTests : IDisposable
     [Fact]
     public void EnteringTheHouseShowsTheNewcomerOfferWithItsCountdownAndATapStartsTheStorePayment()
     {
-        // The offer waits behind the first task's tutorial: with that task over, the game is started again.
+        // The offer waits behind the first task's tutorial, off the screen: not on show, nothing to tap.
+        Assert.True(Run(() => GameData.instance.NewerTimedRechargeCanRecharge == 1 && PackX() == 10000f));
+        Assert.DoesNotContain("UIHouse/ActivityPack", EZGUIHost.Describe());
+        Assert.False(Scenes.Tap("UIHouse/ActivityPack"));
+        // With that task over, the game is started again.
         account.TaskStates[1001] = 2;
         Restart();
         Assert.True(Run(() => PackX() == -59f));
