@@ -71,6 +71,15 @@ public static class Scenes
 			Controls(house, "GameSupport/HelpText");
 			Make("GameSupport", house, typeof(UIGameSupport)).SetActive(false);
 			Controls(house, "HUD/DogsActionBtn", "HUD/DogsAttributeBtn", "HUD/NoteTextBtn", "HUD/GameHelpBtn");
+			// Each of them closes through its own button: its Hide, else the house's closer.
+			foreach ((GameObject panel, MonoBehaviour script, string method) in new (GameObject, MonoBehaviour, string)[] { (action.gameObject, action, "Hide"),
+				(noteText, noteText.GetComponent<UINoteTextContent>(), "Hide"), (sheet.gameObject, house.GetComponent<UIHouse>(), "CloseDogsAttribute"),
+				(UIGameSupport.instance.gameObject, house.GetComponent<UIHouse>(), "CloseGameHelp") })
+			{
+				UIButton close = Make("CloseBtn", panel, typeof(UIButton)).GetComponent<UIButton>();
+				close.scriptWithMethodToInvoke = script;
+				close.methodToInvoke = method;
+			}
 			// The daily login reward window, hidden until the house shows it.
 			GameObject daily = Make("UIDailyReward", house.transform.parent.gameObject);
 			Make("DailyRewardWindow", daily, typeof(UIPanel)).GetComponent<UIPanel>().Dismiss();

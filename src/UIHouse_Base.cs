@@ -684,6 +684,19 @@ public partial class UIHouse : UIBase
 		NetControl.instance.GetGameHelp();
 	}
 
+	/// <summary>
+	/// The close buttons of the attribute sheet and the game help, which have no Hide of their own.
+	/// </summary>
+	void CloseDogsAttribute()
+	{
+		W<UIDogsAttribute>("DogsAttribute").gameObject.SetActive(false);
+	}
+
+	void CloseGameHelp()
+	{
+		UIGameSupport.instance.gameObject.SetActive(false);
+	}
+
 	void LogOutClick()
 	{
 		UINoteWindow note = new UINoteWindow();

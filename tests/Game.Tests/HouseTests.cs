@@ -132,6 +132,18 @@ public class HouseTests : IDisposable
     }
 
     [Fact]
+    public void TheDogPanelsTheNoteTextAndTheHelpOpenFromTheHudAndCloseThroughTheirOwnButtons()
+    {
+        foreach (string[] panel in new[] { new[] { "DogsActionBtn", "DogsAction" }, new[] { "DogsAttributeBtn", "DogsAttribute" }, new[] { "NoteTextBtn", "NoteText Window" }, new[] { "GameHelpBtn", "GameSupport" } })
+        {
+            Tap("UIHouse/HUD/" + panel[0]);
+            Assert.Contains("UIHouse/" + panel[1] + "/CloseBtn [UIButton]", EZGUIHost.Describe());
+            Tap(panel[1] + "/CloseBtn");
+            Assert.DoesNotContain("UIHouse/" + panel[1] + "/", EZGUIHost.Describe());
+        }
+    }
+
+    [Fact]
     public void EnteringTheHouseShowsTheDailyRewardOnceADay()
     {
         Assert.Contains("DailyRewardWindow/Day1 [UIStateToggleBtn] \"\" state 1", EZGUIHost.Describe());
