@@ -232,6 +232,7 @@ public class DogsGameDefines
 	public const string Friend_Invite_Show_Text_Note = "邀请好友";
 	public const string Friend_Invite_Send_Show_Note = "邀请已发送";
 	public const string Friend_Invite_Send_Failed_Note = "邀请发送失败";
+	public const string Friend_Invite_Share_Text = "我在狗狗的世界养了一只狗狗，快来和我一起玩吧！";
 	public const string LevelUpGiftNote = "达到指定等级即可领取礼包";
 	public const string LevelNumText = "X级";
 	public const string RewardContext = "X钻石 Y金币";

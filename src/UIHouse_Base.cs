@@ -819,8 +819,17 @@ public partial class UIHouse : UIBase
 		ExceptionWindowShow(DogsGameDefines.BackyardGameAwardText.Replace("X", exp.ToString()).Replace("Y", gold.ToString()), false);
 	}
 
+	/// <summary>
+	/// The invite tab's button: the invitation goes as a text share through the share agent of the
+	/// game's version, as the photo window picks its share buttons (WeChat in the CN version, else
+	/// Facebook, whose text share is an invite).
+	/// </summary>
 	public void OpInviteFun(UIButton btn)
 	{
+		if (LocalizationManager.LanguageSign == LocalizationManager.LanguageType.CN)
+			WeiXinBehavior.Instance.ShareText(DogsGameDefines.Friend_Invite_Share_Text);
+		else
+			FacebookAgent.Instance.ShareText(DogsGameDefines.Friend_Invite_Share_Text);
 	}
 
 	void ViewRoleInfoClick(UIButton btn)

@@ -122,8 +122,8 @@ public class UIL2TypeWindow : MonoBehaviour
 	}
 
 	/// <summary>
-	/// Closes the window and hides its content: the close action registered by the shown screen runs
-	/// once, then is dropped.
+	/// Closes the window and hides its content with the content its tabs selected: the close action
+	/// registered by the shown screen runs once, then is dropped.
 	/// </summary>
 	public void L2WindowClose()
 	{
@@ -134,6 +134,7 @@ public class UIL2TypeWindow : MonoBehaviour
 		if (content != null)
 		{
 			content.Hide(null);
+			BaseUIContent.CloseLastUI();
 		}
 		L2TypeWindowShowFlag = false;
 		ShowHideBackBtn(false);

@@ -158,14 +158,24 @@ public class ActivityWindowTests : IDisposable
     }
 
     [Fact]
-    public void TheInviteTabShowsTheCountAndItsButtonLeavesForTheInvite()
+    public void TheInviteTabShowsTheCountAndItsButtonClosesTheWindowAndSendsTheInvitation()
     {
         UIInvitePeng invite = Tab(2).GetComponent<UIInvitePeng>();
         Assert.Equal(DogsGameDefines.AlreadyInviteNum + 0, invite.InviteGiftShelf.InviteNumInfo.Text);
         Assert.Empty(Rows<UIInviteGiftItem>(invite.InviteGiftShelf));
 
-        Assert.True(EZGUIHost.Tap(invite.InviteGiftShelf.InviteNumInfo.transform.parent.FindChild("InviteBtn").gameObject));
-        Assert.False(UIL2TypeWindow.instance.gameObject.activeSelf);
+        // Outside the CN version the invitation goes to Facebook, whose text share is an invite.
+        LocalizationManager.LanguageSign = LocalizationManager.LanguageType.EN;
+        try
+        {
+            Assert.True(EZGUIHost.Tap(invite.InviteGiftShelf.InviteNumInfo.transform.parent.FindChild("InviteBtn").gameObject));
+        }
+        finally
+        {
+            LocalizationManager.LanguageSign = LocalizationManager.LanguageType.CN;
+        }
+        Assert.False(UIL2TypeWindow.instance.gameObject.activeSelf || invite.gameObject.activeSelf);
+        Assert.Equal(DogsGameDefines.Friend_Invite_Share_Text, typeof(FacebookAgent).GetField("mSharedText", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).GetValue(FacebookAgent.Instance));
     }
 
     [Fact]
