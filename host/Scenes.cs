@@ -35,6 +35,8 @@ public static class Scenes
 			l2.SetActive(false);
 			Controls(house, "HUD/RoleName", "HUD/RoleLevel", "HUD/RoleGold", "HUD/RoleCash");
 			Make("Photo Window/Phtoto", house);
+			// The task window holds the task list's toggle; the finished-task prompt points at it.
+			Make("PlayerTask Window/TaskAlert", house, typeof(UIStateToggleBtn));
 			house.AddComponent<UIHouse>();
 			// The prefab's gift and activity contents (hidden until shown) and the red points.
 			foreach (Type content in new[] { typeof(UIGift), typeof(UIActivityLogin), typeof(UILevelUp), typeof(UIInvitePeng), typeof(UIActivity), typeof(UIBenefitContent), typeof(UISendGiftContent),

@@ -38,7 +38,10 @@ public partial class GameData
 	public Dictionary<int, PtCntGoodsMallInfo> MallInfoList = new Dictionary<int, PtCntGoodsMallInfo>();
 	public Dictionary<int, PtCntPatternMallInfo> PatternMallList = new Dictionary<int, PtCntPatternMallInfo>();
 
+	/// <summary>The tasks whose award is not taken yet: the tutorial's and the task hint's.</summary>
 	public PtCntUserTaskList PlayerTaskList;
+	/// <summary>The tasks whose award is taken, which the task list shows as done.</summary>
+	public PtCntUserTaskList TakenTaskList;
 	/// <summary>Tasks completed and waiting for their award.</summary>
 	public int PlayerTaskNum;
 	/// <summary>Boxed task ids finished while no house screen could show them.</summary>
@@ -434,7 +437,12 @@ public partial class GameData
 
 	public void ReSetPlayerTaskList(PtCntUserTaskList tasks)
 	{
-		PlayerTaskList = tasks;
+		PlayerTaskList = new PtCntUserTaskList();
+		TakenTaskList = new PtCntUserTaskList();
+		foreach (PtCntUserTaskInfo task in tasks)
+		{
+			(task.State > (int)EnumUserTaskState.USER_TASK_STATE_COMPLETED ? TakenTaskList : PlayerTaskList).Add(task);
+		}
 	}
 
 	#endregion 任务

@@ -99,7 +99,7 @@ public class NetTask : ClientRequest.IReceiveRequest
         GameData.instance.ChangeTaskNum(taskList);
         GameData.instance.ReSetPlayerTaskList(taskList);
         if (UITutorial.instance != null)
-            UITutorial.instance.ReSetCurTutorial(taskList);
+            UITutorial.instance.ReSetCurTutorial(GameData.instance.PlayerTaskList);
 
         if (UIHouse.instance != null)
         {

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using protocol;
 using UnityEngine;
 
@@ -37,7 +38,7 @@ public partial class UIHouse : UIBase
 	class TaskInterInfo
 	{
 		public string taskname, taskdesc, taskconddesc, taskpreformance;
-		public bool isFinished;
+		public bool isFinished, isAwardTaken;
 		public int FinishableCash;
 	}
 
@@ -696,24 +697,27 @@ public partial class UIHouse : UIBase
 
 	#region tasks
 	/// <summary>
-	/// One row a task of the list the server sent: a button to its detail; the details kept for it.
+	/// One row a task of the list the server sent, those whose award is taken last: a button to its
+	/// detail; the details kept for it (a detail shown before is made again from them).
 	/// </summary>
 	public void CreateTaskItem()
 	{
 		TaskDetailList.ClearList(true);
 		TaskInterInfoList.Clear();
-		foreach (PtCntUserTaskInfo task in GameData.instance.PlayerTaskList)
+		LastTaskID = -1;
+		foreach (PtCntUserTaskInfo task in GameData.instance.PlayerTaskList.Concat(GameData.instance.TakenTaskList))
 		{
 			TaskManager.TaskInfo info = TaskManager.TaskInfo_List[task.TaskID];
 			TaskInterInfo inter = new TaskInterInfo();
 			inter.taskname = info.TaskName;
 			inter.taskdesc = info.TaskDesc;
 			inter.taskconddesc = TaskManager.TaskCondInfo_List[task.TaskID].CondDesc;
-			inter.isFinished = task.State == 1;
-			inter.taskpreformance = inter.isFinished ? DogsGameDefines.Task_Had_Finish : string.Empty;
+			inter.isFinished = task.State == (int)EnumUserTaskState.USER_TASK_STATE_COMPLETED;
+			inter.isAwardTaken = task.State > (int)EnumUserTaskState.USER_TASK_STATE_COMPLETED;
+			inter.taskpreformance = inter.isFinished || inter.isAwardTaken ? DogsGameDefines.Task_Had_Finish : string.Empty;
 			inter.FinishableCash = info.TaskType == 0 ? DogsGameDefines.DirectFinishTaskCash : 0;
 			TaskInterInfoList[task.TaskID] = inter;
-			GameObject row = (GameObject)Instantiate(inter.isFinished ? TaskItemBox2 : TaskItemBox1);
+			GameObject row = (GameObject)Instantiate(inter.isFinished || inter.isAwardTaken ? TaskItemBox2 : TaskItemBox1);
 			row.name = task.TaskID.ToString();
 			HelperTool.GetOrAddComponent<SpriteText>(HelperTool.FindChildGameObject(row, "TaskName")).Text = info.TaskName;
 			UIButton btn = HelperTool.GetOrAddComponent<UIButton>(HelperTool.FindChildGameObject(row, "TaskBtn"));

@@ -435,6 +435,12 @@ public partial class UIHouse : UIBase {
 			
 			OneTaskGetAwardBtn.Data = taskid;
 		}
+		else if (iTaskInfo.isAwardTaken)
+		{
+			// Done and its award taken: nothing more to take or to buy.
+			OneTaskGetAwardBtn.transform.localScale = new Vector3(0.0f, 0.0f, 0.0f);
+			OneTaskUseCashBtn.transform.localScale = new Vector3(0.0f, 0.0f, 0.0f);
+		}
 		else
 		{
 			OneTaskGetAwardBtn.transform.localScale = new Vector3(0.0f, 0.0f, 0.0f);

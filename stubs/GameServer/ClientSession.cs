@@ -715,6 +715,10 @@ public class ClientSession
 				motion.SkillExp = 0;
 				Reply(new ProtoWriter(MsgId.LS2C_DogMotionLevelUpOK).Write(dogid).Write(motionid).Write(target));
 				Reply(new ProtoWriter(MsgId.LS2C_UpdateUserDogMotion2C).Write(dogid).Write(motion));
+				for (int i = 0; i < StartingData.MotionTasks.GetLength(0); i++)
+				{
+					if (target == 1 && StartingData.MotionTasks[i, 0] == motionid) TaskDone(StartingData.MotionTasks[i, 1]);
+				}
 				return true;
 			}
 			case MsgId.C2LS_DogMotionStrength:
@@ -806,6 +810,17 @@ public class ClientSession
 	void GameLog(EnumGameLogType logtype, EnumGameLogContext context, string param)
 	{
 		account.GameLogs.Add(new KeyValuePair<EnumGameLogType, PtCntUserGameLogInfo>(logtype, new PtCntUserGameLogInfo { LogContext = context, LogParam = param, LogTime = ServerState.Now(), RelatedUserID = account.UserID }));
+	}
+
+	/// <summary>A listed task not yet done that a request has just done is finished, and the client is told.</summary>
+	void TaskDone(int taskid)
+	{
+		byte state;
+		if (account.TaskStates.TryGetValue(taskid, out state) && state == 0)
+		{
+			account.TaskStates[taskid] = (byte)EnumUserTaskState.USER_TASK_STATE_COMPLETED;
+			Reply(new ProtoWriter(MsgId.LS2C_HasOneTaskFinished).Write(new PtCntUserTaskInfo { TaskID = taskid, State = account.TaskStates[taskid] }));
+		}
 	}
 
 	/// <summary>Takes one of a bag stack and tells the client what is left.</summary>

@@ -83,6 +83,8 @@ public static class StartingData
 	public const string LoginAwards = "<r><Data ContinuousLoginNum=\"1\" GoodsID=\"2\" GoodsNum=\"500\"/></r>";
 	public const string Motions = "<r><Data ID=\"1\" strengthNeedDogSoul=\"10\"/></r>";
 	public const int SkillUpCardID = 99010;
+	/// <summary>The tasks a learnt trick does: motion id, task id (学会握手).</summary>
+	public static readonly int[,] MotionTasks = { { 2, 1020 } };
 }
 
 public class ServerState
