@@ -174,6 +174,11 @@ public class DogTests : IDisposable
         Assert.True(StartTests.RunUntil(() => GameData.instance.RoleInfo.DogSoul == 5, 5f));
         Assert.True(EZGUIHost.Tap(sit.ActionStrengthenBtn.gameObject));
         Assert.Equal(DogsGameDefines.NotEnoughOnDogSoul, Message);
+
+        // Learning 握手 does what task 1020 asks: the server finishes it and tells the client.
+        Assert.True(EZGUIHost.Tap(handshake.transform.Find("ActionBtn").gameObject));
+        Assert.True(StartTests.RunUntil(() => GameData.instance.FinishTaskList.Contains(1020), 5f));
+        Assert.Equal(1, account.TaskStates[1020]);
     }
 
     [Fact]

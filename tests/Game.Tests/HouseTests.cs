@@ -95,8 +95,8 @@ public class HouseTests : IDisposable
     [Fact]
     public void EnteringTheHouseShowsTheNewcomerOfferWithItsCountdownAndATapStartsTheStorePayment()
     {
-        // The offer waits behind the first task's tutorial: with that task over, the game is started again.
-        account.TaskStates[1001] = 2;
+        // The offer waits behind the tasks' tutorials: with those tasks over, the game is started again.
+        account.TaskStates[1001] = account.TaskStates[1005] = 2;
         Restart();
         Assert.True(Run(() => PackX() == -59f));
         Assert.Equal(account.RoleCreated.AddHours(StartingData.NewerTimedRechargeHours).ToString("yyyy-MM-dd HH:mm:ss"), GameData.instance.NewerTimedRechargeEndTime);
@@ -305,7 +305,7 @@ public class HouseTests : IDisposable
     public void FinishingATaskWithDiamondsNeedsMoreThanItsCost()
     {
         GameData.instance.AccountInfo.Cash = DogsGameDefines.DirectFinishTaskCash;
-        Tap("UIHouse/TaskAlert");
+        Tap("PlayerTask Window/TaskAlert");
         Assert.True(Run(() => GameObject.Find("TaskDetailList/1001/TaskBtn") != null));
         Tap("TaskDetailList/1001/TaskBtn");
         Tap("OneTaskDetail Window/1001");
@@ -318,7 +318,7 @@ public class HouseTests : IDisposable
     [Fact]
     public void TasksAreListedFinishedWithDiamondsAndTheirAwardClaimed()
     {
-        Tap("UIHouse/TaskAlert");
+        Tap("PlayerTask Window/TaskAlert");
         Assert.True(Run(() => GameObject.Find("TaskDetailList/1001/TaskBtn") != null));
         Tap("TaskDetailList/1001/TaskBtn");
         Tap("OneTaskDetail Window/1001");
@@ -326,14 +326,17 @@ public class HouseTests : IDisposable
         Assert.True(Run(() => account.TaskStates[1001] == 1 && GameObject.Find("TaskDetailList/1001/TaskBtn") != null));
         Assert.Equal(StartingData.Cash - DogsGameDefines.DirectFinishTaskCash, account.Cash);
 
-        // The panel closed and opened again shows the finished task's detail afresh.
-        Tap("UIHouse/TaskAlert");
-        Tap("UIHouse/TaskAlert");
-        Assert.True(Run(() => GameObject.Find("TaskDetailList/1001/TaskBtn") != null));
+        // The list sent again shows the finished task's detail afresh, with its award.
         Tap("TaskDetailList/1001/TaskBtn");
         Tap("UIHouse/OneTaskGetAwardBtn");
         Assert.True(Run(() => GameData.instance.RoleInfo.Gold == StartingData.Gold + 200));
         Assert.Equal(2, account.TaskStates[1001]);
+
+        // Its award taken, the task shows as done, with nothing to take or to buy.
+        Tap("TaskDetailList/1001/TaskBtn");
+        Assert.Equal(DogsGameDefines.Task_Had_Finish, Text("OneTaskDetail Window/OneTaskcPreformance"));
+        Assert.False(Scenes.Tap("UIHouse/OneTaskGetAwardBtn"));
+        Assert.False(Scenes.Tap("OneTaskDetail Window/1001"));
     }
 
     [Fact]

@@ -153,23 +153,38 @@ public class PlatformTests : IDisposable
         Assert.False(Scenes.Tap("Photo Window/PhotoBG"));
     }
 
+    /// <summary>The tutorial's words as the player sees them; null while hidden.</summary>
+    static string TutorialWords()
+    {
+        GameObject word = GameObject.Find("UI Container/TutorialWord(Clone)");
+        return word == null || word.transform.localScale.Equals(Vector3.zero) ? null : word.GetComponent<SpriteText>().Text;
+    }
+
     [Fact]
     public void TheHouseTriggersTheTaskTutorialAndFinishingAStepMovesOn()
     {
         // The task list comes after the house has started: it is handed to the tutorial on arrival.
-        Assert.True(RunUntil(() => GameObject.Find("UI Container/TutorialWord(Clone)") != null, 5f));
-        SpriteText word = GameObject.Find("UI Container/TutorialWord(Clone)").GetComponent<SpriteText>();
-        Assert.Equal("点这里打开照顾菜单", word.Text);
-        Assert.True(UITutorial.instance.ShowTutorial);
+        Assert.True(RunUntil(() => TutorialWords() == "点这里打开照顾菜单", 5f));
+        // Each step follows a tap on the control that the words before it name.
+        Assert.True(Scenes.Tap("UIHouse/HUD/CareShopBtn"));
+        Assert.Equal("选择狗粮", TutorialWords());
+        Assert.True(Scenes.Tap("ShopItem_List/ShopItem_1001/ShopItemBuyBtn"));
+        Assert.Equal("喂到饱食度满", TutorialWords());
 
-        Assert.True(Scenes.Tap("UIHouse/HUD/DiamondShopBtn"));
-        Assert.False(UITutorial.instance.ShowTutorial);
-        Assert.Equal(Vector3.zero, word.transform.localScale);
-
-        UITutorial.instance.TutorialTrigger((int)UIHouse.SHOW_STATE.Task_State, 3);
-        Assert.True(UITutorial.instance.ShowTutorial);
-        UITutorial.instance.FinishCurTutorial();
-        Assert.False(UITutorial.instance.ShowTutorial);
+        // The server tells of the finished task: back in the house the prompt points at the task
+        // window, and in the list at the task's award button, which takes the award.
+        Me.TaskStates[1001] = (byte)EnumUserTaskState.USER_TASK_STATE_COMPLETED;
+        server.Push(new ProtoWriter(MsgId.LS2C_HasOneTaskFinished).Write(new PtCntUserTaskInfo { TaskID = 1001, State = Me.TaskStates[1001] }));
+        Assert.True(RunUntil(() => GameData.instance.FinishTaskList.Contains(1001), 5f));
+        Assert.True(Scenes.Tap("UIL2TypeWindow/CloseBtn"));
+        Transform arrow = GameObject.Find("UI Container/TutorialArrow(Clone)").transform;
+        Assert.Equal(DogsGameDefines.TaskFinishPromot, TutorialWords());
+        Assert.Equal(GameObject.Find("PlayerTask Window").transform.position + new Vector3(100f, 0f, -10f), arrow.position);
+        Assert.True(Scenes.Tap("PlayerTask Window/TaskAlert"));
+        Assert.True(RunUntil(() => Scenes.Tap("TaskDetailList/1001/TaskBtn"), 5f));
+        Assert.Equal(UIHouse.instance.OneTaskGetAwardBtn.transform.position + new Vector3(100f, 0f, 0f), arrow.position);
+        Assert.True(Scenes.Tap("UIHouse/OneTaskGetAwardBtn"));
+        Assert.True(RunUntil(() => Me.TaskStates[1001] == 2, 5f));
     }
 
     [Fact]
