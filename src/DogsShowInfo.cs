@@ -80,8 +80,7 @@ public static class DogsShowInfo
 
 	public static string GetDogsBreed(int dogItemId)
 	{
-		PetListCofig.PetInfo pet = PetListCofig.GetPetInfo(dogItemId);
-		return pet == null ? string.Empty : pet.Name;
+		return DogsInfoConfig.instance.Dog_IsExistDictInfo(dogItemId) ? DogsInfoConfig.instance.GetDogInfo(dogItemId).Describe : string.Empty;
 	}
 
 	public static string GetDogGeneration(byte generations)

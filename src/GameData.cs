@@ -263,6 +263,11 @@ public partial class GameData
 		{
 			RoleInfo.DogList[i] = dog;
 		}
+		if (newGameMain.instance != null && newGameMain.instance.selectDogManager != null
+			&& newGameMain.instance.selectDogManager.dog_id == dog.UserDogID)
+		{
+			InfoExChange.instance.SetDogsInfo();
+		}
 	}
 
 	public void DeleteDog(int userdogid)

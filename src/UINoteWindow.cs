@@ -83,7 +83,7 @@ public class UINoteWindow : MonoBehaviour
 		transform.Find("StarEffect").gameObject.SetActive(false);
 		Child<SpriteText>("Note1Text").Text = showing.note1;
 		Child<SpriteText>("Note2Text").Text = showing.note2;
-		List<string> lines = showing.items.ConvertAll(i => i.Key + " x" + i.Value);
+		List<string> lines = showing.items.ConvertAll(i => DataAnalysis.GetAwrardNote(i.Key, i.Value));
 		Child<SpriteText>("ItemText").Text = string.Join("  ", lines.ToArray());
 		Child<UIButton>("CancelBtn").Hide(showing.uinote_style != UINoteStyle.Two_Button);
 		if (showing.UINoteWindowShowingDele != null)

@@ -754,7 +754,23 @@ public class ClientSession
 				// Today's member card: taking it gives its share code; the state is sent back either way.
 				if (r.Id == MsgId.C2LS_TakeBriritixCardAward) account.BriritixCardTakenDay = DateTime.Today;
 				bool taken = account.BriritixCardTakenDay == DateTime.Today;
-				Reply(new ProtoWriter(MsgId.LS2C_GetBriritixCardAwardInfoOK).Write((byte)(taken ? 1 : 0)).Write(taken ? "M" + account.UserID + DateTime.Today.ToString("MMdd") : string.Empty));
+				Reply(new ProtoWriter(MsgId.LS2C_GetBriritixCardAwardInfoOK).Write((byte)(taken ? 1 : 0)).Write(taken ? MemberCardCode(account) : string.Empty));
+				return true;
+			}
+			case MsgId.C2LS_ExchangeBriritixCardAward:
+			{
+				// Another player's card taken today makes this role a member for a day, sent as the role
+				// update the client reads, and the giver's event log tells of it. The client has no
+				// answer for an unknown code or the player's own, which change nothing.
+				string code = r.ReadString();
+				Account giver = State.All.FirstOrDefault(a => a != account && a.BriritixCardTakenDay == DateTime.Today && MemberCardCode(a) == code);
+				if (giver == null)
+				{
+					return false;
+				}
+				role.MemberExpireTime = DateTime.Now.AddDays(1).ToString("yyyy-MM-dd HH:mm:ss");
+				giver.GameLogs.Add(new KeyValuePair<EnumGameLogType, PtCntUserGameLogInfo>(EnumGameLogType.EGLT_Event, new PtCntUserGameLogInfo { LogContext = EnumGameLogContext.EGLC_BriritixCardExchanged, LogParam = code, LogTime = ServerState.Now(), RelatedUserID = account.UserID, RelatedRoleName = account.RoleName, RelatedLevel = role.Level }));
+				Reply(new ProtoWriter(MsgId.LS2C_UpdateUserRole2C).Write(role).Write(account.Self));
 				return true;
 			}
 			case MsgId.C2LS_GetContinuousLoginNum:
@@ -801,6 +817,9 @@ public class ClientSession
 		}
 		return false;
 	}
+
+	/// <summary>The share code of a player's member card of today.</summary>
+	static string MemberCardCode(Account a) { return "M" + a.UserID + DateTime.Today.ToString("MMdd"); }
 
 	/// <summary>Keeps a game log of the player's own doing.</summary>
 	void GameLog(EnumGameLogType logtype, EnumGameLogContext context, string param)

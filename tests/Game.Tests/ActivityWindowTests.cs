@@ -248,6 +248,7 @@ public class ActivityWindowTests : IDisposable
         exchange.ExchangeInput.Text = "DOG-GOLD-1000";
         exchange.GiftExchangeClick(exchange.GiftBtn);
         Assert.True(StartTests.RunUntil(() => GameData.instance.RoleInfo.Gold == gold + 1000, 3f));
+        Assert.Equal(DogsGameDefines.GoldName + " X 1000", StartTests.Text("UINoteWindow/ItemText"));
         exchange.ExchangeInput.Text = "DOG-GOLD-1000";
         exchange.GiftExchangeClick(exchange.GiftBtn);
         Assert.True(Answered());
@@ -315,5 +316,30 @@ public class ActivityWindowTests : IDisposable
         Assert.True(give.gameObject.activeSelf && !member.gameObject.activeSelf);
         Assert.Equal(DogsGameDefines.Activity_Member_GiveDogDetail_Head + member.GethgdtCardExchangeCode, give.FindChild("GiveDogCodeSendTxt").GetComponent<SpriteText>().Text);
         Assert.False(string.IsNullOrEmpty(member.GethgdtCardExchangeCode));
+    }
+
+    [Fact]
+    public void AnotherPlayersMemberCodeMakesThePlayerAMemberAndTellsTheGiverButAMadeUpCodeDoesNothing()
+    {
+        Account giver = server.State.ByMac("another device");
+        server.State.CreateRole(giver, new protocol.PtUserRoleCreateInfo { RoleName = "Giver", DogItemID = 101, DogNickName = "Max" });
+        giver.BriritixCardTakenDay = DateTime.Today;
+        UIMemberContent member = ActivityTab<UIMemberContent>(4);
+        Assert.True(EZGUIHost.Tap(member.transform.FindChild("UIMember List/UIMemberExchangeItem/ExchangeButton").gameObject));
+        Transform exchange = Window<Transform>("ExchangeDogDetail Window");
+        Assert.True(exchange.gameObject.activeSelf);
+
+        GameObject field = exchange.FindChild("SeachIdText/ExchangeCodeTextField").gameObject, button = exchange.FindChild("SeachIdText/ExchangeDogConfigBtn").gameObject;
+        Assert.True(EZGUIHost.Type(field, "M99999" + DateTime.Today.ToString("MMdd")));
+        Assert.True(EZGUIHost.Tap(button));
+        Assert.False(StartTests.RunUntil(GameData.instance.CheckUserMember, 1f));
+        Assert.Empty(giver.GameLogs);
+
+        Assert.True(EZGUIHost.Type(field, "M" + giver.UserID + DateTime.Today.ToString("MMdd")));
+        Assert.True(EZGUIHost.Tap(button));
+        Assert.True(StartTests.RunUntil(GameData.instance.CheckUserMember, 3f));
+        protocol.PtCntUserGameLogInfo log = giver.GameLogs.Single(l => l.Key == protocol.EnumGameLogType.EGLT_Event).Value;
+        Assert.Equal(protocol.EnumGameLogContext.EGLC_BriritixCardExchanged, log.LogContext);
+        Assert.Equal(GameData.instance.RoleInfo.UserID, log.RelatedUserID);
     }
 }

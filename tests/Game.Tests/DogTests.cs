@@ -82,6 +82,7 @@ public class DogTests : IDisposable
         UIDogsAttribute panel = UnityEngine.Object.FindObjectsOfType<UIDogsAttribute>().Single();
         Run(0.1f);
         Assert.Equal("Rex", panel.DogsName.mText);
+        Assert.Equal("金毛", panel.DogsBreed.mText);
         Assert.StartsWith("RGBA(0.357, 0.137, 0.098, 1.000)(RGBA(0.000, 0.510, 0.000, 1.000)", panel.DogsCharm.mText);
         Assert.Equal(0.4f, panel.DogsMatrity.mValue, 3);
         Assert.Equal(DogsGameDefines.DogsGenerationShowText, panel.PlentyTextObject.Find("generation_show_text").GetComponent<SpriteText>().Text);
@@ -147,6 +148,7 @@ public class DogTests : IDisposable
         MyDog.Maturity = account.Role.DogList[0].Maturity = MyDog.C_MaxMaturity - 15;
         account.Role.DogSoul = GameData.instance.RoleInfo.DogSoul = 15;
         Assert.True(Scenes.Tap("UIHouse/HUD/DogsActionBtn"));
+        Assert.True(Scenes.Tap("UIHouse/HUD/DogsAttributeBtn"));
         UIScrollList list = UIDogsActionContent.instance.DogsActionShelfList.GetComponent<UIScrollList>();
         Assert.Equal(PtDogMotionInfoConfig.motionInfoDict.Count, list.Count);
         UIDogsActionItem sit = (UIDogsActionItem)list.GetItem(0), handshake = (UIDogsActionItem)list.GetItem(1);
@@ -164,6 +166,7 @@ public class DogTests : IDisposable
         Assert.True(Scenes.Tap("UINoteWindow/ConfirmBtn"));
         Assert.True(StartTests.RunUntil(() => sit.ShowData.HasLearn, 5f));
         Assert.Equal(MyDog.C_MaxMaturity, MyDog.Maturity);
+        Assert.Equal(1f, UnityEngine.Object.FindObjectsOfType<UIDogsAttribute>().Single().DogsMatrity.mValue);
         Assert.Equal(1, sit.ShowData.Level);
         Assert.Equal(DogsGameDefines.UpdateLevel_Word_Text, sit.ActionBtnShowText.Text);
         Assert.Equal(1, account.Role.DogList[0].MotionList[0].Level);
