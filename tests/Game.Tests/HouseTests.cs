@@ -95,12 +95,12 @@ public class HouseTests : IDisposable
     [Fact]
     public void EnteringTheHouseShowsTheNewcomerOfferWithItsCountdownAndATapStartsTheStorePayment()
     {
-        // The offer waits behind the first task's tutorial, off the screen: not on show, nothing to tap.
+        // The offer waits behind the tasks' tutorials, off the screen: not on show, nothing to tap.
         Assert.True(Run(() => GameData.instance.NewerTimedRechargeCanRecharge == 1 && PackX() == 10000f));
         Assert.DoesNotContain("UIHouse/ActivityPack", EZGUIHost.Describe());
         Assert.False(Scenes.Tap("UIHouse/ActivityPack"));
-        // With that task over, the game is started again.
-        account.TaskStates[1001] = 2;
+        // With those tasks over, the game is started again.
+        account.TaskStates[1001] = account.TaskStates[1005] = 2;
         Restart();
         Assert.True(Run(() => PackX() == -59f));
         Assert.Equal(account.RoleCreated.AddHours(StartingData.NewerTimedRechargeHours).ToString("yyyy-MM-dd HH:mm:ss"), GameData.instance.NewerTimedRechargeEndTime);
@@ -321,7 +321,7 @@ public class HouseTests : IDisposable
     public void FinishingATaskWithDiamondsNeedsMoreThanItsCost()
     {
         GameData.instance.AccountInfo.Cash = DogsGameDefines.DirectFinishTaskCash;
-        Tap("UIHouse/TaskAlert");
+        Tap("PlayerTask Window/TaskAlert");
         Assert.True(Run(() => GameObject.Find("TaskDetailList/1001/TaskBtn") != null));
         Tap("TaskDetailList/1001/TaskBtn");
         Tap("OneTaskDetail Window/1001");
@@ -334,7 +334,7 @@ public class HouseTests : IDisposable
     [Fact]
     public void TasksAreListedFinishedWithDiamondsAndTheirAwardClaimed()
     {
-        Tap("UIHouse/TaskAlert");
+        Tap("PlayerTask Window/TaskAlert");
         Assert.True(Run(() => GameObject.Find("TaskDetailList/1001/TaskBtn") != null));
         Tap("TaskDetailList/1001/TaskBtn");
         Tap("OneTaskDetail Window/1001");
@@ -342,14 +342,17 @@ public class HouseTests : IDisposable
         Assert.True(Run(() => account.TaskStates[1001] == 1 && GameObject.Find("TaskDetailList/1001/TaskBtn") != null));
         Assert.Equal(StartingData.Cash - DogsGameDefines.DirectFinishTaskCash, account.Cash);
 
-        // The panel closed and opened again shows the finished task's detail afresh.
-        Tap("UIHouse/TaskAlert");
-        Tap("UIHouse/TaskAlert");
-        Assert.True(Run(() => GameObject.Find("TaskDetailList/1001/TaskBtn") != null));
+        // The list sent again shows the finished task's detail afresh, with its award.
         Tap("TaskDetailList/1001/TaskBtn");
         Tap("UIHouse/OneTaskGetAwardBtn");
         Assert.True(Run(() => GameData.instance.RoleInfo.Gold == StartingData.Gold + 200));
         Assert.Equal(2, account.TaskStates[1001]);
+
+        // Its award taken, the task shows as done, with nothing to take or to buy.
+        Tap("TaskDetailList/1001/TaskBtn");
+        Assert.Equal(DogsGameDefines.Task_Had_Finish, Text("OneTaskDetail Window/OneTaskcPreformance"));
+        Assert.False(Scenes.Tap("UIHouse/OneTaskGetAwardBtn"));
+        Assert.False(Scenes.Tap("OneTaskDetail Window/1001"));
     }
 
     [Fact]
