@@ -40,9 +40,11 @@ public class HouseTests : IDisposable
         server.Stop();
     }
 
+    /// <summary>Taps once the control is on show: a list the server sends again may still be on its way.</summary>
     static void Tap(string path)
     {
-        Assert.True(Scenes.Tap(path), path);
+        bool tapped = false;
+        Assert.True(Run(() => tapped = tapped || Scenes.Tap(path)), path);
         Scenes.Run(0.5f, 0.2f);
     }
 
