@@ -40,7 +40,7 @@ public class HouseTests : IDisposable
         server.Stop();
     }
 
-    /// <summary>Taps once the control is on show: a list the server sends again may still be on its way.</summary>
+    /// <summary>Taps once the control is on show: a window or a list the server sends may still be on its way.</summary>
     static void Tap(string path)
     {
         bool tapped = false;
@@ -60,9 +60,7 @@ public class HouseTests : IDisposable
     /// <summary>Confirms the note window's question (gold, tattoo, task, logout prompts).</summary>
     static void Confirm()
     {
-        bool tapped = false;
-        Assert.True(Run(() => tapped = tapped || Scenes.Tap("UINoteWindow/ConfirmBtn")));
-        Scenes.Run(0.5f, 0.2f);
+        Tap("UINoteWindow/ConfirmBtn");
     }
 
     [Fact]
