@@ -216,7 +216,7 @@ public static class Scenes
 	}
 
 	static readonly Dictionary<string, string> Clicks = new Dictionary<string, string>
-		{ { "SignBtn", "OnClick" }, { "UICollectBtn", "OnClick" }, { "GiftBtn", "GiftExchangeClick" } };
+		{ { "SignBtn", "OnClick" }, { "UICollectBtn", "OnClick" }, { "UIunCollectBtn", "OnClick" }, { "GiftBtn", "GiftExchangeClick" } };
 
 	/// <summary>
 	/// What a prefab's inspector sets on a game component: each empty public field, from the child named

@@ -151,14 +151,14 @@ public partial class UIHouse : UIBase
 	SpriteText hudName, hudLevel, hudGold, hudCash;
 	UIStateToggleBtn[] mapRedPoints = new UIStateToggleBtn[2];
 
-	T W<T>(string name) where T : Component
+	T W<T>(string name, GameObject parent = null) where T : Component
 	{
-		return HelperTool.GetOrAddComponent<T>(HelperTool.FindChildGameObject(gameObject, name));
+		return HelperTool.GetOrAddComponent<T>(HelperTool.FindChildGameObject(parent ?? gameObject, name));
 	}
 
-	UIButton Btn(string name, string method)
+	UIButton Btn(string name, string method, GameObject parent = null)
 	{
-		UIButton b = W<UIButton>(name);
+		UIButton b = W<UIButton>(name, parent);
 		b.scriptWithMethodToInvoke = this;
 		b.methodToInvoke = method;
 		return b;
@@ -217,21 +217,21 @@ public partial class UIHouse : UIBase
 		shop_mover = HelperTool.GetOrAddComponent<UIListItemContainer>((GameObject)Resources.Load("New Prefab/diamond/shop_mover"));
 		GameObject dialog = BuyItemComfirmWindow.gameObject;
 		BuyItemBoxBg = HelperTool.FindChildGameObject(dialog, "BuyItemBoxBg");
-		BuyItemNeedLevel = W<SpriteText>("BuyItemNeedLevel");
-		BuyItemName = W<SpriteText>("BuyItemName");
-		BuyItemDetail = W<SpriteText>("BuyItemDetail");
-		buy_num = W<SpriteText>("BuyNum");
-		buy_item_cost = W<SpriteText>("BuyItemCost");
-		buy_item_pay_way = W<UIStateToggleBtn>("BuyItemPayWay");
-		ShopBuyCrownSign = W<UIButton>("ShopBuyCrownSign");
-		NextBuyCrownText = W<CountDownText>("NextBuyCrownText");
+		BuyItemNeedLevel = W<SpriteText>("BuyItemNeedLevel", dialog);
+		BuyItemName = W<SpriteText>("BuyItemName", dialog);
+		BuyItemDetail = W<SpriteText>("BuyItemDetail", dialog);
+		buy_num = W<SpriteText>("BuyNum", dialog);
+		buy_item_cost = W<SpriteText>("BuyItemCost", dialog);
+		buy_item_pay_way = W<UIStateToggleBtn>("BuyItemPayWay", dialog);
+		ShopBuyCrownSign = W<UIButton>("ShopBuyCrownSign", dialog);
+		NextBuyCrownText = W<CountDownText>("NextBuyCrownText", dialog);
 		foreach (string n in new[] { "AddBuyNum", "PlusBuyNum", "BackToShopBtn", "ComfitBuyBtn" })
-			Btn(n, "ShopBuyGoods");
+			Btn(n, "ShopBuyGoods", dialog);
 		freeDiamondRadioBtn = W<UIRadioBtn>("FreeDiamondRadioBtn");
 		OpCloseFreeDiamondShop(false);
 
-		// Tattoo, tasks and messages find the rest by their own names.
-		W<UIPanel>("TaTToo Window");
+		// Tattoo, tasks and messages find the rest by their own names; the tattoo window waits where its close puts it.
+		W<UIPanel>("TaTToo Window").transform.localPosition = new Vector3(0f, 1000f, 0f);
 		good_list = W<UIScrollList>("Goods_List");
 		PatternScrollList = good_list.gameObject;
 		PlayerControlWindow = FindPanel("PlayerControl Window");
@@ -240,10 +240,16 @@ public partial class UIHouse : UIBase
 		Btn("BottomLeftBtn", null);
 		Btn("BottomRightBtn", null);
 		ShowHideBottomFrameObj(false);
-		foreach (string n in new[] { "TaskAlert", "Singletask", "TaskDetailProtectBG", "TaskDetailCloseBtn", "OneTaskGetAwardBtn", "TaskNum", "TaskDetailReturnBtn", "Taskcond", "MessageItem_List" })
+		foreach (string n in new[] { "TaskAlert", "Singletask/Taskcond", "TaskDetailProtectBG", "MessageItem_List" })
 			HelperTool.FindChildGameObject(gameObject, n);
-		HelperTool.FindChildGameObject(FindPanel("TaskDetail Window").gameObject, "OneTaskDetail Window");
-		W<UIScrollList>("TaskDetailList");
+		// The task window holds its controls and starts as its close leaves it: dismissed, with no
+		// return button and its detail out of sight.
+		UIPanelObj taskDetail = FindPanel("TaskDetail Window");
+		taskDetail.uiPanelBase.Dismiss();
+		foreach (string n in new[] { "TaskDetailCloseBtn", "TaskNum", "TaskDetailList", "OneTaskDetail Window/OneTaskGetAwardBtn" })
+			HelperTool.FindChildGameObject(taskDetail.gameObject, n);
+		HelperTool.FindChildGameObject(taskDetail.gameObject, "TaskDetailReturnBtn").transform.localScale = Vector3.zero;
+		HelperTool.FindChildGameObject(taskDetail.gameObject, "OneTaskDetail Window").transform.localPosition = new Vector3(0f, 1000f, 0f);
 		PhotoWindow = FindPanel("Photo Window");
 		PhotoWindow.uiPanelBase.Dismiss();
 		PhotoBG = Btn("PhotoBG", "ClosePhotoWindow");

@@ -122,7 +122,7 @@ public class ActivityWindowTests : IDisposable
         UIActivityLogin login = Tab(0).GetComponent<UIActivityLogin>();
         UIContinunousLoginItem[] days = Rows<UIContinunousLoginItem>(login.InviteGiftShelf);
         Assert.Equal(new Vector3(10000, 0, 0), days[1].UICollectBtn.transform.localPosition);
-        days[1].OnClick(days[1].UICollectBtn);
+        Assert.True(EZGUIHost.Tap(days[1].UIunCollectBtn.gameObject));
         Assert.Null(MyRequestChecker.CurRChecker);
         Assert.Equal(DogsGameDefines.LoginDayLack, Message());
 
@@ -144,7 +144,7 @@ public class ActivityWindowTests : IDisposable
         Assert.Equal(new[] { 5, 10 }, gifts.Select(g => g.ShowData.level));
         int gold = GameData.instance.RoleInfo.Gold, cash = GameData.instance.AccountInfo.Cash;
 
-        gifts[1].OnClick(gifts[1].UICollectBtn);
+        Assert.True(EZGUIHost.Tap(gifts[1].UIunCollectBtn.gameObject));
         Assert.Null(MyRequestChecker.CurRChecker);
         Assert.Equal(DogsGameDefines.LevelRequestNotEnough, Message());
 

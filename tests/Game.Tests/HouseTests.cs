@@ -177,17 +177,20 @@ public class HouseTests : IDisposable
     [Fact]
     public void AnItemIsBoughtWithGoldInTheChosenQuantity()
     {
+        // The buy dialog's controls are on show only while it is open.
+        Assert.DoesNotContain("ComfitBuyBtn", EZGUIHost.Describe());
         Tap("UIHouse/HUD/CareShopBtn");
         Tap("ShopItem_1001/ShopItemBuyBtn");
-        Assert.Equal("100", Text("UIHouse/BuyItemCost"));
-        Tap("UIHouse/AddBuyNum");
-        Tap("UIHouse/AddBuyNum");
-        Tap("UIHouse/PlusBuyNum");
-        Assert.Equal("2", Text("UIHouse/BuyNum"));
-        Assert.Equal("200", Text("UIHouse/BuyItemCost"));
-        Tap("UIHouse/ComfitBuyBtn");
+        Assert.Equal("100", Text("BuyItemComfirm Window/BuyItemCost"));
+        Tap("BuyItemComfirm Window/AddBuyNum");
+        Tap("BuyItemComfirm Window/AddBuyNum");
+        Tap("BuyItemComfirm Window/PlusBuyNum");
+        Assert.Equal("2", Text("BuyItemComfirm Window/BuyNum"));
+        Assert.Equal("200", Text("BuyItemComfirm Window/BuyItemCost"));
+        Tap("BuyItemComfirm Window/ComfitBuyBtn");
 
         Assert.True(Run(() => Text("UIHouse/HUD/RoleGold") == (StartingData.Gold - 200).ToString()));
+        Assert.DoesNotContain("ComfitBuyBtn", EZGUIHost.Describe());
         Assert.Equal(StartingData.Goods[0, 1] + 2, GameData.instance.RoleInfo.GoodsBag.Find(g => g.GoodsID == 1001).Num);
     }
 
@@ -197,7 +200,7 @@ public class HouseTests : IDisposable
         Tap("UIHouse/HUD/CareShopBtn");
         Tap("UIL2TypeWindow/ShopLabel_other");
         Tap("ShopItem_91011/ShopItemBuyBtn");
-        Assert.True(Run(() => Text("UIHouse/NextBuyCrownText") == " "), Text("UIHouse/NextBuyCrownText"));
+        Assert.True(Run(() => Text("BuyItemComfirm Window/NextBuyCrownText") == " "), Text("BuyItemComfirm Window/NextBuyCrownText"));
     }
 
     [Fact]
@@ -205,8 +208,8 @@ public class HouseTests : IDisposable
     {
         Tap("UIHouse/HUD/CareShopBtn");
         Tap("ShopItem_1004/ShopItemBuyBtn");
-        Assert.Equal("5", Text("UIHouse/BuyItemCost"));
-        Tap("UIHouse/ComfitBuyBtn");
+        Assert.Equal("5", Text("BuyItemComfirm Window/BuyItemCost"));
+        Tap("BuyItemComfirm Window/ComfitBuyBtn");
 
         Assert.True(Run(() => Text("UIHouse/HUD/RoleCash") == (StartingData.Cash - 5).ToString()));
         Assert.Equal(StartingData.Gold, account.Role.Gold);
@@ -219,7 +222,7 @@ public class HouseTests : IDisposable
         GameData.instance.RoleInfo.Gold = 99;
         Tap("UIHouse/HUD/CareShopBtn");
         Tap("ShopItem_1001/ShopItemBuyBtn");
-        Tap("UIHouse/ComfitBuyBtn");
+        Tap("BuyItemComfirm Window/ComfitBuyBtn");
 
         Assert.Equal(DogsGameDefines.HAVENOT_ENOUGH_GOLD, Text("Common/MessageText"));
         Scenes.Run(1f, 0.2f);
@@ -259,7 +262,7 @@ public class HouseTests : IDisposable
     {
         Tap("UIHouse/HUD/CareShopBtn");
         Tap("ShopItem_1001/ShopItemBuyBtn");
-        Tap("UIHouse/ComfitBuyBtn");
+        Tap("BuyItemComfirm Window/ComfitBuyBtn");
         Assert.True(Run(() => Text("UIHouse/HUD/RoleGold") == (StartingData.Gold - 100).ToString()));
         Tap("UIHouse/MessageWindowOpenBtn");
         Scenes.Run(1f, 0.2f);
@@ -284,10 +287,14 @@ public class HouseTests : IDisposable
         UIButton found = null;
         Assert.True(Run(() => (found = UnityEngine.Object.FindObjectsOfType<UIButton>().FirstOrDefault(b => b.name == "pic" && (b.Data as string) == pattern)) != null));
         GameObject tile = found.gameObject;
+        // The tattoo window's sliders are on show from the choice of a pattern until it is confirmed.
+        Assert.DoesNotContain("Pattern_Slider", EZGUIHost.Describe());
         Assert.True(EZGUIHost.Tap(tile));
         Scenes.Run(0.5f, 0.2f);
+        Assert.Contains("TaTToo Window/Pattern_Slider_X [UISlider]", EZGUIHost.Describe());
         Assert.True(EZGUIHost.Tap(tile));
         Confirm();
+        Assert.DoesNotContain("Pattern_Slider", EZGUIHost.Describe());
 
         int price = StartingData.PatternGoldPrice(PtPatternInfoConfig.patternInfoList[0].PatternID);
         Assert.True(Run(() => Text("UIHouse/HUD/RoleGold") == (StartingData.Gold - price).ToString()));
@@ -334,6 +341,9 @@ public class HouseTests : IDisposable
     [Fact]
     public void TasksAreListedFinishedWithDiamondsAndTheirAwardClaimed()
     {
+        // Closed, the task window shows none of its controls, and its award and return take no tap.
+        Assert.DoesNotContain("Task", EZGUIHost.Describe().Replace("PlayerTask Window/TaskAlert", ""));
+        Assert.False(Scenes.Tap("OneTaskDetail Window/OneTaskGetAwardBtn") || Scenes.Tap("TaskDetailReturnBtn"));
         Tap("PlayerTask Window/TaskAlert");
         Assert.True(Run(() => GameObject.Find("TaskDetailList/1001/TaskBtn") != null));
         Tap("TaskDetailList/1001/TaskBtn");
@@ -344,15 +354,17 @@ public class HouseTests : IDisposable
 
         // The list sent again shows the finished task's detail afresh, with its award.
         Tap("TaskDetailList/1001/TaskBtn");
-        Tap("UIHouse/OneTaskGetAwardBtn");
+        Tap("OneTaskDetail Window/OneTaskGetAwardBtn");
         Assert.True(Run(() => GameData.instance.RoleInfo.Gold == StartingData.Gold + 200));
         Assert.Equal(2, account.TaskStates[1001]);
 
         // Its award taken, the task shows as done, with nothing to take or to buy.
         Tap("TaskDetailList/1001/TaskBtn");
         Assert.Equal(DogsGameDefines.Task_Had_Finish, Text("OneTaskDetail Window/OneTaskcPreformance"));
-        Assert.False(Scenes.Tap("UIHouse/OneTaskGetAwardBtn"));
+        Assert.False(Scenes.Tap("OneTaskDetail Window/OneTaskGetAwardBtn"));
         Assert.False(Scenes.Tap("OneTaskDetail Window/1001"));
+        Tap("TaskDetail Window/TaskDetailCloseBtn");
+        Assert.DoesNotContain("TaskDetail Window/", EZGUIHost.Describe());
     }
 
     [Fact]

@@ -185,7 +185,7 @@ public class PlatformTests : IDisposable
         bool opened = false;
         Assert.True(RunUntil(() => opened = opened || Scenes.Tap("TaskDetailList/1001/TaskBtn"), 5f));
         Assert.Equal(UIHouse.instance.OneTaskGetAwardBtn.transform.position + new Vector3(100f, 0f, 0f), arrow.position);
-        Assert.True(Scenes.Tap("UIHouse/OneTaskGetAwardBtn"));
+        Assert.True(Scenes.Tap("OneTaskDetail Window/OneTaskGetAwardBtn"));
         Assert.True(RunUntil(() => Me.TaskStates[1001] == 2, 5f));
     }
 
