@@ -230,7 +230,8 @@ public partial class UIHouse : UIBase
 		freeDiamondRadioBtn = W<UIRadioBtn>("FreeDiamondRadioBtn");
 		OpCloseFreeDiamondShop(false);
 
-		// Tattoo, tasks and messages find the rest by their own names; the tattoo window waits where its close puts it.
+		// Tattoo, tasks and messages find the rest by their own names; the tattoo window waits where
+		// its close puts it.
 		W<UIPanel>("TaTToo Window").transform.localPosition = new Vector3(0f, 1000f, 0f);
 		good_list = W<UIScrollList>("Goods_List");
 		PatternScrollList = good_list.gameObject;
@@ -246,7 +247,7 @@ public partial class UIHouse : UIBase
 		// return button and its detail out of sight.
 		UIPanelObj taskDetail = FindPanel("TaskDetail Window");
 		taskDetail.uiPanelBase.Dismiss();
-		foreach (string n in new[] { "TaskDetailCloseBtn", "TaskNum", "TaskDetailList", "OneTaskDetail Window/OneTaskGetAwardBtn" })
+		foreach (string n in new[] { "TaskDetailCloseBtn", "TaskNum", "OneTaskDetail Window/OneTaskGetAwardBtn" })
 			HelperTool.FindChildGameObject(taskDetail.gameObject, n);
 		HelperTool.FindChildGameObject(taskDetail.gameObject, "TaskDetailReturnBtn").transform.localScale = Vector3.zero;
 		HelperTool.FindChildGameObject(taskDetail.gameObject, "OneTaskDetail Window").transform.localPosition = new Vector3(0f, 1000f, 0f);
