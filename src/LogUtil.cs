@@ -14,7 +14,7 @@ public class LogUtil {
 	
 	public static readonly int CACHE_COUNT = 50;
 	/// <summary>
-	/// Maps the report text to the whole second, from realtimeSinceStartup, when it was last sent
+	/// Maps the error text to the whole second, from realtimeSinceStartup, when it was last sent
 	/// by mail.
 	/// </summary>
 	public static Dictionary<string, int> cacheLog = new Dictionary<string, int>();
@@ -47,7 +47,7 @@ public class LogUtil {
 		if(PlayerID > 0)
 			sb.AppendFormat("玩家ID : {0}{1}", PlayerID, Environment.NewLine);
 		sb.AppendFormat("错误信息 : {0}", info);
-		SendEmail(sb.ToString());
+		SendEmail(sb.ToString(), info);
 	}
 	
 	//用WWW方式，怕信息丢失
@@ -83,7 +83,7 @@ public class LogUtil {
 	static RemoteCertificateValidationCallback mb;
 	
 	//发送邮件
-	private static void SendEmail(string info)
+	private static void SendEmail(string info, string error)
 	{
 		try{
 			MailMessage msg = new MailMessage();
@@ -117,7 +117,7 @@ public class LogUtil {
 				}
 				cacheLog.Remove(fkey);
 			}
-			cacheLog[info] = (int)Time.realtimeSinceStartup;
+			cacheLog[error] = (int)Time.realtimeSinceStartup;
 		}catch(Exception ex){
 			Debug.Log("Send Fail : " + ex.Message);
 		}

@@ -1,7 +1,8 @@
 // Stand-in for the game's servers: the web server (update address, server list, notice, help,
 // password recovery, log upload, order request, "more games" files), the policy port 843, the
-// agent that hands out the proxy, and the proxy/game server (ClientSession). Everything listens on
-// the Host of Resources/NetSettings.txt, the file the client reads.
+// agent that hands out the proxy, the proxy/game server (ClientSession) and the log mail server
+// (MailSession, on MailHost port 25). Everything else listens on the Host of
+// Resources/NetSettings.txt, the file the client reads.
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
@@ -24,6 +25,8 @@ public class GameServer
 
 	public readonly Dictionary<string, string> Settings = new Dictionary<string, string>();
 	public readonly ServerState State;
+	/// <summary>Each mail received, as logged: "from … to … subject …: " and the body's lines.</summary>
+	public readonly List<string> Mails = new List<string>();
 
 	static readonly object logLock = new object();
 	readonly List<TcpListener> tcpListeners = new List<TcpListener>();
@@ -82,6 +85,14 @@ public class GameServer
 		Listen(ip, 843, "policy");
 		Listen(ip, Port("AgentPort"), "agent");
 		Listen(ip, Port("ProxyPort"), "proxy");
+		try
+		{
+			Listen(IPAddress.Parse(Settings["MailHost"]), 25, "mail");
+		}
+		catch (SocketException e)
+		{
+			Log("mail: cannot listen on port 25: " + e.Message);
+		}
 		// The password and log URLs carry no port (NetControl, LogUtil): the scheme's default one.
 		foreach (int port in new int[] { Port("HttpPort"), 80 })
 		{
@@ -139,6 +150,12 @@ public class GameServer
 					// The policy port only accepts: the client opens it and sends nothing.
 					new Thread(() =>
 					{
+						if (role == "mail")
+						{
+							new MailSession(this, client).Run();
+							lock (clients) clients.Remove(client);
+							return;
+						}
 						ClientSession session = new ClientSession(this, client, role);
 						lock (sessions) sessions.Add(session);
 						session.Run();

@@ -109,6 +109,23 @@ public class StartTests : IDisposable
     }
 
     [Fact]
+    public void AServerAskingForAnotherVersionGetsTheLogReportMailedOnceIn5SecondsForOneError()
+    {
+        GameServer.CurrentVersion = "1.0.3";
+        LogUtil.cacheLog.Clear();
+        Open(server);
+
+        Assert.True(RunUntil(() => Text("ReturnInfoWindow/ReturnInfoText") == DogsGameDefines.NETWORK_RETURN_WRONG_VERSION, 10f));
+        string mail = Assert.Single(server.Mails);
+        Assert.StartsWith("from " + LogUtil.MAIL_FROM + " to " + LogUtil.MAIL_TO + " subject LogInfo: ", mail);
+        Assert.Contains("错误信息 : 获取服务器信息失败", mail);
+        LogUtil.SendLogToServer(mail.Substring(mail.IndexOf("错误信息 : ") + "错误信息 : ".Length));
+        Assert.Single(server.Mails);
+        LogUtil.SendLogToServer("another error");
+        Assert.Equal(2, server.Mails.Count);
+    }
+
+    [Fact]
     public void AFailedLoginIsShownAndTheLoginScreenStays()
     {
         server.Full = true;
