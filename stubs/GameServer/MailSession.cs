@@ -8,6 +8,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Security;
 using System.Net.Sockets;
@@ -156,8 +157,8 @@ public class MailSession
 	{
 		int blank = data.IndexOf(string.Empty);
 		if (blank < 0) blank = data.Count;
-		string headers = string.Join("\n", data.GetRange(0, blank)).Replace("\n ", " ").Replace("\n\t", " ");
-		string body = string.Join("\n", data.GetRange(Math.Min(blank + 1, data.Count), data.Count - Math.Min(blank + 1, data.Count)));
+		string headers = string.Join("\n", data.Take(blank)).Replace("\n ", " ").Replace("\n\t", " ");
+		string body = string.Join("\n", data.Skip(blank + 1));
 		if (Regex.IsMatch(headers, @"^Content-Transfer-Encoding:\s*base64", RegexOptions.IgnoreCase | RegexOptions.Multiline))
 		{
 			body = Encoding.UTF8.GetString(Convert.FromBase64String(body.Replace("\n", string.Empty)));
