@@ -33,7 +33,7 @@ public class MailSession
 	}
 
 	/// <summary>The stand-in's certificate for the address ip, made and trusted once.</summary>
-	public static X509Certificate2 Certificate(string ip)
+	static X509Certificate2 Certificate(string ip)
 	{
 		string subject = "CN=" + ip + ", OU=GameServer mail stand-in";
 		using (X509Store my = new X509Store(StoreName.My, StoreLocation.CurrentUser))
@@ -80,7 +80,7 @@ public class MailSession
 			while ((line = reader.ReadLine()) != null)
 			{
 				string verb = line.Split(' ')[0].ToUpperInvariant();
-				if (verb == "EHLO" || verb == "HELO")
+				if (verb == "EHLO")
 				{
 					Reply("250-" + server.Settings["MailHost"]);
 					Reply(tls ? "250 AUTH LOGIN" : "250 STARTTLS");
@@ -135,7 +135,7 @@ public class MailSession
 				}
 				else
 				{
-					Reply(verb == "RSET" || verb == "NOOP" ? "250 OK" : "502 Command not implemented");
+					Reply("502 Command not implemented");
 				}
 			}
 		}
@@ -148,8 +148,8 @@ public class MailSession
 
 	static string Address(string line)
 	{
-		int start = line.IndexOf('<');
-		return start < 0 ? line.Substring(line.IndexOf(':') + 1).Trim() : line.Substring(start + 1, line.IndexOf('>') - start - 1);
+		int start = line.IndexOf('<') + 1;
+		return line.Substring(start, line.IndexOf('>') - start);
 	}
 
 	/// <summary>Logs a mail: its headers' Subject, and its body decoded as sent (UTF-8, base64 or not).</summary>
@@ -157,7 +157,7 @@ public class MailSession
 	{
 		int blank = data.IndexOf(string.Empty);
 		if (blank < 0) blank = data.Count;
-		string headers = string.Join("\n", data.Take(blank)).Replace("\n ", " ").Replace("\n\t", " ");
+		string headers = string.Join("\n", data.Take(blank)).Replace("\n ", " ");
 		string body = string.Join("\n", data.Skip(blank + 1));
 		if (Regex.IsMatch(headers, @"^Content-Transfer-Encoding:\s*base64", RegexOptions.IgnoreCase | RegexOptions.Multiline))
 		{
@@ -165,7 +165,7 @@ public class MailSession
 		}
 		Match subject = Regex.Match(headers, @"^Subject:\s*(.*)$", RegexOptions.IgnoreCase | RegexOptions.Multiline);
 		string text = Regex.Replace(subject.Groups[1].Value, @"=\?[^?]+\?[Bb]\?([^?]*)\?=\s*", m => Encoding.UTF8.GetString(Convert.FromBase64String(m.Groups[1].Value)));
-		string mail = "from " + from + " to " + string.Join(", ", to) + " subject " + text + ": " + string.Join(" | ", body.Replace("\r", string.Empty).Split('\n'));
+		string mail = "from " + from + " to " + string.Join(", ", to) + " subject " + text + ": " + string.Join(" | ", body.Split('\n'));
 		lock (server.Mails) server.Mails.Add(mail);
 		GameServer.Log("mail: " + mail);
 	}
