@@ -37,7 +37,7 @@ public static class DiamondInfoConfig
 			info.Type = (DiamondType)Enum.Parse(typeof(DiamondType), ele.GetAttribute("Type"));
 			info.GoodsDesc = ele.GetAttribute("GoodsDesc");
 			info.Num = int.Parse(ele.GetAttribute("Num"));
-			info.Price = float.Parse(ele.GetAttribute("Price"));
+			info.Price = float.Parse(ele.GetAttribute("Price"), System.Globalization.CultureInfo.InvariantCulture);
 			info.ProductID = ele.GetAttribute("ProductID");
 			DiamondInfoList[info.ID] = info;
 		}

@@ -221,8 +221,7 @@ public class MoreGameApi : MonoBehaviour
             m_progress += ">25(remotever=" + version + "|localver=" + localversion + ")";
             Debuger.Log("version is " + version + ", local version is " + localversion);
             // The remote version is stored at once, before the XML itself is fetched. A later
-            // failed XML download therefore leaves the new version recorded while the cache still
-            // holds the old XML.
+            // failed XML download sets it back to none, so the next run fetches the XML again.
             sIsNewVersion = version != localversion;
             PlayerPrefs.SetString(XML_VERSION_KEY, version);
             m_progress += ">26(isnewver=" + sIsNewVersion.ToString() + ")";
@@ -274,6 +273,7 @@ public class MoreGameApi : MonoBehaviour
 			} else{
                 m_progress += ">37(weberror=" + web.error + ")";
 				Debuger.LogWarning(string.Format("LoadPath:{0}, Error:{1}", XML_ADDR, web.error));
+				PlayerPrefs.SetString(XML_VERSION_KEY, "0");
 			}
 		} else {
             xmlString = PlayerPrefs.GetString(XML_KEY);
@@ -287,10 +287,14 @@ public class MoreGameApi : MonoBehaviour
         {
             xmlString = xmlString.Substring(lpos);
         }
-        // A failed download with an empty cache ends here, and no recommendation is reported at
-        // all.
+        // A failed download with an empty cache ends here, with an empty recommendation.
         if (xmlString.Length == 0)
         {
+            while (RecommendManager.Instance == null)
+            {
+                yield return null;
+            }
+            RecommendManager.Instance.SetRecommendData(string.Empty, IsNewVersion);
             yield break;
         }
         m_progress += ">39";
@@ -526,8 +530,8 @@ public class MoreGameApi : MonoBehaviour
                 return result;
             }
             // Picks an editor entry by scaling Random.value to the list size. For example, with 4
-            // paths and a value of 0.6, the index is (int)2.4 = 2.
-            result = AppListInfo[(int)(UnityEngine.Random.value * AppListInfo.Count)];
+            // paths and a value of 0.6, the index is (int)2.4 = 2; a value of 1 takes the last.
+            result = AppListInfo[Mathf.Min((int)(UnityEngine.Random.value * AppListInfo.Count), AppListInfo.Count - 1)];
         } else if (Application.platform == RuntimePlatform.Android) {
             result = mMoreGameManager.Call<string>("getRecommendData");
         }

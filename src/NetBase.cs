@@ -86,7 +86,11 @@ public class NetBase : BriviNex.HtNetLinkWork,
 	{
 		Debuger.Log("-- ConnectPolicy -- Addr : " + asAddr + ", RefId : " + refId);
 
-		m_pasAddr = asAddr;
+		// Only the agent's policy connect names the agent; the proxy's (1843) keeps it for a reconnect.
+		if (refId == 843)
+		{
+			m_pasAddr = asAddr;
+		}
 
 		if (m_843Sid >= 0)
 		{
@@ -1027,7 +1031,10 @@ public class NetBase : BriviNex.HtNetLinkWork,
             UIKennel.instance.OPCloseConectingWaiting(false, false);
         }
 
-        UIKennel.instance.BuyDogFail(ServerLanguageInfoConfig.ParseInfo(errinfo.Value));
+        if (UIKennel.instance != null)
+        {
+            UIKennel.instance.BuyDogFail(ServerLanguageInfoConfig.ParseInfo(errinfo.Value));
+        }
 	}
 
 	public void On_LS2C_UserCreateRoleOK_Send1(	int loadguid,
@@ -2409,7 +2416,10 @@ public class NetBase : BriviNex.HtNetLinkWork,
 		
 
 		GameData.instance.RecSpecialRecharge(cashnum);
-		UIHouse.instance.ShowNewerTimedRechargeBtn();
+		if (UIHouse.instance != null)
+		{
+			UIHouse.instance.ShowNewerTimedRechargeBtn();
+		}
 
 
 		
@@ -2446,7 +2456,10 @@ public class NetBase : BriviNex.HtNetLinkWork,
         Debuger.Log("On_LS2C_BuyCashOnWebOK, cash:" + buyInCash+", rechargedCash : "+rechargedCash);
 
 		GameData.instance.RecSpecialRecharge(buyInCash);
-		UIHouse.instance.ShowNewerTimedRechargeBtn();
+		if (UIHouse.instance != null)
+		{
+			UIHouse.instance.ShowNewerTimedRechargeBtn();
+		}
 
 
 		bool beginShowFlag = GameData.instance.IsShowDiamondDouble(buyInCash);
@@ -2952,6 +2965,7 @@ public class NetBase : BriviNex.HtNetLinkWork,
 														int sessionID)
 	{
 		Debuger.Log("On_LS2C_GetLuckyDrawItemListResult");
+		applyluckdrawflag = false;
 		TurnplateConfig.ReSetTurnplateFromServer(groupID, luckyDrawItemList);
 	}
 
@@ -4060,7 +4074,7 @@ public class NetBase : BriviNex.HtNetLinkWork,
 														C2LS_DogInteractive(myuserdogid,
 																		visiteduserid,
 																		visiteduserdogid,
-																		1);
+																		canUseCash);
 		SendMsg(m_asSid, dat);
 	}
 

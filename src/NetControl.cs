@@ -305,6 +305,9 @@ public class NetControl : MonoBehaviour
         //远程访问登陆服务器列表
         WWW www = new WWW(DogsGameDefines.REQUEST_GAME_UPDATE_URL(), Encoding.UTF8.GetBytes("server"));
         yield return www;
+        // Each failure below leaves the poll re-armed, so the fetch is tried again as a failed
+        // server list is; only the default server's arrival switches it off.
+        Check_NetworkSituation = true;
 
         // null means download was okay, otherwise it's an error
         if (string.IsNullOrEmpty(www.error))
@@ -319,9 +322,14 @@ public class NetControl : MonoBehaviour
                 MyExceptionManager.instance.ShowOneMessageToScreen(DogsGameDefines.GET_GAME_DEFAULT_SERVER_INDEX_FAIL);
                 yield break;
             }
+            if (Result == null)
+            {
+                yield break;
+            }
             string ResultCode = (string)Result["Result"];
             if (ResultCode.Equals("OK"))
             {
+                Check_NetworkSituation = false;
                 ChooseServerItem.SetGameServerDefaultSelectOptions((string)Result["DownAddr"]);
 
                 StartCoroutine(GetServerListInfo());
@@ -652,7 +660,7 @@ public class NetControl : MonoBehaviour
 
     public void GetOnlineNonfriendsList(int id, byte flag)
     {
-        netbase.GetOnlineNonfriendsList(id, 0);
+        netbase.GetOnlineNonfriendsList(id, flag);
     }
 
     /// <summary>

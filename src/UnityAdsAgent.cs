@@ -7,15 +7,15 @@ public class UnityAdsAgent
 	string unityAdsID;
 	
 	/// <summary>
-	/// If Unity Ads is already initialized, the constructor returns early, so unityAdsID stays null
-	/// for this instance.
+	/// If Unity Ads is already initialized, the constructor returns early, after setting unityAdsID
+	/// that ShowAds initializes again with.
 	/// </summary>
 	public UnityAdsAgent () {
+		unityAdsID = string.Empty;
+		unityAdsID = "YOUR_UNITY_ADS_GAME_ID";
 		if (Advertisement.isInitialized == true) {
 			return;
 		}
-		unityAdsID = string.Empty;
-		unityAdsID = "YOUR_UNITY_ADS_GAME_ID";
 		
 		if (Application.platform != RuntimePlatform.OSXEditor && 
 			Application.platform != RuntimePlatform.WindowsEditor &&

@@ -217,7 +217,7 @@ namespace BriviNex
                             {
                                 //包头写入两字节总长度
                                 byte[] packet = new byte[messageData.Data.Length + 2];
-                                byte[] lengthBytes = BitConverter.GetBytes((short)(messageData.Data.Length + 2));
+                                byte[] lengthBytes = BitConverter.GetBytes((ushort)(messageData.Data.Length + 2));
                                 Buffer.BlockCopy(lengthBytes, 0, packet, 0, lengthBytes.Length);
                                 Buffer.BlockCopy(messageData.Data, 0, packet, 2, messageData.Data.Length);
 
@@ -240,13 +240,19 @@ namespace BriviNex
                             }
                             if (sent)
                             {
-                                messageList.RemoveAt(0);
+                                lock (this._sendQueryList)
+                                {
+                                    messageList.RemoveAt(0);
+                                }
                             }
                         }
                         else
                         {
                             sent = true;
-                            messageList.RemoveAt(0);
+                            lock (this._sendQueryList)
+                            {
+                                messageList.RemoveAt(0);
+                            }
                         }
                         sessionSent++;
 

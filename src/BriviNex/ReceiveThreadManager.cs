@@ -107,7 +107,7 @@ namespace BriviNex
             int pos = 0;
             while (data.Length - pos >= 2)
             {
-                int length = BitConverter.ToInt16(data, pos);
+                int length = BitConverter.ToUInt16(data, pos);
                 if (length < 2)
                 {
                     this._socketService.CloseSocket(receiveSO.SocketData, "ReceiveThreadManager.DealReceive.BadLength");

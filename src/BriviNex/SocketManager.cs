@@ -69,6 +69,7 @@ namespace BriviNex
 
                 if (newSessionID >= 0)
                 {
+                    this._currentUsedSessionID = newSessionID;
                     SocketData socketData = new SocketData(newSessionID, clientSocket, acceptLink, _socketService.IsQuickCatchLinkDown());
                     this._socketHash[newSessionID] = socketData;
                     this._queryList.Add(newSessionID);

@@ -54,7 +54,7 @@ public class AliPayIAP : AndroidPayIAP
 	protected override void ConfirmPay (OrderInfo order)
 	{
 		Dictionary<string, string> dict = new Dictionary<string, string> ();
-		dict["productPrice"] = order.Purchase.Product.ProductPrice.ToString();
+		dict["productPrice"] = order.Purchase.Product.ProductPrice.ToString(System.Globalization.CultureInfo.InvariantCulture);
 		dict["productID"] = order.Purchase.Product.ProductID;
 		dict["orderID"] = order.OrderID;
 		dict["notifyUrl"] = order.NotifyURL;

@@ -74,7 +74,7 @@ public sealed class GooglePayIAP : AndroidPayIAP
 		dict["BuyerIdForFinance"] = string.Empty;
 		dict["BuyNum"] = order.Purchase.Count.ToString();
 		// The total is unit price times count, e.g. 6 × 3 = 18, formatted with ToString.
-		dict["TotalFee"] = (order.Purchase.Product.ProductPrice * order.Purchase.Count).ToString();
+		dict["TotalFee"] = (order.Purchase.Product.ProductPrice * order.Purchase.Count).ToString(System.Globalization.CultureInfo.InvariantCulture);
 		dict["OrderID"] = order.OrderID;
 		// The key is left out entirely when the URL is null or empty.
 		if(!string.IsNullOrEmpty(order.NotifyURL))

@@ -93,7 +93,7 @@ namespace CalneTia
 			Dictionary<string, string> dict = new Dictionary<string, string>();
 			
 			dict["ProductID"] = Purchase.Product.ProductID;
-			dict["ProductPrice"] = Purchase.Product.ProductPrice.ToString();
+			dict["ProductPrice"] = Purchase.Product.ProductPrice.ToString(System.Globalization.CultureInfo.InvariantCulture);
 			dict["ProductName"] = Purchase.Product.ProductName;
 			dict["ProductDesc"] = Purchase.Product.ProductDesc;
 			dict["ProductCount"] = Purchase.Count.ToString();

@@ -49,8 +49,8 @@ namespace CalneTia
 			param.AddField("BuyerIdForFinance", string.Empty);
 			// TotalFee is price times count, for example 6.0 times 3 gives "18".
 			param.AddField("BuyNum", mPurchase.Count.ToString());
-			param.AddField("Price", mPurchase.Product.ProductPrice.ToString());
-			param.AddField("TotalFee", (mPurchase.Product.ProductPrice * mPurchase.Count).ToString());
+			param.AddField("Price", mPurchase.Product.ProductPrice.ToString(System.Globalization.CultureInfo.InvariantCulture));
+			param.AddField("TotalFee", (mPurchase.Product.ProductPrice * mPurchase.Count).ToString(System.Globalization.CultureInfo.InvariantCulture));
 			// VerFlag is sent only when a non-empty flag was given.
 			if(!string.IsNullOrEmpty(mVersionFlag))
 				param.AddField ("VerFlag",mVersionFlag);

@@ -52,7 +52,7 @@ public class ClientSession
 			byte[] head = new byte[2];
 			while (ReadFully(head))
 			{
-				byte[] body = new byte[BitConverter.ToInt16(head, 0) - 2];
+				byte[] body = new byte[BitConverter.ToUInt16(head, 0) - 2];
 				if (body.Length < 10 || !ReadFully(body))
 				{
 					break;
@@ -143,7 +143,7 @@ public class ClientSession
 		foreach (byte[] m in pending)
 		{
 			byte[] frame = new byte[m.Length + 2];
-			BitConverter.GetBytes((short)frame.Length).CopyTo(frame, 0);
+			BitConverter.GetBytes((ushort)frame.Length).CopyTo(frame, 0);
 			m.CopyTo(frame, 2);
 			stream.Write(frame, 0, frame.Length);
 			short id = BitConverter.ToInt16(m, 0);
@@ -828,7 +828,7 @@ public class ClientSession
 	/// <summary>Keeps a game log of the player's own doing.</summary>
 	void GameLog(EnumGameLogType logtype, EnumGameLogContext context, string param)
 	{
-		account.GameLogs.Add(new KeyValuePair<EnumGameLogType, PtCntUserGameLogInfo>(logtype, new PtCntUserGameLogInfo { LogContext = context, LogParam = param, LogTime = ServerState.Now(), RelatedUserID = account.UserID }));
+		account.GameLogs.Add(new KeyValuePair<EnumGameLogType, PtCntUserGameLogInfo>(logtype, new PtCntUserGameLogInfo { LogContext = context, LogParam = param, LogTime = ServerState.Now(), RelatedUserID = account.UserID, RelatedLevel = account.Role.Level }));
 	}
 
 	/// <summary>A listed task not yet done that a request has just done is finished, and the client is told.</summary>

@@ -88,6 +88,16 @@ public class BriviNexTests : IDisposable
         Poll(() => link.Received.Count > 0);
         for (int i = 0; i < 10; i++) { link.Update(); Thread.Sleep(5); }
         Assert.Equal(new byte[] { 9, 8, 7, 6, 5 }, Assert.Single(link.Received));
+
+        // A frame over 32 KB: its two-byte length is read unsigned.
+        byte[] big = new byte[40002];
+        BitConverter.GetBytes((ushort)big.Length).CopyTo(big, 0);
+        big[^1] = 42;
+        peer.Write(big, 0, big.Length);
+        Poll(() => link.Received.Count > 1);
+        Assert.Equal(40000, link.Received[1].Length);
+        Assert.Equal(42, link.Received[1][^1]);
+        Assert.Null(link.CloseReason);
     }
 
     [Fact]
@@ -96,5 +106,26 @@ public class BriviNexTests : IDisposable
         peer.Socket.Close();
         Poll(() => link.CloseReason != null);
         Assert.False(link.CloseReason.EndsWith("CloseLink"));
+
+        // The new link gets a session id of its own, not the closed one's.
+        int closed = link.Sid;
+        link.Connect("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port, 7);
+        Poll(() => listener.Pending());
+        listener.AcceptTcpClient();
+        Poll(() => link.Sid != closed);
+        Assert.True(link.Sid > closed);
+    }
+
+    [Fact]
+    public void MessagesSentWhileTheSendThreadSendsAllArriveInOrder()
+    {
+        const int count = 5000;
+        byte[] message = { 0x10, 0x27, 1, 2 };
+        for (int i = 0; i < count; i++) link.SendMsg(link.Sid, message);
+        for (long number = 1; number <= count; number++)
+        {
+            Assert.Equal(2 + message.Length + 8, BitConverter.ToInt16(ReadBytes(2), 0));
+            Assert.Equal(number, BitConverter.ToInt64(ReadBytes(message.Length + 8), message.Length));
+        }
     }
 }

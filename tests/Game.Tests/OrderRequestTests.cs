@@ -38,17 +38,22 @@ public class OrderRequestTests
             c.Response.Close();
         });
         serve.Start();
-        PurchaseInfo purchase = new PurchaseInfo(new ProductInfo("p6", 6f, "gold", "", 60, 1), 3, "9", "acc", "1", "2", "http://127.0.0.1:" + port + "/order");
+        // A device whose locale writes a decimal comma still sends the amounts with a dot.
+        System.Globalization.CultureInfo culture = System.Globalization.CultureInfo.CurrentCulture;
+        System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("de-DE");
+        PurchaseInfo purchase = new PurchaseInfo(new ProductInfo("p6", 6.5f, "gold", "", 60, 1), 3, "9", "acc", "1", "2", "http://127.0.0.1:" + port + "/order");
         Answer answer = new Answer();
         new IAPOrderRequest(purchase, new GameObject("Pay").AddComponent<Payer>(), answer).Request();
 
         for (int frame = 0; frame < 100 && answer.order == null && answer.fail == null; frame++) { Thread.Sleep(10); EngineLoop.Step(); }
+        System.Globalization.CultureInfo.CurrentCulture = culture;
         server.Stop();
 
         Assert.Null(answer.fail);
         Assert.Equal("A7", answer.order.OrderID);
         Assert.Contains("GoodsID=p6", posted);
-        Assert.Contains("TotalFee=18", posted);
+        Assert.Contains("Price=6.5&", posted);
+        Assert.Contains("TotalFee=19.5", posted);
     }
 
     public class Payer : MonoBehaviour { }

@@ -69,6 +69,20 @@ public class StartTests : IDisposable
         Assert.Equal("Lucky", GameData.instance.RoleInfo.DogList[0].NickName);
     }
 
+    [Fact]
+    public void DiamondsPaidForInTheKennelAreToldAndTheirChargeTimesKept()
+    {
+        Assert.True(Scenes.Tap("UILogin/GuestLoginBtn"));
+        Assert.True(RunUntil(() => Application.loadedLevelName == "kennel" && UIKennel.instance != null, 30f));
+
+        // The paid answers stand for a store this stand-in never has: the test's own.
+        server.Push(new ProtoWriter(MsgId.LS2C_BuyCashOnAppleOK).Write("1").Write(60).Write(60).Write("60=1").Write("").Write("t1"));
+        Assert.True(RunUntil(() => GameData.instance.RoleSelfInfo.ChargeTimesSet == "60=1", 5f));
+        Assert.Equal(DogsGameDefines.BUY_DIAMOND_SUCCESS, Text("Common/MessageText"));
+        server.Push(new ProtoWriter(MsgId.LS2C_BuyCashOnWebOK).Write(300).Write(360).Write("60=1;300=1"));
+        Assert.True(RunUntil(() => GameData.instance.RoleSelfInfo.ChargeTimesSet == "60=1;300=1", 5f));
+    }
+
     /// <summary>This device's account, given the role "Keeper" with its dog "Rex" on the server.</summary>
     internal static Account KnownDevice(GameServer server)
     {
@@ -123,6 +137,22 @@ public class StartTests : IDisposable
         Assert.Single(server.Mails);
         LogUtil.SendLogToServer("another error");
         Assert.Equal(2, server.Mails.Count);
+    }
+
+    [Fact]
+    public void AStartWhileTheWebServerIsDownGetsTheServerListOnceItIsUp()
+    {
+        server.Stop();
+        EngineLoop.Reset();
+        GameData.instance.ReSetGameDate();
+        ChooseServerItem.CurChooseServerItem = null;
+        Scenes.Register();
+        Scenes.Load("GameStart");
+        RunUntil(() => false, 3f);
+        Assert.NotEqual(GameServer.ServerName, Text("UILogin/ServerText"));
+
+        server.Start();
+        Assert.True(RunUntil(() => Text("UILogin/ServerText") == GameServer.ServerName, 10f));
     }
 
     [Fact]
