@@ -162,10 +162,11 @@ public  class AntiStaticHelper
     public GameObject NewGameObject(string resfile)
     {
 		// Only the exact empty string is rejected here; a null or unknown path reaches
-		// Resources.Load.
+		// Resources.Load, and a path it cannot load gives null.
 		if(resfile == string.Empty)
 			return null;
 
-        return GameObject.Instantiate(Resources.Load(resfile)) as GameObject;
+        Object res = Resources.Load(resfile);
+        return res == null ? null : GameObject.Instantiate(res) as GameObject;
     }
 }

@@ -32,9 +32,12 @@ public class AutoScrooller : MonoBehaviour
 
     public void SetupScroller(List<UIListItemContainer> list , float pos)
     {
-        ScroList.Clear();
+        if (ScroList != list)
+        {
+            ScroList.Clear();
+        }
         // The caller's list becomes the stored list and is not copied; Clear empties the previous
-        // list object.
+        // list object, unless the same list is given again.
         ScroList = list;
         wmessagescroll_pos = 1;
         delta_pos = pos;

@@ -269,11 +269,11 @@ public class MouseBehaviourManager : MonoBehaviour {
 					Hit_Point = hit;
 					return MOUSE_STATE.Furni_State;
 				}
-				name_str = hit.collider.name;
-				if(OpenCloseMouseState[2] && hit.transform.parent != null && hit.transform.parent.name == DogsGameDefines.FURNI_COLLIDER_NAME)
+				name_str = hit.transform.gameObject.name;
+				if(OpenCloseMouseState[3] && name_str.Length >= 14 && name_str.Substring(0, 10) == "PetControl" && name_str != hit.collider.gameObject.name)
 				{
 					Hit_Point = hit;
-					return MOUSE_STATE.Furni_State;
+					return MOUSE_STATE.Hidog_State;
 				}
 			}
 			

@@ -35,31 +35,33 @@ public class ScreenShot : MonoBehaviour {
 		FacebookShare = HelperTool.NewGameObject("UI/Share/FacebookShare");
 		SinaShare = HelperTool.NewGameObject("UI/Share/SinaShare");
 		WXShare = HelperTool.NewGameObject("UI/Share/WeChatShare");
+		// The share buttons go into the photo window shown above, the nursery's or the house's.
+		UIBase photoUI = newGameMain.instance.curScene == newGameMain.GameScene._GAMENURSERY ? (UIBase)UINursery.instance : UIHouse.instance;
 		Vector3 p1 = FacebookShare.transform.position;
 		// Keep the prefab's world position as the local offset under the photo window.
-		FacebookShare.transform.parent = UIHouse.instance.PhotoWindow.transform;
+		FacebookShare.transform.parent = photoUI.PhotoWindow.transform;
 		FacebookShare.transform.localPosition = p1;
 		
 		Vector3 p2 = SinaShare.transform.position;
-		SinaShare.transform.parent = UIHouse.instance.PhotoWindow.transform;
+		SinaShare.transform.parent = photoUI.PhotoWindow.transform;
 		SinaShare.transform.localPosition = p2;
 		
 		Vector3 p3 = WXShare.transform.position;
-		WXShare.transform.parent = UIHouse.instance.PhotoWindow.transform;
+		WXShare.transform.parent = photoUI.PhotoWindow.transform;
 		WXShare.transform.localPosition = p3;
 		
 		UIButton FacebookSharePath = FacebookShare.GetComponent<UIButton>();
-		FacebookSharePath.scriptWithMethodToInvoke = UIHouse.instance;
+		FacebookSharePath.scriptWithMethodToInvoke = photoUI;
 		FacebookSharePath.methodToInvoke = "FacebookSharePicture";
 		LocalizationManager.SetVersionFunctionControl(FacebookSharePath);
 		
 		UIButton SinaSharePath = SinaShare.GetComponent<UIButton>();
-		SinaSharePath.scriptWithMethodToInvoke = UIHouse.instance;
+		SinaSharePath.scriptWithMethodToInvoke = photoUI;
 		SinaSharePath.methodToInvoke = "SinaSharePicture";
 		LocalizationManager.SetVersionFunctionControl(SinaSharePath);		
 		
 		UIButton WXSharePath = WXShare.GetComponent<UIButton>();
-		WXSharePath.scriptWithMethodToInvoke = UIHouse.instance;
+		WXSharePath.scriptWithMethodToInvoke = photoUI;
 		WXSharePath.methodToInvoke = "WXSharePicture";
 		LocalizationManager.SetVersionFunctionControl(WXSharePath);
 	}
@@ -213,5 +215,6 @@ public class ScreenShot : MonoBehaviour {
 		
 		yield return 0;
 		SavePicture(result);
+		UnityEngine.GameObject.Destroy(result);
 	}
 }	

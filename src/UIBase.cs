@@ -36,4 +36,30 @@ public class UIBase : MonoBehaviour
 	{
 		MyExceptionManager.instance.OPCloseConectingWaiting(show, withBackground);
 	}
+
+	/// <summary>The screen's photo window, where ScreenShot puts the share buttons.</summary>
+	public UIPanelObj PhotoWindow;
+
+	static string SavedPhotoPath { get { return Application.persistentDataPath + "/SavedScreen.jpg"; } }
+
+	/// <summary>
+	/// The photo window's share buttons: the saved picture goes to the share SDK, whose result
+	/// class tells the player and reports a shared photo to the server.
+	/// </summary>
+	public void FacebookSharePicture()
+	{
+		FacebookAgent.Instance.ShareImage(SavedPhotoPath, string.Empty);
+	}
+
+	public void SinaSharePicture()
+	{
+		WeiboBehavior.Instance.SetShareResult(new WeiboShareResult());
+		WeiboBehavior.Instance.ShareImage(SavedPhotoPath, string.Empty);
+	}
+
+	public void WXSharePicture()
+	{
+		WeiXinBehavior.Instance.SetShareResult(new WeiXinShareResult());
+		WeiXinBehavior.Instance.ShareImage(SavedPhotoPath, string.Empty);
+	}
 }

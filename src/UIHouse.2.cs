@@ -229,11 +229,8 @@ public partial class UIHouse : UIBase
 
         // 设置分页
         SetPointPageSlider(ShopPointerBtnS);
-        // The page count comes from shopdiamond_isload + 1, rounded up to whole pages of 8. For
-        // example, an index of 15 gives 16, which is 2 pages, and an index of 16 gives 17, which
-        // is 3 pages.
-        int i3 = shopdiamond_isload[(int)shopdiamond_state] + 1;
-        int pages = i3 % (coluim_num * 4) == 0 ? i3 / (coluim_num * 4) : i3 / (coluim_num * 4) + 1;
+        // One page for each page built and cached for this tab, a partly filled one included.
+        int pages = shopdiamond_list[(int)shopdiamond_state].Count;
         SetPagesShowNum(pages);
     }
 
@@ -907,9 +904,9 @@ public partial class UIHouse : UIBase
         }
         else
         {
-            // Convert.ToInt32 throws on text that is not a number, and it does not apply the 1 to
-            // 999 limits.
-            buyinfo.num = System.Convert.ToInt32(tf.Text);
+            // Text that is not a number gives 0, as in BuyNumInputDel; the 1 to 999 limits are
+            // not applied.
+            int.TryParse(tf.Text, out buyinfo.num);
         }
     }
 

@@ -90,9 +90,9 @@ public partial class UIHouse : UIBase
             }
         }
 
-        // A next-page row appears only after the third batch. The max_id + 1 bound admits the
-        // state the loop leaves when it ran to the end of the known ids.
-        if (addconsume_page_count >= 3 && consume_index <= ClientMessageManager.instance.Consume_Message.max_id + 1)
+        // A next-page row appears only after the third batch, and only while ids are left after
+        // the last row shown.
+        if (addconsume_page_count >= 3 && consume_index <= ClientMessageManager.instance.Consume_Message.max_id)
         {
             UIListItemContainer pageitem;
             // The prefab is chosen from the alternating flag so the page row matches the row-color
@@ -131,7 +131,7 @@ public partial class UIHouse : UIBase
         SpriteText lv = HelperTool.FindChildGameObject(go, "Message_Time").GetComponent<SpriteText>();
         lv.Text = DataAnalysis.GetMessageTime(log_info.LogTime);
         SpriteText l1 = HelperTool.FindChildGameObject(go, "Message_BG_L1_Text").GetComponent<SpriteText>();
-        l1.Text = GameData.instance.RoleInfo.Level.ToString();
+        l1.Text = log_info.RelatedLevel.ToString();
         SpriteText message_text = HelperTool.FindChildGameObject(go, "Message_Text").GetComponent<SpriteText>();
 
 
@@ -375,7 +375,7 @@ public partial class UIHouse : UIBase
             }
         }
 
-        if (addmate_page_count >= 3 && mate_index <= ClientMessageManager.instance.Mate_Message.max_id + 1)
+        if (addmate_page_count >= 3 && mate_index <= ClientMessageManager.instance.Mate_Message.max_id)
         {
             UIListItemContainer pageitem;
             if (addevent_color)

@@ -146,7 +146,6 @@ public partial class UIHouse : UIBase
 	// Paid prompts, photo window
 	int note_dogid, note_visiteusrid, note_visitedogid;
 	bool mIsIntheDiscover, useMoneyDiscover;
-	public UIPanelObj PhotoWindow;
 	public UIButton PhotoBG;
 	SpriteText hudName, hudLevel, hudGold, hudCash;
 	UIStateToggleBtn[] mapRedPoints = new UIStateToggleBtn[2];
@@ -538,29 +537,6 @@ public partial class UIHouse : UIBase
 	{
 		PhotoWindow.uiPanelBase.Dismiss();
 		GameObject.Find("ScreenShot").GetComponent<ScreenShot>().DestoryPhoto();
-	}
-
-	static string SavedPhotoPath { get { return Application.persistentDataPath + "/SavedScreen.jpg"; } }
-
-	/// <summary>
-	/// The photo window's share buttons: the saved picture goes to the share SDK, whose result
-	/// class tells the player and reports a shared photo to the server.
-	/// </summary>
-	public void FacebookSharePicture()
-	{
-		FacebookAgent.Instance.ShareImage(SavedPhotoPath, string.Empty);
-	}
-
-	public void SinaSharePicture()
-	{
-		WeiboBehavior.Instance.SetShareResult(new WeiboShareResult());
-		WeiboBehavior.Instance.ShareImage(SavedPhotoPath, string.Empty);
-	}
-
-	public void WXSharePicture()
-	{
-		WeiXinBehavior.Instance.SetShareResult(new WeiXinShareResult());
-		WeiXinBehavior.Instance.ShareImage(SavedPhotoPath, string.Empty);
 	}
 	#endregion
 

@@ -709,7 +709,10 @@ public partial class UIHouse : UIBase {
                 // PatternItemClick: "x offset, y offset, R, G, B", comma separated. The decal
                 // colour set for the preview uses the same R, G and B slider values. Change both
                 // places together or the saved tattoo will differ from what the player saw.
-                string send = (PatternSlider_X.Value - 0.5f).ToString() + "," + (0.5f - PatternSlider_Y.Value).ToString() + "," + PatternSlider_R.Value.ToString() + "," + PatternSlider_G.Value.ToString() + "," + PatternSlider_B.Value.ToString();
+                // The numbers are written with a dot whatever the device's locale, as the comma
+                // separates them.
+                System.Globalization.CultureInfo invariant = System.Globalization.CultureInfo.InvariantCulture;
+                string send = (PatternSlider_X.Value - 0.5f).ToString(invariant) + "," + (0.5f - PatternSlider_Y.Value).ToString(invariant) + "," + PatternSlider_R.Value.ToString(invariant) + "," + PatternSlider_G.Value.ToString(invariant) + "," + PatternSlider_B.Value.ToString(invariant);
                 NetControl.instance.netbase.DogDrawPattern(newGameMain.instance.selectDogManager.dog_id, 99004, " ", 1, mCurrentPatternID, send);
             }
             else {

@@ -331,7 +331,7 @@ public partial class UIHouse : UIBase
 	{
 		// Stops after MESSAGE_LOAD_COUNT steps or past max_id; message_index keeps its place
 		// afterwards.
-		for (int i = 0; (i <DogsGameDefines.MESSAGE_LOAD_COUNT) && (message_index <= ClientMessageManager.instance.Message_Message.max_id); )
+		for (int i = 0; (i <DogsGameDefines.MESSAGE_LOAD_COUNT) && (message_index <= ClientMessageManager.instance.Message_Message.max_id); i++)
 		{
 			if (!ClientMessageManager.instance.Message_IsExistDictInfo(message_index))
 			{

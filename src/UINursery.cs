@@ -6,7 +6,6 @@ using UnityEngine;
 public class UINursery : UIBase
 {
 	public static UINursery instance;
-	public UIPanelObj PhotoWindow;
 	public SimpleSprite PhotoBG;
 
 	void Awake()

@@ -512,7 +512,7 @@ public class UITutorial : MonoBehaviour{
     {
         
         // The arrow is made visible before the task window check below. If that window is missing,
-        // the method returns with the arrow scaled up but not flagged as shown.
+        // the method hides the arrow again and returns.
         if(TutorialArrow == null)
         {
             TutorialArrow = HelperTool.NewGameObject("New Prefab/MainHouseUI/TutorialArrow").GetComponent<UIButton>();
@@ -529,6 +529,8 @@ public class UITutorial : MonoBehaviour{
             if(TaskIcon == null)
             {
                 Debuger.Log("TaskIconNull.......................................");
+                TutorialArrow.transform.localScale = new Vector3(0, 0, 0);
+                ShowTutorialArrow = false;
                 return; 
             }
             // The window position is cached on the first lookup, with a 100 offset to the right
@@ -575,7 +577,11 @@ public class UITutorial : MonoBehaviour{
 
         ShowTutorial = true;
         ShowTutorialArrow = true;
-        // Only the flag is cleared. The words object is not scaled down here.
+        // The words of an earlier step are hidden.
+        if (ShowTutorialWord)
+        {
+            TutorialWord.transform.localScale = new Vector3(0, 0, 0);
+        }
         ShowTutorialWord = false;
     }
 

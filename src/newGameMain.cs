@@ -736,6 +736,7 @@ public class newGameMain : UnityEngine.MonoBehaviour
 			sd.petModel = HelperTool.NewGameObject(GameDefines.petResourcesFile + "/" + pt.Name);
 			if (sd.petModel == null)
 			{
+				UnityEngine.Object.Destroy(sd.petControl);
 				yield break;
 			}
 			yield return 2;
@@ -762,6 +763,12 @@ public class newGameMain : UnityEngine.MonoBehaviour
 				}
 			}
 			sd.petModel.transform.localPosition = UnityEngine.Vector3.zero;
+		}
+		else
+		{
+			// No pet list entry, so no model: the controller goes too.
+			UnityEngine.Object.Destroy(sd.petControl);
+			yield break;
 		}
 		// A StopCoroutine("CreateDogInStreet") stops every pending creation, since all of them
 		// were started by that name.
@@ -918,10 +925,11 @@ public class newGameMain : UnityEngine.MonoBehaviour
 		UnityEngine.Texture texture = HelperTool.CreateTexture2DRes("01_Arts/pattern/" + patternName);
 		UnityEngine.SkinnedMeshRenderer[] componentsInChildren = petModel.GetComponentsInChildren<UnityEngine.SkinnedMeshRenderer>();
 		string[] array = patternPos.Split(',');
-		UnityEngine.Vector2 decalOffset = new UnityEngine.Vector2(float.Parse(array[0]), float.Parse(array[1]));
+		System.Globalization.CultureInfo invariant = System.Globalization.CultureInfo.InvariantCulture;
+		UnityEngine.Vector2 decalOffset = new UnityEngine.Vector2(float.Parse(array[0], invariant), float.Parse(array[1], invariant));
 		if (array.Length > 2)
 		{
-			UnityEngine.Vector4 decalColor = new UnityEngine.Vector4(float.Parse(array[2]), float.Parse(array[3]), float.Parse(array[4]), 0f);
+			UnityEngine.Vector4 decalColor = new UnityEngine.Vector4(float.Parse(array[2], invariant), float.Parse(array[3], invariant), float.Parse(array[4], invariant), 0f);
 			material.SetVector("_Color", decalColor);
 		}
 		material.SetTexture("_DecalTex", texture);
@@ -931,7 +939,10 @@ public class newGameMain : UnityEngine.MonoBehaviour
 			if (componentsInChildren[num].gameObject.name != "dog_head" && componentsInChildren[num].gameObject.name != "dog_eye")
 			{
 				UnityEngine.Texture mainTexture = componentsInChildren[num].sharedMaterial.mainTexture;
-				componentsInChildren[num].sharedMaterial = material;
+				// Each body part gets its own copy, keeping its own main texture; the head's pattern
+				// slot takes the shared material, with the body's texture as before.
+				material.SetTexture("_MainTex", mainTexture);
+				componentsInChildren[num].sharedMaterial = new UnityEngine.Material(material);
 				componentsInChildren[num].sharedMaterial.SetTexture("_MainTex", mainTexture);
 				componentsInChildren[num].sharedMaterial.SetTexture("_DecalTex", texture);
 				componentsInChildren[num].sharedMaterial.SetTextureOffset("_DecalTex", decalOffset);
@@ -1355,9 +1366,9 @@ public class newGameMain : UnityEngine.MonoBehaviour
 	public void NetworkInterruptForWaite()
 	{
 		Debuger.Log((object)("NetworkInterruptForWaite : " + NIStartToCheck));
-		// Only one interrupt window exists at a time; later calls during the same interrupt do
-		// nothing.
-		if (NIStartToCheck)
+		// Only one interrupt window exists at a time; later calls during the same interrupt, or
+		// once its restart panel is up, do nothing.
+		if (NIStartToCheck || ShowRestart)
 		{
 			return;
 		}

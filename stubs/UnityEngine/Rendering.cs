@@ -54,6 +54,7 @@ namespace UnityEngine
         public Shader shader;
         public Material() { }
         public Material(Shader shader) { this.shader = shader; }
+        public Material(Material source) { shader = source.shader; color = source.color; values = new Dictionary<string, object>(source.values); offsets = new Dictionary<string, Vector2>(source.offsets); }
         public Texture mainTexture { get { object t; values.TryGetValue("_MainTex", out t); return t as Texture; } set { values["_MainTex"] = value; } }
         public void SetTexture(string propertyName, Texture texture) { values[propertyName] = texture; }
         public void SetVector(string propertyName, Vector4 vector) { values[propertyName] = vector; }
