@@ -16,8 +16,8 @@ public class UIPanelObj
 }
 
 /// <summary>
-/// Base of the big screens: finds their panels and toggles by name and shows the connecting
-/// overlay.
+/// Base of the big screens: finds their panels and toggles by name, shows the connecting
+/// overlay and holds the photo window's share buttons.
 /// </summary>
 public class UIBase : MonoBehaviour
 {

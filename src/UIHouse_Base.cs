@@ -521,7 +521,7 @@ public partial class UIHouse : UIBase
 	}
 	#endregion
 
-	#region photo and its share buttons
+	#region photo (its share buttons are UIBase's)
 	/// <summary>
 	/// The HUD's photo button: the scene's ScreenShot takes the picture and opens the photo window.
 	/// </summary>
