@@ -218,9 +218,9 @@ public class ClientSession
 		}
 		account.LoginAwardDay = DateTime.Today;
 		XmlElement a = State.Find(State.LoginAwards, "ContinuousLoginNum", account.LoginDays);
-		int goodsid = a == null ? 0 : ServerState.Int(a, "GoodsID"), num = a == null ? 0 : ServerState.Int(a, "GoodsNum");
-		Reply(new ProtoWriter(MsgId.LS2C_HasContinousLoginAward).Write(account.LoginDays).Write(goodsid == StartingData.CashGoodsID ? num : 0)
-			.Write(goodsid == StartingData.GoldGoodsID ? num : 0).Write(0).Write(goodsid == StartingData.CashGoodsID || goodsid == StartingData.GoldGoodsID ? 0 : goodsid));
+		int goodsid = a == null ? 0 : ServerState.Int(a, "GoodsID"), amount = a == null ? 0 : ServerState.Int(a, "GoodsNum");
+		Reply(new ProtoWriter(MsgId.LS2C_HasContinousLoginAward).Write(account.LoginDays).Write(goodsid == StartingData.CashGoodsID ? amount : 0)
+			.Write(goodsid == StartingData.GoldGoodsID ? amount : 0).Write(0).Write(goodsid == StartingData.CashGoodsID || goodsid == StartingData.GoldGoodsID ? 0 : goodsid));
 	}
 
 	/// <summary>
@@ -600,9 +600,9 @@ public class ClientSession
 					Reply(new ProtoWriter(MsgId.LS2C_ExchangeActiveCardFail).Write(Err("UnknownError")).Write(cardcode));
 					return true;
 				}
-				int goodsid = int.Parse(StartingData.GiftCodes[c, 1]), num = int.Parse(StartingData.GiftCodes[c, 2]);
-				Give(role, goodsid, num);
-				Reply(new ProtoWriter(MsgId.LS2C_ExchangeActiveCardOK).Write(cardcode).Write(goodsid).Write(num).Write(new PtCntUserGoodsList()));
+				int goodsid = int.Parse(StartingData.GiftCodes[c, 1]), amount = int.Parse(StartingData.GiftCodes[c, 2]);
+				Give(role, goodsid, amount);
+				Reply(new ProtoWriter(MsgId.LS2C_ExchangeActiveCardOK).Write(cardcode).Write(goodsid).Write(amount).Write(new PtCntUserGoodsList()));
 				PushMoney();
 				return true;
 			}
@@ -654,16 +654,16 @@ public class ClientSession
 				account.TaskStates.TryGetValue(taskid, out state);
 				if (state != (byte)EnumUserTaskState.USER_TASK_STATE_COMPLETED)
 				{
-					Reply(new ProtoWriter(MsgId.LS2C_TakeTaskAwardFail).Write(Err(state > 1 ? "TaskAwardTaken" : "TaskNotFinish")).Write(taskid));
+					Reply(new ProtoWriter(MsgId.LS2C_TakeTaskAwardFail).Write(Err(state > (byte)EnumUserTaskState.USER_TASK_STATE_COMPLETED ? "TaskAwardTaken" : "TaskNotFinish")).Write(taskid));
 					return true;
 				}
 				account.TaskStates[taskid] = 2;
 				foreach (XmlElement a in State.TaskAwards.FindAll(e => ServerState.Int(e, "TaskID") == taskid))
 				{
-					int goodsid = ServerState.Int(a, "GoodsID"), num = ServerState.Int(a, "Num");
-					if (goodsid == StartingData.CashGoodsID) account.Cash += num;
-					else if (goodsid == StartingData.GoldGoodsID) role.Gold += num;
-					else if (State.Find(State.Goods, "GoodsID", goodsid) != null) Reply(new ProtoWriter(MsgId.LS2C_UpdateUserGoods2C).Write(State.AddGoods(account, goodsid, num)));
+					int goodsid = ServerState.Int(a, "GoodsID"), amount = ServerState.Int(a, "Num");
+					if (goodsid == StartingData.CashGoodsID) account.Cash += amount;
+					else if (goodsid == StartingData.GoldGoodsID) role.Gold += amount;
+					else if (State.Find(State.Goods, "GoodsID", goodsid) != null) Reply(new ProtoWriter(MsgId.LS2C_UpdateUserGoods2C).Write(State.AddGoods(account, goodsid, amount)));
 				}
 				Reply(new ProtoWriter(MsgId.LS2C_TakeTaskAwardOK).Write(taskid));
 				PushMoney();
@@ -782,24 +782,24 @@ public class ClientSession
 				PtLoginValueList list = new PtLoginValueList();
 				foreach (XmlElement a in State.LoginAwards)
 				{
-					int num = ServerState.Int(a, "ContinuousLoginNum");
-					list.Add(new PtLoginValueInfo { ContinuousLoginNum = num, GoodsID = ServerState.Int(a, "GoodsID"), GoodsNum = ServerState.Int(a, "GoodsNum"), Value = (byte)(account.TakenLoginAwards.Contains(num) ? 1 : 0) });
+					int day = ServerState.Int(a, "ContinuousLoginNum");
+					list.Add(new PtLoginValueInfo { ContinuousLoginNum = day, GoodsID = ServerState.Int(a, "GoodsID"), GoodsNum = ServerState.Int(a, "GoodsNum"), Value = (byte)(account.TakenLoginAwards.Contains(day) ? 1 : 0) });
 				}
 				Reply(new ProtoWriter(MsgId.LS2C_GetContinuousLoginNumResult).Write(account.LoginDays).Write(list));
 				return true;
 			}
 			case MsgId.C2LS_GetContinuousLoginAward:
 			{
-				int num = r.ReadInt();
-				XmlElement a = State.Find(State.LoginAwards, "ContinuousLoginNum", num);
-				if (a == null || num > account.LoginDays || !account.TakenLoginAwards.Add(num))
+				int day = r.ReadInt();
+				XmlElement a = State.Find(State.LoginAwards, "ContinuousLoginNum", day);
+				if (a == null || day > account.LoginDays || !account.TakenLoginAwards.Add(day))
 				{
-					Reply(new ProtoWriter(MsgId.LS2C_GetContinuousLoginAwardFail).Write(Err("UnknownError")).Write(num));
+					Reply(new ProtoWriter(MsgId.LS2C_GetContinuousLoginAwardFail).Write(Err("UnknownError")).Write(day));
 					ListAfterClaim(new ProtoWriter(MsgId.C2LS_GetContinuousLoginNum));
 					return true;
 				}
 				Give(role, ServerState.Int(a, "GoodsID"), ServerState.Int(a, "GoodsNum"));
-				Reply(new ProtoWriter(MsgId.LS2C_GetContinuousLoginAwardOK).Write(num));
+				Reply(new ProtoWriter(MsgId.LS2C_GetContinuousLoginAwardOK).Write(day));
 				PushMoney();
 				ListAfterClaim(new ProtoWriter(MsgId.C2LS_GetContinuousLoginNum));
 				return true;
@@ -850,11 +850,11 @@ public class ClientSession
 	}
 
 	/// <summary>An award: diamonds, gold, or goods into the bag (the bag change is sent).</summary>
-	void Give(PtCntUserRoleInfo role, int goodsid, int num)
+	void Give(PtCntUserRoleInfo role, int goodsid, int amount)
 	{
-		if (goodsid == StartingData.CashGoodsID) account.Cash += num;
-		else if (goodsid == StartingData.GoldGoodsID) role.Gold += num;
-		else if (State.Find(State.Goods, "GoodsID", goodsid) != null) Reply(new ProtoWriter(MsgId.LS2C_UpdateUserGoods2C).Write(State.AddGoods(account, goodsid, num)));
+		if (goodsid == StartingData.CashGoodsID) account.Cash += amount;
+		else if (goodsid == StartingData.GoldGoodsID) role.Gold += amount;
+		else if (State.Find(State.Goods, "GoodsID", goodsid) != null) Reply(new ProtoWriter(MsgId.LS2C_UpdateUserGoods2C).Write(State.AddGoods(account, goodsid, amount)));
 	}
 
 	/// <summary>

@@ -164,8 +164,8 @@ public class MailSession
 			body = Encoding.UTF8.GetString(Convert.FromBase64String(body.Replace("\n", string.Empty)));
 		}
 		Match subject = Regex.Match(headers, @"^Subject:\s*(.*)$", RegexOptions.IgnoreCase | RegexOptions.Multiline);
-		string text = Regex.Replace(subject.Groups[1].Value, @"=\?[^?]+\?[Bb]\?([^?]*)\?=\s*", m => Encoding.UTF8.GetString(Convert.FromBase64String(m.Groups[1].Value)));
-		string mail = "from " + from + " to " + string.Join(", ", to) + " subject " + text + ": " + string.Join(" | ", body.Split('\n'));
+		string decodedSubject = Regex.Replace(subject.Groups[1].Value, @"=\?[^?]+\?[Bb]\?([^?]*)\?=\s*", m => Encoding.UTF8.GetString(Convert.FromBase64String(m.Groups[1].Value)));
+		string mail = "from " + from + " to " + string.Join(", ", to) + " subject " + decodedSubject + ": " + string.Join(" | ", body.Split('\n'));
 		lock (server.Mails) server.Mails.Add(mail);
 		GameServer.Log("mail: " + mail);
 	}

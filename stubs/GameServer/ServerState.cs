@@ -213,7 +213,7 @@ public class ServerState
 	}
 
 	/// <summary>Adds goods to the bag (one stack a goods id) and gives back the stack.</summary>
-	public PtCntUserGoodsInfo AddGoods(Account a, int goodsID, int num)
+	public PtCntUserGoodsInfo AddGoods(Account a, int goodsID, int amount)
 	{
 		PtCntUserGoodsInfo stack = a.Role.GoodsBag.Find(g => g.GoodsID == goodsID);
 		if (stack == null)
@@ -221,7 +221,7 @@ public class ServerState
 			stack = new PtCntUserGoodsInfo { GoodsID = goodsID, UniqueID = goodsID.ToString() };
 			a.Role.GoodsBag.Add(stack);
 		}
-		stack.Num += num;
+		stack.Num += amount;
 		return stack;
 	}
 
