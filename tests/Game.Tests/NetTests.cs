@@ -178,11 +178,11 @@ public class NetTests : IDisposable
     {
         StartTests.LogInKnownDevice(server);
         int task = Me.TaskStates.Keys.First(), other = Me.TaskStates.Keys.Last();
-        server.Push(new ProtoWriter(MsgId.LS2C_HasOneTaskFinished).Write(new PtCntUserTaskInfo { TaskID = task, State = 1 }));
+        server.Push(new ProtoWriter(MsgId.LS2C_HasOneTaskFinished).Write(new PtCntUserTaskInfo { TaskID = task, State = (byte)EnumUserTaskState.USER_TASK_STATE_COMPLETED }));
         Assert.True(StartTests.RunUntil(() => GameData.instance.FinishTaskList.Contains(task), 5f));
 
         UIHouse.instance.task_state = UIHouse.UI_TASK_STATE.TaskList_State;
-        server.Push(new ProtoWriter(MsgId.LS2C_HasOneTaskFinished).Write(new PtCntUserTaskInfo { TaskID = other, State = 1 }));
+        server.Push(new ProtoWriter(MsgId.LS2C_HasOneTaskFinished).Write(new PtCntUserTaskInfo { TaskID = other, State = (byte)EnumUserTaskState.USER_TASK_STATE_COMPLETED }));
         Assert.True(StartTests.RunUntil(() => UIHouse.instance.task_state == UIHouse.UI_TASK_STATE.TaskFinish_State, 5f));
         Assert.DoesNotContain(other, GameData.instance.FinishTaskList.Cast<int>());
     }
