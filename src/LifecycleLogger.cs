@@ -1,6 +1,6 @@
 using UnityEngine;
 using System.Collections;
-public class TTTTTTTTTTTTttesr : MonoBehaviour
+public class LifecycleLogger : MonoBehaviour
 {
 	/// <summary>
 	/// Iterator that yields 1, then 0, then 0.
