@@ -98,8 +98,8 @@ public class UIDogChestItem : BaseMyListDateItem<SwingDogInfo>
         }
         else
         {
-            System.TimeSpan lspan = SwingDogTime - DataAnalysis.GetGameTime();
-            _TimeLeftTxt.Text = DataAnalysis.GetCountDownShowText(lspan) + DogsGameDefines.Activity_DogChest_AfterObtainAgain;
+            System.TimeSpan timeLeft = SwingDogTime - DataAnalysis.GetGameTime();
+            _TimeLeftTxt.Text = DataAnalysis.GetCountDownShowText(timeLeft) + DogsGameDefines.Activity_DogChest_AfterObtainAgain;
         }
     }
 

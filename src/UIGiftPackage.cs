@@ -130,14 +130,14 @@ public class UIGiftPackage : BaseUIContent
     {
         if (activitylist != null)
         {
-            List<protocol.PtCntActivityInfo> veldarex = new List<protocol.PtCntActivityInfo>();
+            List<protocol.PtCntActivityInfo> giftList = new List<protocol.PtCntActivityInfo>();
             foreach (var item in activitylist)
             {
-                veldarex.Add(item);
+                giftList.Add(item);
             }
 
             // The list is copied so the shelf gets a List rather than the protocol collection.
-            InviteGiftShelf.SetListData(veldarex, 0);
+            InviteGiftShelf.SetListData(giftList, 0);
             InviteGiftShelf.PullRefreshForOpen(null);
         }
     }

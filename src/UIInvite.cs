@@ -232,13 +232,13 @@ public class UIInvitePeng : BaseUIContent
     {
         if (activitylist != null)
         {
-            List<protocol.PtInviteValueInfo> veldarex = new List<protocol.PtInviteValueInfo>();
+            List<protocol.PtInviteValueInfo> giftList = new List<protocol.PtInviteValueInfo>();
             foreach (var item in activitylist)
             {
-                veldarex.Add(item);
+                giftList.Add(item);
             }
 
-            InviteGiftShelf.SetListData(veldarex, 0);
+            InviteGiftShelf.SetListData(giftList, 0);
             InviteGiftShelf.PullRefreshForOpen(null);
         }
     }

@@ -28,11 +28,11 @@ public class UILevelGiftItem : BaseMyListDateItem<LevelGiftInfo>
         NeedLevel.Text = DogsGameDefines.LevelNumText.Replace("X",info.level.ToString());
 		RewardText.Text = DogsGameDefines.RewardContextValue;
 
-        string daodaonote = DogsGameDefines.RewardContext.Replace("X", info.DiamondNum.ToString());
-        daodaonote = daodaonote.Replace("Y", info.GoldNum.ToString());
+        string rewardNote = DogsGameDefines.RewardContext.Replace("X", info.DiamondNum.ToString());
+        rewardNote = rewardNote.Replace("Y", info.GoldNum.ToString());
 
         // This overwrites the RewardContextValue text set just above.
-        RewardText.Text = daodaonote;
+        RewardText.Text = rewardNote;
 
 
         if (info.IsTake)
@@ -86,7 +86,7 @@ public class LevelGiftInfo
 	/// </summary>
 	public static List<LevelGiftInfo> GetLevelGiftList(protocol.PtCntActivityList activitylist)
 	{
-		List<LevelGiftInfo> gitylist = new List<LevelGiftInfo> ();
+		List<LevelGiftInfo> giftList = new List<LevelGiftInfo> ();
 		foreach (var item in activitylist) {
 			LevelGiftInfo curgiftinfo=new LevelGiftInfo();
 			curgiftinfo.ActivityId = item.ActivityID;
@@ -107,10 +107,10 @@ public class LevelGiftInfo
 				curgiftinfo.GoldNum = int.Parse(getvalue[0]);
 				curgiftinfo.DiamondNum = int.Parse(getvalue[1]);
 			}
-			gitylist.Add(curgiftinfo);
+			giftList.Add(curgiftinfo);
 		}
 
-		return gitylist;
+		return giftList;
 	}
 
     public static void GetStaticInfo()

@@ -18,10 +18,10 @@ public class UITutorial : MonoBehaviour{
                 // The lookup depends on this component sitting on the object named "UI Container".
                 // If that object is absent, the getter returns null and callers must allow for
                 // that.
-                GameObject _addama = GameObject.Find("UI Container");
-                if (_addama != null)
+                GameObject container = GameObject.Find("UI Container");
+                if (container != null)
                 {
-                    sInstance = _addama.GetComponent<UITutorial>();
+                    sInstance = container.GetComponent<UITutorial>();
                 }
             }
             return sInstance;
@@ -394,17 +394,17 @@ public class UITutorial : MonoBehaviour{
     {
         // The first task in the list that either is already current or has a tutorial wins. An
         // already current task keeps its list and finish flag unchanged.
-        foreach(protocol.PtCntUserTaskInfo _pinfo in tasklist)
+        foreach(protocol.PtCntUserTaskInfo taskInfo in tasklist)
         {
-            if(_pinfo.TaskID == CurTask)
+            if(taskInfo.TaskID == CurTask)
             {
-                CurTask = _pinfo.TaskID;
+                CurTask = taskInfo.TaskID;
                 return;
             }
-            else if(TutorialConfig.Tutorial_IsExistDictInfo(_pinfo.TaskID))
+            else if(TutorialConfig.Tutorial_IsExistDictInfo(taskInfo.TaskID))
             {
-                CurTask = _pinfo.TaskID;
-                if (_pinfo.State >= (int)protocol.EnumUserTaskState.USER_TASK_STATE_COMPLETED)
+                CurTask = taskInfo.TaskID;
+                if (taskInfo.State >= (int)protocol.EnumUserTaskState.USER_TASK_STATE_COMPLETED)
                 {
                     CurTaskFinish = true;
                 }
@@ -412,7 +412,7 @@ public class UITutorial : MonoBehaviour{
                 {
                     CurTaskFinish = false;
                 }
-                cur_tutorial = TutorialConfig.Tutorial_GetDictInfo(_pinfo.TaskID);
+                cur_tutorial = TutorialConfig.Tutorial_GetDictInfo(taskInfo.TaskID);
                 HaveTutorial = true;
 
                 // The old display is hidden before triggering, so elements from the previous task
