@@ -73,7 +73,7 @@ public class UIActivity : MyL2BaseContent
             PtCntActivityList activitylist = check.ReData as PtCntActivityList;
             if (activitylist != null && activitylist.Count>0)
             {
-                PtCntActivityInfo activity = (PtCntActivityInfo)activitylist[0];
+                PtCntActivityInfo activity = activitylist[0];
                 DogsGameDefines.isFirstRecharge = activity.State == 0;
             }
             else

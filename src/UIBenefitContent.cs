@@ -62,7 +62,7 @@ public class UIBenefitContent : BaseUIContent {
             PtCntActivityList activitylist = reqdata.ReData as PtCntActivityList;
             if (activitylist != null && activitylist.Count>0)
             {
-                PtCntActivityInfo actinfo = (PtCntActivityInfo)activitylist[0];
+                PtCntActivityInfo actinfo = activitylist[0];
                 SetSignInShow(actinfo);
             }
         }
