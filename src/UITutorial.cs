@@ -282,7 +282,7 @@ public class UITutorial : MonoBehaviour{
         if (HaveTutorial)
         {
             // Primary 11 with secondary 3 shows entries even after the task is finished.
-            if(!CurTaskFinish || (mPrimaryState == 11 && mSecondaryState == 3))
+            if(!CurTaskFinish || (mPrimaryState == (int)UIHouse.SHOW_STATE.Task_State && mSecondaryState == (int)UIHouse.UI_TASK_STATE.TaskFinish_State))
             {
                 // The first matching entry in list order wins, so the list order decides which
                 // step each screen shows.
@@ -307,14 +307,14 @@ public class UITutorial : MonoBehaviour{
             {
                 // Primary 0 with secondary -1 is the state that shows the finished-task prompt at
                 // the task window.
-                if (mPrimaryState == 0 && mSecondaryState == -1)
+                if (mPrimaryState == (int)UIHouse.SHOW_STATE.Empty_State && mSecondaryState == -1)
                 {
                     ShowTutorialForTaskFinish();
                     return;
                 }
                 // Primary 11 with secondary 2 points at the award button, but only if the house
                 // UI's last task is this one.
-                if (mPrimaryState == 11 && mSecondaryState == 2 
+                if (mPrimaryState == (int)UIHouse.SHOW_STATE.Task_State && mSecondaryState == (int)UIHouse.UI_TASK_STATE.TaskDetail_State 
                     && UIHouse.instance!=null
                     && UIHouse.instance.LastTaskID == CurTask)
                 {
@@ -332,7 +332,7 @@ public class UITutorial : MonoBehaviour{
     private bool TutorialTriggerCheck(int ti,int PrimaryState,int SecondaryState)
     {
         // Task 1001 with primary 11 and secondary 3 always counts as a match.
-        if (CurTask == 1001 && PrimaryState == 11 && SecondaryState==3)
+        if (CurTask == 1001 && PrimaryState == (int)UIHouse.SHOW_STATE.Task_State && SecondaryState==(int)UIHouse.UI_TASK_STATE.TaskFinish_State)
             return true;
         if (!CurTaskFinish
             && cur_tutorial[ti].Scene == mScene 
