@@ -43,10 +43,10 @@ public class Doraemen : MonoBehaviour
 		// AddDebugLog call.
 		if (GUI.Button(new Rect(400, 0, 200, 400), ShowDeBug))
 		{
-			string str = DogsGameDefines.AccountInfoShowText;
+			string accountText = DogsGameDefines.AccountInfoShowText;
 			AddDebugLog(" %%%%%%%");
 
-			string aaa = str.Remove(0);
+			string emptied = accountText.Remove(0);
 
 			AddDebugLog("*********");
 		}
@@ -67,7 +67,7 @@ public class Doraemen : MonoBehaviour
 
 	public void ShowCellInfo(int[,] cells)
 	{
-		string aaa = string.Empty;
+		string cellText = string.Empty;
 
 		// Dimension 0 is rows and dimension 1 is columns; a 2x3 grid gives two lines of three
 		// space-prefixed values each.
@@ -75,12 +75,12 @@ public class Doraemen : MonoBehaviour
 		{
 			for(int j = 0 ; j < cells.GetLongLength(1) ; j++)
 			{
-				aaa += " " + cells[i,j];
+				cellText += " " + cells[i,j];
 			}
-			aaa += "\n";
+			cellText += "\n";
 		}
 
-		ShowDeBug = aaa;
+		ShowDeBug = cellText;
 	}
 	/// <summary>
 	/// The tool runs five seconds later, but the return value is IsCanUse read now, before the tool

@@ -42,21 +42,21 @@ public static class ActionAnimationConfig
         XmlElement subElement = (XmlElement)subNode;
 
         // Every child of <actions> is cast to XmlElement and read as one action.
-        XmlNodeList arrayList = subElement.ChildNodes;
-        for (int i = 0; i < arrayList.Count; ++i)
+        XmlNodeList childNodes = subElement.ChildNodes;
+        for (int i = 0; i < childNodes.Count; ++i)
         {
-            XmlElement pairEle = (XmlElement)arrayList[i];
+            XmlElement pairEle = (XmlElement)childNodes[i];
             Action action = new Action();
             action.actionName = pairEle.GetAttribute("name");
-            string tmp = pairEle.GetAttribute("reply");//回复动作可为空，如果有，需要什么动作，通过回复动作
-            if (tmp == string.Empty || tmp == null)
+            string replyText = pairEle.GetAttribute("reply");//回复动作可为空，如果有，需要什么动作，通过回复动作
+            if (replyText == string.Empty || replyText == null)
             {
                 //可以理解为，如果动作的回复动作cell 没有配置回复动作，那么这个动作只能是被回复。不能做随机动作执行
                 action.isOnlyReply = true;
             }
-            string subStr = ",";
+            string separator = ",";
             // Splits the reply attribute on commas into candidate reply action names.
-            action.reply = tmp.Split(subStr.ToCharArray());
+            action.reply = replyText.Split(separator.ToCharArray());
             LoadAnimationList(action.animationList, pairEle);
             ActionList.Add(action);
         }
@@ -64,10 +64,10 @@ public static class ActionAnimationConfig
 	
 	private static void LoadAnimationList(ArrayList animList,XmlElement subElement)
 	{
-        XmlNodeList arrayList = subElement.ChildNodes;
-        for (int i = 0; i < arrayList.Count; ++i)
+        XmlNodeList childNodes = subElement.ChildNodes;
+        for (int i = 0; i < childNodes.Count; ++i)
         {
-            XmlElement pairEle = (XmlElement)arrayList[i];
+            XmlElement pairEle = (XmlElement)childNodes[i];
             string eleName = pairEle.Name.ToLower();
             switch (eleName)
             {

@@ -104,10 +104,10 @@ public class AllPetManager : MonoBehaviour
 	/// </summary>
 	public void CareFlagSet()
 	{
-		Transform flag = transform.Find("IllnessFlag");
-		if (flag != null)
+		Transform illnessMark = transform.Find("IllnessFlag");
+		if (illnessMark != null)
 		{
-			flag.gameObject.SetActive(IllnessFlag > 0);
+			illnessMark.gameObject.SetActive(IllnessFlag > 0);
 		}
 	}
 

@@ -12,7 +12,7 @@ public class ButtonBar : MonoBehaviour
         /// <summary>
         /// Offset added to every position that is set.
         /// </summary>
-        Vector3 _pos = new Vector3(0f , 260f , -50f);
+        Vector3 offset = new Vector3(0f , 260f , -50f);
 
         public bool Dis_Enalbe
         {
@@ -32,7 +32,7 @@ public class ButtonBar : MonoBehaviour
         {
             set
             {
-                gameObject.transform.localPosition = value + _pos;
+                gameObject.transform.localPosition = value + offset;
                 ShowButtonBar();
             }
         }

@@ -39,7 +39,7 @@ public class DogsActionInfo
 			{
 				return 100;
 			}
-			return (int)(((float)SkillExp / (float)maxexp) * 100);
+			return (int)(((float)SkillExp / maxexp) * 100);
 		}
 		return 0;
 	}
@@ -57,15 +57,15 @@ public class DogsActionInfo
 		}
 	}
 
-	private static bool IsManturityFull(int m, int max_m)
+	private static bool IsManturityFull(int maturity, int maxMaturity)
 	{
-		return DogsShowInfo.IsPercentValueFull(DogsShowInfo.GetDogMaturityPercent(m, max_m));
+		return DogsShowInfo.IsPercentValueFull(DogsShowInfo.GetDogMaturityPercent(maturity, maxMaturity));
 	}
 
 	public static System.Collections.Generic.List<DogsActionInfo> GetDogActionList(protocol.PtCntUserDogMotionList dogactionlist)
 	{
 		System.Collections.Generic.List<DogsActionInfo> actionlist = new System.Collections.Generic.List<DogsActionInfo>();
-		bool isadd = false;
+		bool redPointShown = false;
 		// Assumes config keys run from 1 to Count with no gaps; a missing key throws.
 		for (int i = 1; i <= PtDogMotionInfoConfig.motionInfoDict.Count; i++)
 		{
@@ -93,10 +93,10 @@ public class DogsActionInfo
 				newaction.LevelInfo = PtDogMotionLevelInfoConfig.GetMotionLevelInfo(newaction.MotionID, newaction.Level);
 				newaction.DogsAttack = PtDogMotionLevelInfoConfig.GetScore(newaction.MotionID, newaction.Level);
 			}
-			else if (!isadd && DogsShowInfo.IsManturityFull(InfoExChange.instance.CurDogShowInfo.info.Maturity, InfoExChange.instance.CurDogShowInfo.info.C_MaxMaturity))
+			else if (!redPointShown && DogsShowInfo.IsManturityFull(InfoExChange.instance.CurDogShowInfo.info.Maturity, InfoExChange.instance.CurDogShowInfo.info.C_MaxMaturity))
 			{
 				newaction.showRedPoint = true;
-				isadd = true;
+				redPointShown = true;
 			}
 			actionlist.Add(newaction);
 
@@ -120,15 +120,15 @@ public class DogsActionInfo
 
 	public static int GetDogsMotionNum(protocol.PtCntUserDogMotionList dogactionlis)
 	{
-		int dognum = 0;
+		int learnedCount = 0;
 		foreach (protocol.PtCntUserDogMotionInfo info in dogactionlis)
 		{
 			if (info.Level > 0)
 			{
-				dognum++;
+				learnedCount++;
 			}
 		}
-		return dognum;
+		return learnedCount;
 	}
 
 	public static bool CheckIsActionLearn(int id, protocol.PtCntUserDogMotionList dogactionlist)

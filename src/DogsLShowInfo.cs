@@ -97,19 +97,19 @@ public class DogsLShowInfo : MiddleTransData<protocol.PtCntUserDogInfo>
 			}
 			// The red point stays only when food is low and the bag holds neither goods 1001 nor
 			// 1004; one matching item anywhere in the bag clears it.
-			bool _redpoint = DogsShowInfo.GetFoodPoint(info.Food);
-			if (_redpoint)
+			bool redPoint = DogsShowInfo.GetFoodPoint(info.Food);
+			if (redPoint)
 			{
-				foreach (protocol.PtCntUserGoodsInfo _info in GameData.instance.RoleInfo.GoodsBag)
+				foreach (protocol.PtCntUserGoodsInfo goods in GameData.instance.RoleInfo.GoodsBag)
 				{
-					if (_info.GoodsID == 1001 || _info.GoodsID == 1004)
+					if (goods.GoodsID == 1001 || goods.GoodsID == 1004)
 					{
-						_redpoint = false;
+						redPoint = false;
 						break;
 					}
 				}
 			}
-			return _redpoint;
+			return redPoint;
 		}
 	}
 
@@ -122,19 +122,19 @@ public class DogsLShowInfo : MiddleTransData<protocol.PtCntUserDogInfo>
 				return false;
 			}
 			// Same rule as FoodRed, with goods 1002 or 1005 counting as water supplies.
-			bool _redpoint = DogsShowInfo.GetWaterPoint(info.Water);
-			if (_redpoint)
+			bool redPoint = DogsShowInfo.GetWaterPoint(info.Water);
+			if (redPoint)
 			{
-				foreach (protocol.PtCntUserGoodsInfo _info in GameData.instance.RoleInfo.GoodsBag)
+				foreach (protocol.PtCntUserGoodsInfo goods in GameData.instance.RoleInfo.GoodsBag)
 				{
-					if (_info.GoodsID == 1002 || _info.GoodsID == 1005)
+					if (goods.GoodsID == 1002 || goods.GoodsID == 1005)
 					{
-						_redpoint = false;
+						redPoint = false;
 						break;
 					}
 				}
 			}
-			return _redpoint;
+			return redPoint;
 		}
 	}
 
@@ -147,19 +147,19 @@ public class DogsLShowInfo : MiddleTransData<protocol.PtCntUserDogInfo>
 				return false;
 			}
 			// Same rule as FoodRed, with goods 4001 or 4002 counting as cleaning supplies.
-			bool _redpoint = DogsShowInfo.GetCleanPoint(info.Clean);
-			if (_redpoint)
+			bool redPoint = DogsShowInfo.GetCleanPoint(info.Clean);
+			if (redPoint)
 			{
-				foreach (protocol.PtCntUserGoodsInfo _info in GameData.instance.RoleInfo.GoodsBag)
+				foreach (protocol.PtCntUserGoodsInfo goods in GameData.instance.RoleInfo.GoodsBag)
 				{
-					if (_info.GoodsID == 4001 || _info.GoodsID == 4002)
+					if (goods.GoodsID == 4001 || goods.GoodsID == 4002)
 					{
-						_redpoint = false;
+						redPoint = false;
 						break;
 					}
 				}
 			}
-			return _redpoint;
+			return redPoint;
 		}
 	}
 

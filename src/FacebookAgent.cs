@@ -89,12 +89,12 @@ public class FacebookAgent : MonoBehaviour
 	/// </summary>
 	private byte[] FileContent(string fileName)
 	{
-		FileStream pFileStream = new FileStream(fileName, FileMode.Open, FileAccess.Read);
+		FileStream stream = new FileStream(fileName, FileMode.Open, FileAccess.Read);
 		try
 		{
-			byte[] pReadByte = new byte[pFileStream.Length];
-			pFileStream.Read(pReadByte, 0, (int)pFileStream.Length);
-			return pReadByte;
+			byte[] content = new byte[stream.Length];
+			stream.Read(content, 0, (int)stream.Length);
+			return content;
 		}
 		catch(System.Exception e)
 		{
@@ -103,8 +103,8 @@ public class FacebookAgent : MonoBehaviour
 		}
 		finally
 		{
-			if(pFileStream != null)
-				pFileStream.Close();
+			if(stream != null)
+				stream.Close();
 		}
 	}
 	

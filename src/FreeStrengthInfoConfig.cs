@@ -56,19 +56,19 @@ public  static class FreeStrengthInfoConfig
                 continue;
             }
 
-            ChannelInfo mChannelInfo = new ChannelInfo();
+            ChannelInfo channelInfo = new ChannelInfo();
             // ChannelID, ChannelType and ChannelIcon must all be present. A missing one throws on
             // .Value, and a bad type string makes Enum.Parse throw.
-            mChannelInfo.ChannelID = Convert.ToInt32(node.Attributes.GetNamedItem("ChannelID").Value);
+            channelInfo.ChannelID = Convert.ToInt32(node.Attributes.GetNamedItem("ChannelID").Value);
             // Enum.Parse also accepts numbers, so "3" loads as Unity.
-            mChannelInfo.ChannelType = (EChannelType)Enum.Parse(typeof(EChannelType), node.Attributes.GetNamedItem("ChannelType").Value);
+            channelInfo.ChannelType = (EChannelType)Enum.Parse(typeof(EChannelType), node.Attributes.GetNamedItem("ChannelType").Value);
             // Types not listed here, such as UnKnow, are still added, with no name or description.
-            switch(mChannelInfo.ChannelType)
+            switch(channelInfo.ChannelType)
             {
                 case EChannelType.Tapjoy:
                 {
-                    mChannelInfo.ChannelName = DogsGameDefines.ChannelName2;
-                    mChannelInfo.ChannelDesc = DogsGameDefines.ChannelDesc2;
+                    channelInfo.ChannelName = DogsGameDefines.ChannelName2;
+                    channelInfo.ChannelDesc = DogsGameDefines.ChannelDesc2;
                 }
                 break;
                            
@@ -80,22 +80,22 @@ public  static class FreeStrengthInfoConfig
                         // the list.
                         continue;//关闭官方的邮箱
                     }
-                    mChannelInfo.ChannelName = DogsGameDefines.ChannelName3;
-                    mChannelInfo.ChannelDesc = DogsGameDefines.ChannelDesc3;
+                    channelInfo.ChannelName = DogsGameDefines.ChannelName3;
+                    channelInfo.ChannelDesc = DogsGameDefines.ChannelDesc3;
                 }
                 break;
                 
                 case EChannelType.Unity:
                 { 
-                    mChannelInfo.ChannelName = DogsGameDefines.ChannelName4;
+                    channelInfo.ChannelName = DogsGameDefines.ChannelName4;
                     // The Unity channel takes its description from ChannelDesc1, not ChannelDesc4.
-                    mChannelInfo.ChannelDesc = DogsGameDefines.ChannelDesc1;
+                    channelInfo.ChannelDesc = DogsGameDefines.ChannelDesc1;
                 }
                 break;
             }
-            mChannelInfo.ChannelIcon = node.Attributes.GetNamedItem("ChannelIcon").Value;
+            channelInfo.ChannelIcon = node.Attributes.GetNamedItem("ChannelIcon").Value;
 
-            FreeStrengthInfoList.Add(mChannelInfo);
+            FreeStrengthInfoList.Add(channelInfo);
         }
 		
 	}
@@ -109,13 +109,13 @@ public  static class FreeStrengthInfoConfig
 	/// <returns></returns>
 	public static EChannelType GetChannelEnumWithString(string givefor){
 		// Any string that does not parse is logged and returned as UnKnow instead of throwing.
-		EChannelType dy_Return = EChannelType.UnKnow;
+		EChannelType channelType = EChannelType.UnKnow;
 		try{
-			dy_Return = (EChannelType)Enum.Parse(typeof(EChannelType),givefor);
+			channelType = (EChannelType)Enum.Parse(typeof(EChannelType),givefor);
 		}catch{
 			Debug.LogError("the string \"givefor\" is incorrect");
 		}
-		return dy_Return;
+		return channelType;
 	}
 
     /// <summary>

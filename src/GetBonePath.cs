@@ -2,7 +2,7 @@ using UnityEngine;
 
 public class GetBonePath : MonoBehaviour {
     public string BoneName = string.Empty;
-    string part_BoneName = string.Empty;
+    string lastBoneName = string.Empty;
 
     void Start() {
         
@@ -12,14 +12,14 @@ public class GetBonePath : MonoBehaviour {
     // Update is called once per frame
     void Update() {
         // Logs only when BoneName changes, not every frame.
-        if (BoneName != part_BoneName) {
-            string t_str = HelperTool.FillSkeletonPart(BoneName);
-            if (t_str != string.Empty) {
-                Debuger.Log(t_str);
+        if (BoneName != lastBoneName) {
+            string bonePath = HelperTool.FillSkeletonPart(BoneName);
+            if (bonePath != string.Empty) {
+                Debuger.Log(bonePath);
             }
             // Updated even when the lookup returns empty, so a failed name is not retried each
             // frame.
-            part_BoneName = BoneName;
+            lastBoneName = BoneName;
         }
     }
 }

@@ -23,30 +23,30 @@ public class testAvatar : MonoBehaviour{
         // The file is overwritten on each run.
         smWriter = new StreamWriter(Path, false, Encoding.UTF8);
 
-        //Form cloth_temp list
-        List<GoodsManager.ClothItem> tCloth_temp = new List<GoodsManager.ClothItem>();
+        //Form dressItems list
+        List<GoodsManager.ClothItem> dressItems = new List<GoodsManager.ClothItem>();
         foreach (int goodsId in GoodsManager.instance.Cloth_StortList)
         {
-            GoodsManager.ClothItem _citem = GoodsManager.instance.Cloth_GetDictInfo(goodsId);
+            GoodsManager.ClothItem cloth = GoodsManager.instance.Cloth_GetDictInfo(goodsId);
             // Only body and foot items are kept, and each type's folder is chosen from BagClass.
-            if (_citem.BagClass == "body" || _citem.BagClass == "foot")
+            if (cloth.BagClass == "body" || cloth.BagClass == "foot")
             {
-                tCloth_temp.Add(_citem);
+                dressItems.Add(cloth);
             }
         }
 
         //Create gameObjects by clothes' names
-        GameObject[] tGos = new GameObject[tCloth_temp.Count];
-        for (int i = 0; i < tCloth_temp.Count; i++)
+        GameObject[] tGos = new GameObject[dressItems.Count];
+        for (int i = 0; i < dressItems.Count; i++)
         {
             string tPath = string.Empty;
-            if (tCloth_temp[i].BagClass == "body")
+            if (dressItems[i].BagClass == "body")
             {
-                tPath = "01_Arts/Dress/Body/" + tCloth_temp[i].GoodsName;
+                tPath = "01_Arts/Dress/Body/" + dressItems[i].GoodsName;
             }
             else
             {
-                tPath = "01_Arts/Dress/Foot/" + tCloth_temp[i].GoodsName;
+                tPath = "01_Arts/Dress/Foot/" + dressItems[i].GoodsName;
             }
             Debuger.Log(tPath);
             tGos[i] = HelperTool.NewGameObject(tPath);
@@ -64,7 +64,7 @@ public class testAvatar : MonoBehaviour{
         {
             StringBuilder sb = new StringBuilder();
             sb.Append("<Data GoodsID=\"");
-            sb.Append(tCloth_temp[i].GoodsID);
+            sb.Append(dressItems[i].GoodsID);
             sb.Append("\" AvatarBonesInfo=\"");
             // Bone names are comma-separated with no trailing comma. For example, bones A and B
             // give "A,B".
