@@ -86,7 +86,7 @@ public class DataAnalysis
 	/// </summary>
 	public static string GetAwardName(int id)
 	{
-		if (id == 1 || id == 2)
+		if (id == (int)protocol.EuiparmentDefine.ED_CASH || id == (int)protocol.EuiparmentDefine.ED_GOLD)
 		{
 			return id == (int)protocol.EuiparmentDefine.ED_CASH ? DogsGameDefines.DiamondName : DogsGameDefines.GoldName;
 		}

@@ -243,7 +243,7 @@ public class MouseBehaviourManager : MonoBehaviour {
 			all_hits = HelperTool.GetHitObjectsByRaycastAll();
 			foreach(RaycastHit hit in all_hits)
 			{
-				if(OpenCloseMouseState[2] && hit.transform.parent != null && hit.transform.parent.name == DogsGameDefines.FURNI_COLLIDER_NAME)
+				if(OpenCloseMouseState[(int)MOUSE_STATE.Furni_State] && hit.transform.parent != null && hit.transform.parent.name == DogsGameDefines.FURNI_COLLIDER_NAME)
 				{
 					Hit_Point = hit;
 					return MOUSE_STATE.Furni_State;
@@ -252,7 +252,7 @@ public class MouseBehaviourManager : MonoBehaviour {
 				// A pet is matched by a name starting with "PetControl" and at least 14 characters
 				// long, where the hit transform is not the collider's own object, so the hit must
 				// come from a child collider.
-				if(OpenCloseMouseState[3] && name_str.Length >= 14 && name_str.Substring(0, 10) == "PetControl" && name_str != hit.collider.gameObject.name)
+				if(OpenCloseMouseState[(int)MOUSE_STATE.Hidog_State] && name_str.Length >= 14 && name_str.Substring(0, 10) == "PetControl" && name_str != hit.collider.gameObject.name)
 				{
 					Hit_Point = hit;
 					return MOUSE_STATE.Hidog_State;
@@ -264,13 +264,13 @@ public class MouseBehaviourManager : MonoBehaviour {
 			all_hits = HelperTool.GetHitObjectsByRaycastAll();
 			foreach(RaycastHit hit in all_hits)
 			{
-				if(OpenCloseMouseState[2] && hit.transform.parent != null && hit.transform.parent.name == DogsGameDefines.FURNI_COLLIDER_NAME)
+				if(OpenCloseMouseState[(int)MOUSE_STATE.Furni_State] && hit.transform.parent != null && hit.transform.parent.name == DogsGameDefines.FURNI_COLLIDER_NAME)
 				{
 					Hit_Point = hit;
 					return MOUSE_STATE.Furni_State;
 				}
 				name_str = hit.transform.gameObject.name;
-				if(OpenCloseMouseState[3] && name_str.Length >= 14 && name_str.Substring(0, 10) == "PetControl" && name_str != hit.collider.gameObject.name)
+				if(OpenCloseMouseState[(int)MOUSE_STATE.Hidog_State] && name_str.Length >= 14 && name_str.Substring(0, 10) == "PetControl" && name_str != hit.collider.gameObject.name)
 				{
 					Hit_Point = hit;
 					return MOUSE_STATE.Hidog_State;
@@ -283,7 +283,7 @@ public class MouseBehaviourManager : MonoBehaviour {
 			foreach(RaycastHit hit in all_hits)
 			{
 				name_str = hit.transform.gameObject.name;
-				if(OpenCloseMouseState[3] && name_str.Length >= 14 && name_str.Substring(0, 10) == "PetControl" && name_str != hit.collider.gameObject.name)
+				if(OpenCloseMouseState[(int)MOUSE_STATE.Hidog_State] && name_str.Length >= 14 && name_str.Substring(0, 10) == "PetControl" && name_str != hit.collider.gameObject.name)
 				{
 					Hit_Point = hit;
 					return MOUSE_STATE.Hidog_State;
@@ -296,7 +296,7 @@ public class MouseBehaviourManager : MonoBehaviour {
 			foreach(RaycastHit hit in all_hits)
 			{
 				name_str = hit.transform.gameObject.name;
-				if(OpenCloseMouseState[3] && name_str.Length >= 14 && name_str.Substring(0, 10) == "PetControl" && name_str != hit.collider.gameObject.name)
+				if(OpenCloseMouseState[(int)MOUSE_STATE.Hidog_State] && name_str.Length >= 14 && name_str.Substring(0, 10) == "PetControl" && name_str != hit.collider.gameObject.name)
 				{
 					Hit_Point = hit;
 					return MOUSE_STATE.Hidog_State;
@@ -312,11 +312,11 @@ public class MouseBehaviourManager : MonoBehaviour {
 			name_str = hit.collider.name;
 			// Street pets must be named "StreetPet..." and be at least 13 characters long;
 			// "StreetEvent" gets the UI icon.
-			if(OpenCloseMouseState[3] && name_str.Length >= 13 && name_str.Substring(0, 9) == "StreetPet")
+			if(OpenCloseMouseState[(int)MOUSE_STATE.Hidog_State] && name_str.Length >= 13 && name_str.Substring(0, 9) == "StreetPet")
 				{
 				return MOUSE_STATE.Hidog_State;
 			}
-			if(OpenCloseMouseState[1] && name_str == "StreetEvent")
+			if(OpenCloseMouseState[(int)MOUSE_STATE.UI_State] && name_str == "StreetEvent")
 			{
 				return MOUSE_STATE.UI_State;
 			}
@@ -328,7 +328,7 @@ public class MouseBehaviourManager : MonoBehaviour {
 				return MOUSE_STATE.Normal_State;
 			}
 			name_str = hit.collider.name;
-			if(OpenCloseMouseState[1] && name_str.Length > 5 && name_str.Substring(0, 3) == "npc")
+			if(OpenCloseMouseState[(int)MOUSE_STATE.UI_State] && name_str.Length > 5 && name_str.Substring(0, 3) == "npc")
 			{
 				return MOUSE_STATE.UI_State;
 			}

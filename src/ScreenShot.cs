@@ -26,9 +26,9 @@ public class ScreenShot : MonoBehaviour {
 		PhotoFlower.SetUVs(new Rect(0.0f,0.0f,1.0f,1.0f));
 		if(newGameMain.instance.curScene == newGameMain.GameScene._GAMENURSERY){
 			UINursery.instance.PhotoWindow.uiPanelBase.StartTransition(UIPanelManager.SHOW_MODE.SHOW_MODE_SHOW);
-			UINursery.instance.PhotoBG.SetSize((float)(Screen.width*630/Screen.height+20), 650.0f);
+			UINursery.instance.PhotoBG.SetSize(Screen.width*630/Screen.height+20, 650.0f);
 		}else{
-			UIHouse.instance.PhotoBG.SetSize((float)(Screen.width*630/Screen.height+20), 650.0f);
+			UIHouse.instance.PhotoBG.SetSize(Screen.width*630/Screen.height+20, 650.0f);
 			UIHouse.instance.PhotoWindow.uiPanelBase.StartTransition(UIPanelManager.SHOW_MODE.SHOW_MODE_SHOW);
 		}		
 		
