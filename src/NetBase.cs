@@ -210,22 +210,22 @@ public class NetBase : BriviNex.HtNetLinkWork,
 
 	public void SendReconnUseXcode()
 	{
-		System.String asOutTemp_string;
-		int asOutTemp_int;
-		byte[] asOutTemp_bytes;
+		System.String xcode;
+		int userId;
+		byte[] reconnMsg;
 
-		System.String Temp_string = "SendReconnUseXcode msgid=";
-		short Temp_int = 4026;
+		System.String logText = "SendReconnUseXcode msgid=";
+		short msgId = 4026;
 
-		Debuger.Log(Temp_string + Temp_int.ToString());
+		Debuger.Log(logText + msgId.ToString());
 
-		asOutTemp_int = GameData.instance.AccountInfo.UserID;
-		asOutTemp_string = this.m_ServerXCode;
-		asOutTemp_bytes = protocol.ServerCommunit_PS6C.ClientCallback.SendCallback.
-																			C2PS_ReconnUseXcode(	asOutTemp_int,
-																									asOutTemp_string,
+		userId = GameData.instance.AccountInfo.UserID;
+		xcode = this.m_ServerXCode;
+		reconnMsg = protocol.ServerCommunit_PS6C.ClientCallback.SendCallback.
+																			C2PS_ReconnUseXcode(	userId,
+																									xcode,
 																									this.m_LastSvrMsgNo);
-		SendMsg(m_asSid, asOutTemp_bytes, false);
+		SendMsg(m_asSid, reconnMsg, false);
 	}
 	#endregion
 
@@ -375,8 +375,7 @@ public class NetBase : BriviNex.HtNetLinkWork,
 	public void PingToServer()
 	{
 		Debuger.Log("PingToServer.............");
-		byte[] v_PingData = protocol.ServerCommunit_PS6C.ClientCallback.SendCallback.C2PS_ActivePingCnt();
-		SendMsg(m_asSid, v_PingData, false);
+		SendMsg(m_asSid, protocol.ServerCommunit_PS6C.ClientCallback.SendCallback.C2PS_ActivePingCnt(), false);
 	}
 
 	public void On_PS2C_CommunitToClient(	short svrtype,
