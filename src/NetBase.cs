@@ -173,16 +173,16 @@ public class NetBase : BriviNex.HtNetLinkWork,
 	public void PrassOnLogin()
 	{
 		byte[] dat = new byte[100];
-		PtByteList dt = new PtByteList();
+		PtByteList datList = new PtByteList();
 		switch (DogsGameDefines.loginMode)
 		{
 			case DogsGameDefines.LoginMode.游客模式:
 				Debuger.Log("LoginOnGuest.");
 				dat = protocol.UserLoginProto.ClientCallback.SendCallback.
 					C2AS_UserLoginWithMacCode(DogsGameDefines.CurMac_Code, DogsGameDefines.IsIOSDevice);
-				ConvertByteArr2PtByteListForProtocol(dat, dt);
+				ConvertByteArr2PtByteListForProtocol(dat, datList);
 				SendMsg(m_asSid, protocol.ServerCommunit_PS6C.ClientCallback.SendCallback.
-					C2PS_CommunitToServer(1, dt), false, false);
+					C2PS_CommunitToServer(1, datList), false, false);
 				break;
 			case DogsGameDefines.LoginMode.平台模式:
 				if (Application.platform == RuntimePlatform.WindowsEditor)	//*PC  
@@ -386,114 +386,114 @@ public class NetBase : BriviNex.HtNetLinkWork,
 		m_LastSvrMsgNo = svrmsgno;
 		if (msgdata.Count > 2)
 		{
-			bool ret_value;
+			bool parsed;
 
 			byte[] dat = ConvertPtByteList2ArrForProtocol(msgdata);
 
-			ret_value = protocol.UserLoginProto.ClientRequest.ReceiveRequest.Parse(this, dat, sessionID);
-			if (!ret_value)
+			parsed = protocol.UserLoginProto.ClientRequest.ReceiveRequest.Parse(this, dat, sessionID);
+			if (!parsed)
 			{
-				ret_value = protocol.FriendProto.ClientRequest.ReceiveRequest.Parse(NetFriend.instance, dat, sessionID);
+				parsed = protocol.FriendProto.ClientRequest.ReceiveRequest.Parse(NetFriend.instance, dat, sessionID);
 			}
-			if (!ret_value)
+			if (!parsed)
 			{
-				ret_value = protocol.BehaviorProto.ClientRequest.ReceiveRequest.Parse(NetBehavior.instance, dat, sessionID);
+				parsed = protocol.BehaviorProto.ClientRequest.ReceiveRequest.Parse(NetBehavior.instance, dat, sessionID);
 			}
-			if (!ret_value)
+			if (!parsed)
 			{
-				ret_value = protocol.UpdateProto.ClientRequest.ReceiveRequest.Parse(NetUpdate.instance, dat, sessionID);
+				parsed = protocol.UpdateProto.ClientRequest.ReceiveRequest.Parse(NetUpdate.instance, dat, sessionID);
 			}
-			if (!ret_value)
+			if (!parsed)
 			{
-				ret_value = protocol.InteractionProto.ClientRequest.ReceiveRequest.Parse(NetInteraction.instance, dat, sessionID);
+				parsed = protocol.InteractionProto.ClientRequest.ReceiveRequest.Parse(NetInteraction.instance, dat, sessionID);
 			}
-			if (!ret_value)
+			if (!parsed)
 			{
-				ret_value = protocol.MallProto.ClientRequest.ReceiveRequest.Parse(this, dat, sessionID);
+				parsed = protocol.MallProto.ClientRequest.ReceiveRequest.Parse(this, dat, sessionID);
 			}
-			if (!ret_value)
+			if (!parsed)
 			{
-				ret_value = protocol.StreetProto.ClientRequest.ReceiveRequest.Parse(NetStreet.instance, dat, sessionID);
+				parsed = protocol.StreetProto.ClientRequest.ReceiveRequest.Parse(NetStreet.instance, dat, sessionID);
 			}
-			if (!ret_value)
+			if (!parsed)
 			{
-				ret_value = protocol.VisitedLogProto.ClientRequest.ReceiveRequest.Parse(NetVisitedLog.instance, dat, sessionID);
+				parsed = protocol.VisitedLogProto.ClientRequest.ReceiveRequest.Parse(NetVisitedLog.instance, dat, sessionID);
 			}
-			if (!ret_value)
+			if (!parsed)
 			{
-				ret_value = protocol.GameLogProto.ClientRequest.ReceiveRequest.Parse(NetGameLog.instance, dat, sessionID);
+				parsed = protocol.GameLogProto.ClientRequest.ReceiveRequest.Parse(NetGameLog.instance, dat, sessionID);
 			}
-			if (!ret_value)
+			if (!parsed)
 			{
-				ret_value = protocol.BroadProto.ClientRequest.ReceiveRequest.Parse(NetBroad.instance, dat, sessionID);
+				parsed = protocol.BroadProto.ClientRequest.ReceiveRequest.Parse(NetBroad.instance, dat, sessionID);
 			}
-			if (!ret_value)
+			if (!parsed)
 			{
-				ret_value = protocol.RankProto.ClientRequest.ReceiveRequest.Parse(NetRank.instance, dat, sessionID);
+				parsed = protocol.RankProto.ClientRequest.ReceiveRequest.Parse(NetRank.instance, dat, sessionID);
 			}
-			if (!ret_value)
+			if (!parsed)
 			{
-				ret_value = protocol.PremierProto.ClientRequest.ReceiveRequest.Parse(NetPremier.instance, dat, sessionID);
+				parsed = protocol.PremierProto.ClientRequest.ReceiveRequest.Parse(NetPremier.instance, dat, sessionID);
 			}
-			if (!ret_value)
+			if (!parsed)
 			{
-				ret_value = protocol.TaskProto.ClientRequest.ReceiveRequest.Parse(NetTask.instance, dat, sessionID);
+				parsed = protocol.TaskProto.ClientRequest.ReceiveRequest.Parse(NetTask.instance, dat, sessionID);
 			}
-			if (!ret_value)
+			if (!parsed)
 			{
-				ret_value = protocol.GatherProto.ClientRequest.ReceiveRequest.Parse(NetGather.instance, dat, sessionID);
+				parsed = protocol.GatherProto.ClientRequest.ReceiveRequest.Parse(NetGather.instance, dat, sessionID);
 			}
-			if (!ret_value)
+			if (!parsed)
 			{
-				ret_value = protocol.MailProto.ClientRequest.ReceiveRequest.Parse(NetMail.instance, dat, sessionID);
+				parsed = protocol.MailProto.ClientRequest.ReceiveRequest.Parse(NetMail.instance, dat, sessionID);
 			}
-			if (!ret_value)
+			if (!parsed)
 			{
-				ret_value = protocol.PhotoProto.ClientRequest.ReceiveRequest.Parse(NetPhoto.instance, dat, sessionID);
+				parsed = protocol.PhotoProto.ClientRequest.ReceiveRequest.Parse(NetPhoto.instance, dat, sessionID);
 			}
-			if (!ret_value)
+			if (!parsed)
 			{
-				ret_value = protocol.SearchProto.ClientRequest.ReceiveRequest.Parse(this, dat, sessionID);
+				parsed = protocol.SearchProto.ClientRequest.ReceiveRequest.Parse(this, dat, sessionID);
 			}
-			if (!ret_value)
+			if (!parsed)
 			{
-				ret_value = protocol.ToyGameProto.ClientRequest.ReceiveRequest.Parse(NetToyGame.instance, dat, sessionID);
+				parsed = protocol.ToyGameProto.ClientRequest.ReceiveRequest.Parse(NetToyGame.instance, dat, sessionID);
 			}
-			if (!ret_value)
+			if (!parsed)
 			{
-				ret_value = protocol.ChatProto.ClientRequest.ReceiveRequest.Parse(NetChat.instance, dat, sessionID);
+				parsed = protocol.ChatProto.ClientRequest.ReceiveRequest.Parse(NetChat.instance, dat, sessionID);
 			}
-			if (!ret_value)
+			if (!parsed)
 			{
-				ret_value = protocol.MarryProto.ClientRequest.ReceiveRequest.Parse(NetMarry.instance, dat, sessionID);
+				parsed = protocol.MarryProto.ClientRequest.ReceiveRequest.Parse(NetMarry.instance, dat, sessionID);
 			}
-			if (!ret_value)
+			if (!parsed)
 			{
-				ret_value = protocol.AdProto.ClientRequest.ReceiveRequest.Parse(NetAd.instance, dat, sessionID);
+				parsed = protocol.AdProto.ClientRequest.ReceiveRequest.Parse(NetAd.instance, dat, sessionID);
 			}
-			if (!ret_value)
+			if (!parsed)
 			{
-				ret_value = protocol.GuildProto.ClientRequest.ReceiveRequest.Parse(NetGuild.instance, dat, sessionID);
+				parsed = protocol.GuildProto.ClientRequest.ReceiveRequest.Parse(NetGuild.instance, dat, sessionID);
 			}
-			if (!ret_value)
+			if (!parsed)
 			{
-				ret_value = protocol.QzoneProto.ClientRequest.ReceiveRequest.Parse(NetQzone.instance, dat, sessionID);
+				parsed = protocol.QzoneProto.ClientRequest.ReceiveRequest.Parse(NetQzone.instance, dat, sessionID);
 			}
 
-			if (!ret_value)
+			if (!parsed)
 			{
-				ret_value = true;	
+				parsed = true;	
 			}
 		
 		}
 		else if (msgdata.Count == 2)
 		{
-			bool ret_value = false;
+			bool parsed = false;
 
 		}
 		else
 		{
-			bool ret_value = false;
+			bool parsed = false;
 
 		}
 	}
@@ -666,10 +666,10 @@ public class NetBase : BriviNex.HtNetLinkWork,
             string.Empty,
 			DogsGameDefines.IsIOSDevice
 			);
-		PtByteList dt = new PtByteList();
-		ConvertByteArr2PtByteListForProtocol(dat, dt);
+		PtByteList datList = new PtByteList();
+		ConvertByteArr2PtByteListForProtocol(dat, datList);
 		SendMsg(m_asSid,	protocol.ServerCommunit_PS6C.ClientCallback.SendCallback.
-				C2PS_CommunitToServer(1, dt),
+				C2PS_CommunitToServer(1, datList),
 				false, false);
 	}
 
@@ -684,10 +684,10 @@ public class NetBase : BriviNex.HtNetLinkWork,
                                 oldpw,
                                 newpw
                                                                             );
-		PtByteList dt = new PtByteList();
-		ConvertByteArr2PtByteListForProtocol(dat, dt);
+		PtByteList datList = new PtByteList();
+		ConvertByteArr2PtByteListForProtocol(dat, datList);
 		SendMsg(m_asSid,	protocol.ServerCommunit_PS6C.ClientCallback.SendCallback.
-				C2PS_CommunitToServer(1, dt),
+				C2PS_CommunitToServer(1, datList),
 				false, false);
 	}
 	#endregion
@@ -4675,34 +4675,34 @@ public class NetBase : BriviNex.HtNetLinkWork,
 	public	void	UploadPhoto(System.String verficode,
 		byte[] imagebytes)
 	{
-		protocol.PtByteList dt = new PtByteList();
-		ConvertByteArr2PtByteList(imagebytes, dt);
+		protocol.PtByteList imageByteList = new PtByteList();
+		ConvertByteArr2PtByteList(imagebytes, imageByteList);
 
-		int dt_length = dt.Count;
+		int imageLength = imageByteList.Count;
 		int cur = 0;
 		byte offset = 0;
-		while ((cur + 20480) < dt_length)
+		while ((cur + 20480) < imageLength)
 		{
-			protocol.PtByteList tempdt = new PtByteList();
-			tempdt.AddRange(dt.GetRange(cur, 20480));
+			protocol.PtByteList chunk = new PtByteList();
+			chunk.AddRange(imageByteList.GetRange(cur, 20480));
 			byte[] dat = protocol.PhotoProto.ClientCallback.SendCallback.
 														C2US_UploadPhoto(	verficode,
 																			offset++,
 																			0,
-																			tempdt
+																			chunk
 																			);
 			cur = cur + 20480;
 			SendMsg(m_asSid, dat);
 		}
-		if (cur < dt_length)
+		if (cur < imageLength)
 		{
-			protocol.PtByteList tempdt = new PtByteList();
-			tempdt.AddRange(dt.GetRange(cur, dt_length - cur));
+			protocol.PtByteList chunk = new PtByteList();
+			chunk.AddRange(imageByteList.GetRange(cur, imageLength - cur));
 			byte[] dat = protocol.PhotoProto.ClientCallback.SendCallback.   
 														C2US_UploadPhoto(	verficode,
 																			offset++,
 																			1,
-																			tempdt
+																			chunk
 																			);
 			SendMsg(m_asSid, dat);
 		}
