@@ -45,7 +45,7 @@ public class NetBase : BriviNex.HtNetLinkWork,
 	public string Dog_zoneID;
 
 	private bool applyluckdrawflag;
-	private bool gonf_flag;
+	private bool nonfriendsListRequested;
 	public Dictionary<string, string> SwingDogLimitDic;
 
 	public NetBase()
@@ -1075,7 +1075,7 @@ public class NetBase : BriviNex.HtNetLinkWork,
 		OpenPatternMall();
 
 		GameData.instance.AccountInfo.Cash = currCash;
-		PtCntUserDogInfo dog = (PtCntUserDogInfo)GameData.instance.RoleInfo.DogList[0];
+		PtCntUserDogInfo dog = GameData.instance.RoleInfo.DogList[0];
 		foreach (newGameMain.SceneDogs sd in newGameMain.instance.dogList)
 		{
 			if (sd.dog_ID != 0) continue;
@@ -1173,18 +1173,18 @@ public class NetBase : BriviNex.HtNetLinkWork,
 												int sessionID)
 	{
 		Debuger.Log("On_LS2C_HasContinousLoginAward");
-		int cpnum = 1;
+		int awardNum = 1;
 		if (awardcash > 0)
 		{
 			awardgoodsid = 1;
-			cpnum = awardcash;
+			awardNum = awardcash;
 		}
 		if (awardgold > 0)
 		{
 			awardgoodsid = 2;
-			cpnum = awardgold;
+			awardNum = awardgold;
 		}
-		GameData.instance.SetContinousLoginAwardDays(continuedays, awardgoodsid, cpnum);
+		GameData.instance.SetContinousLoginAwardDays(continuedays, awardgoodsid, awardNum);
 	}
 
 	public void On_LS2C_VipChanged(byte C_Vip, int sessionID)
@@ -1874,16 +1874,16 @@ public class NetBase : BriviNex.HtNetLinkWork,
 		Debuger.Log("On_LS2C_OpenDogChestOK " + getDog);
 		GameData.instance.RoleInfo.OnceHasDogBreeds = onceHasDogBreeds;
 		GameData.instance.RoleInfo.C_HasDogTitle = C_HasDogTitle;
-		if (getDog == (byte)1 && InfoExChange.instance != null)
+		if (getDog == 1 && InfoExChange.instance != null)
 		{
 			InfoExChange.instance.HasNewDog(userdog);
 		}
 		if (UIHouse.instance != null)
 		{
-			DogsInfoConfig.DogInfo d = DogsInfoConfig.instance.GetDogInfo(userdog.DogItemID);
+			DogsInfoConfig.DogInfo dogInfo = DogsInfoConfig.instance.GetDogInfo(userdog.DogItemID);
 
-			UIHouse.instance.ExceptionWindowShow(DogsGameDefines.ExchangeSucess_Info1 + d.Describe + "!", false);
-			if (getDog == (byte)1)
+			UIHouse.instance.ExceptionWindowShow(DogsGameDefines.ExchangeSucess_Info1 + dogInfo.Describe + "!", false);
+			if (getDog == 1)
 			{
 				GameData.instance.RoleInfo.DogList.Add(userdog);
 				UIHouse.instance.ServerCommitUseChest(1, userdog, null);
@@ -2076,7 +2076,7 @@ public class NetBase : BriviNex.HtNetLinkWork,
 		Debuger.Log("On_LS2C_BuyDogBonesOK");
 		for (int i = 0; i < GameData.instance.RoleInfo.DogList.Count; i++)
 		{
-			PtCntUserDogInfo dog = (PtCntUserDogInfo)GameData.instance.RoleInfo.DogList[i];
+			PtCntUserDogInfo dog = GameData.instance.RoleInfo.DogList[i];
 			if (dog.UserDogID == userdogid)
 			{
 				dog.Bones = (short)afterBones;
@@ -2542,7 +2542,7 @@ public class NetBase : BriviNex.HtNetLinkWork,
 		byte activityType, int sessionID)
 	{
 		Debuger.Log("On_LS2C_GetActivityListFail");
-		if (activityType != (byte)2 ||
+		if (activityType != 2 ||
 			newGameMain.instance.m_GetLevelUpListFlag == 0)
 		{
 			MyRequestChecker.OnAnswer(false, errinfo.Value);
@@ -2553,7 +2553,7 @@ public class NetBase : BriviNex.HtNetLinkWork,
 	PtCntActivityList activityList, int sessionID)
 	{
 		Debuger.Log("On_LS2C_GetActivityListOK"+activityList.Count);
-		if (activityType != (byte)2 ||
+		if (activityType != 2 ||
 			newGameMain.instance.m_GetLevelUpListFlag == 0)
 		{
 			MyRequestChecker.OnAnswer(true, activityList);
@@ -2620,7 +2620,7 @@ public class NetBase : BriviNex.HtNetLinkWork,
 			}
 			if (awardgoodslist.Count > 0)
 			{
-				note.AddAnItemToNoteList(((PtCntUserGoodsInfo)awardgoodslist[0]).GoodsID, 1);
+				note.AddAnItemToNoteList(awardgoodslist[0].GoodsID, 1);
 			}
 			note.UINoteWindowShowingDele = UINoteWindow.instance.StarEffectInCostDiamontWindowShow;
 			UINoteWindow.instance.AddOneShowToNoteList(note);
@@ -3199,7 +3199,7 @@ public class NetBase : BriviNex.HtNetLinkWork,
 			}
 			if (awardgoodslist.Count > 0)
 			{
-				note.AddAnItemToNoteList(((PtCntUserGoodsInfo)awardgoodslist[0]).GoodsID, 1);
+				note.AddAnItemToNoteList(awardgoodslist[0].GoodsID, 1);
 			}
 			note.UINoteWindowShowingDele = UINoteWindow.instance.StarEffectInCostDiamontWindowShow;
 			UINoteWindow.instance.AddOneShowToNoteList(note);
@@ -3373,7 +3373,7 @@ public class NetBase : BriviNex.HtNetLinkWork,
 		{
 			UIHouse.instance.OPCloseConectingWaiting(true, true);
 		}
-		gonf_flag = true;
+		nonfriendsListRequested = true;
 		byte[] dat = protocol.SearchProto.ClientCallback.SendCallback.
 			C2RS_GetOnlineNonfriendsList(referuserid,
 							getupordown);
@@ -3417,13 +3417,13 @@ public class NetBase : BriviNex.HtNetLinkWork,
 															int sessionID)
 	{
 		Debuger.Log("  On_RS2C_GetOnlineNonfriendsListOK  " + onlineuserlist.Count);
-		if (gonf_flag)
+		if (nonfriendsListRequested)
 		{
 			if (UIHouse.instance != null)
 			{
 				UIHouse.instance.GetOnlineNonfriendsList(onlineuserlist, cangetup, cangetdown);
 			}
-			gonf_flag = false;
+			nonfriendsListRequested = false;
 		}
 	}
 
