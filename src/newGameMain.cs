@@ -133,7 +133,7 @@ public class newGameMain : UnityEngine.MonoBehaviour
 				}
 				if (sInstance == null)
 				{
-					UnityEngine.Debug.LogError((object)"Could not locate a GameMain object. We have to have exactly one GameMain in the scene to start game.");
+					UnityEngine.Debug.LogError("Could not locate a GameMain object. We have to have exactly one GameMain in the scene to start game.");
 				}
 			}
 			return sInstance;
@@ -157,7 +157,7 @@ public class newGameMain : UnityEngine.MonoBehaviour
 		}
 		else
 		{
-			Debuger.LogError((object)"game MainLogic is null");
+			Debuger.LogError("game MainLogic is null");
 		}
 		ifCamerastay = false;
 		dogList = mydogslist;
@@ -193,26 +193,26 @@ public class newGameMain : UnityEngine.MonoBehaviour
 			}
 			return;
 		}
-		bool flag = false;
+		bool anyResultStored = false;
 		// Each activity flag runs 0 = not requested, 1 = request sent, 2 = result stored; a result
 		// resets it to 0 here, so the red points are refreshed once per arrival and a new request
 		// can be sent later.
 		if (this.m_GetLevelUpListFlag == 2)
 		{
 			this.m_GetLevelUpListFlag = 0;
-			flag = true;
+			anyResultStored = true;
 		}
 		if (this.m_GetInviteGiftListFlag == 2)
 		{
 			this.m_GetInviteGiftListFlag = 0;
-			flag = true;
+			anyResultStored = true;
 		}
 		if (this.m_GetContinuousLoginListFlag == 2)
 		{
 			this.m_GetContinuousLoginListFlag = 0;
-			flag = true;
+			anyResultStored = true;
 		}
-		if (flag)
+		if (anyResultStored)
 		{
 			ActivityRedPoint();
 		}
@@ -293,7 +293,7 @@ public class newGameMain : UnityEngine.MonoBehaviour
 
 	public void ChangeGameScene(GameScene scene)
 	{
-		Debuger.Log((object)("ChangeGameScene: " + scene));
+		Debuger.Log("ChangeGameScene: " + scene);
 		if (UnityEngine.Application.loadedLevelName != "LoadingLevel")
 		{
 			LoadingLevelControl.instance.ResetInfoForNextLevel(scene);
@@ -368,17 +368,17 @@ public class newGameMain : UnityEngine.MonoBehaviour
 			// InitHouseDog spawns them after the level loads.
 			if (!GameData.instance.choosedog)
 			{
-				bool flag = true;
+				bool isFirstDog = true;
 				dogList.Clear();
 				foreach (protocol.PtCntUserDogInfo dogInfo in GameData.instance.RoleInfo.DogList)
 				{
 					if (dogInfo.State != 1)
 					{
-						if (flag)
+						if (isFirstDog)
 						{
 							AddDogInScene(dogInfo.DogItemID, dogInfo.UserDogID, GameData.instance.RoleInfo.UserID);
 							SetSelectPet(dogInfo.UserDogID, GameData.instance.RoleInfo.UserID);
-							flag = false;
+							isFirstDog = false;
 							continue;
 						}
 						SceneDogs sceneDogs = new SceneDogs();
@@ -461,16 +461,16 @@ public class newGameMain : UnityEngine.MonoBehaviour
 				{
 					continue;
 				}
-				SceneDogs sceneDogs2 = new SceneDogs();
-				sceneDogs2.user_ID = myDog.user_ID;
-				sceneDogs2.dogItemID = myDog.dogItemID;
-				sceneDogs2.dog_ID = myDog.dog_ID;
+				SceneDogs sharedDog = new SceneDogs();
+				sharedDog.user_ID = myDog.user_ID;
+				sharedDog.dogItemID = myDog.dogItemID;
+				sharedDog.dog_ID = myDog.dog_ID;
 				VisitFriendsDogID = myDog.dog_ID;
-				sceneDogs2.isSelected = myDog.isSelected;
-				sceneDogs2.petControl = myDog.petControl;
-				sceneDogs2.petModel = myDog.petModel;
-				sceneDogs2.petManager = myDog.petManager;
-				dogList.Add(sceneDogs2);
+				sharedDog.isSelected = myDog.isSelected;
+				sharedDog.petControl = myDog.petControl;
+				sharedDog.petModel = myDog.petModel;
+				sharedDog.petManager = myDog.petManager;
+				dogList.Add(sharedDog);
 				break;
 			}
 			if (selectDogManager != null)
@@ -868,18 +868,18 @@ public class newGameMain : UnityEngine.MonoBehaviour
 	public ContestDog CreateContestDog(int dogItemID, int dog_ID, int usr_id)
 	{
 		ContestDog contestDog = new ContestDog();
-		UnityEngine.GameObject gameObject = new UnityEngine.GameObject();
-		UnityEngine.GameObject gameObject2 = CreatePetMode(dogItemID);
-		gameObject2.AddComponent<UnityEngine.AudioSource>();
-		AllPetManager allPetManager = AddAllPetManagerComponent(gameObject2);
+		UnityEngine.GameObject petControl = new UnityEngine.GameObject();
+		UnityEngine.GameObject petModel = CreatePetMode(dogItemID);
+		petModel.AddComponent<UnityEngine.AudioSource>();
+		AllPetManager allPetManager = AddAllPetManagerComponent(petModel);
 		allPetManager.SetDogInfo(usr_id, dog_ID, dogItemID);
-		AddTongue(gameObject2);
-		gameObject2.transform.localRotation = UnityEngine.Quaternion.identity;
-		gameObject2.transform.localScale = UnityEngine.Vector3.one;
-		gameObject2.transform.parent = gameObject.transform;
-		gameObject2.transform.localPosition = UnityEngine.Vector3.zero;
-		gameObject.transform.position = UnityEngine.Vector3.zero;
-		gameObject.name = "PetControl_" + usr_id + "_" + dog_ID;
+		AddTongue(petModel);
+		petModel.transform.localRotation = UnityEngine.Quaternion.identity;
+		petModel.transform.localScale = UnityEngine.Vector3.one;
+		petModel.transform.parent = petControl.transform;
+		petModel.transform.localPosition = UnityEngine.Vector3.zero;
+		petControl.transform.position = UnityEngine.Vector3.zero;
+		petControl.name = "PetControl_" + usr_id + "_" + dog_ID;
 		contestDog.dogItemID = dogItemID;
 		contestDog.petManager = allPetManager;
 		return contestDog;
@@ -887,30 +887,30 @@ public class newGameMain : UnityEngine.MonoBehaviour
 
 	public UnityEngine.GameObject CreateNetPet(protocol.PtUserBabyDogInfo doginfo)
 	{
-		UnityEngine.GameObject gameObject = CreateController();
-		UnityEngine.GameObject gameObject2 = CreatePetMode(doginfo.DogItemID);
-		gameObject2.AddComponent<UnityEngine.AudioSource>();
-		AddTongue(gameObject2);
-		AddPetComponent(gameObject2);
-		AllPetManager allPetManager = AddAllPetManagerComponent(gameObject2);
+		UnityEngine.GameObject petControl = CreateController();
+		UnityEngine.GameObject petModel = CreatePetMode(doginfo.DogItemID);
+		petModel.AddComponent<UnityEngine.AudioSource>();
+		AddTongue(petModel);
+		AddPetComponent(petModel);
+		AllPetManager allPetManager = AddAllPetManagerComponent(petModel);
 		// A newly born pet gets character 99, is placed at BABYHOUSE_DOG_POS at half scale and is
 		// named "PetControl_0_0".
 		allPetManager.SetCharacter(99);
-		gameObject2.transform.localRotation = UnityEngine.Quaternion.identity;
-		gameObject2.transform.localScale = UnityEngine.Vector3.one;
-		gameObject2.transform.parent = gameObject.transform;
-		gameObject2.transform.localPosition = UnityEngine.Vector3.zero;
-		gameObject.transform.position = DogsGameDefines.BABYHOUSE_DOG_POS;
-		gameObject.transform.Rotate(0f, 270f, 0f);
-		gameObject.transform.localScale = 0.5f * UnityEngine.Vector3.one;
-		gameObject.name = "PetControl_0_0";
+		petModel.transform.localRotation = UnityEngine.Quaternion.identity;
+		petModel.transform.localScale = UnityEngine.Vector3.one;
+		petModel.transform.parent = petControl.transform;
+		petModel.transform.localPosition = UnityEngine.Vector3.zero;
+		petControl.transform.position = DogsGameDefines.BABYHOUSE_DOG_POS;
+		petControl.transform.Rotate(0f, 270f, 0f);
+		petControl.transform.localScale = 0.5f * UnityEngine.Vector3.one;
+		petControl.name = "PetControl_0_0";
 		// PatternID 0 means no pattern.
 		if (doginfo.PatternID != 0)
 		{
 			string patternName = PtPatternInfoConfig.GetPatternInfoByID(doginfo.PatternID).PatternName;
-			CreatePattern(gameObject2, patternName, doginfo.PatternPos);
+			CreatePattern(petModel, patternName, doginfo.PatternPos);
 		}
-		return gameObject;
+		return petControl;
 	}
 
 	/// <summary>
@@ -924,54 +924,54 @@ public class newGameMain : UnityEngine.MonoBehaviour
 		UnityEngine.Material material = new UnityEngine.Material(shader);
 		UnityEngine.Texture texture = HelperTool.CreateTexture2DRes("01_Arts/pattern/" + patternName);
 		UnityEngine.SkinnedMeshRenderer[] componentsInChildren = petModel.GetComponentsInChildren<UnityEngine.SkinnedMeshRenderer>();
-		string[] array = patternPos.Split(',');
+		string[] posParts = patternPos.Split(',');
 		System.Globalization.CultureInfo invariant = System.Globalization.CultureInfo.InvariantCulture;
-		UnityEngine.Vector2 decalOffset = new UnityEngine.Vector2(float.Parse(array[0], invariant), float.Parse(array[1], invariant));
-		if (array.Length > 2)
+		UnityEngine.Vector2 decalOffset = new UnityEngine.Vector2(float.Parse(posParts[0], invariant), float.Parse(posParts[1], invariant));
+		if (posParts.Length > 2)
 		{
-			UnityEngine.Vector4 decalColor = new UnityEngine.Vector4(float.Parse(array[2], invariant), float.Parse(array[3], invariant), float.Parse(array[4], invariant), 0f);
+			UnityEngine.Vector4 decalColor = new UnityEngine.Vector4(float.Parse(posParts[2], invariant), float.Parse(posParts[3], invariant), float.Parse(posParts[4], invariant), 0f);
 			material.SetVector("_Color", decalColor);
 		}
 		material.SetTexture("_DecalTex", texture);
-		int num = 0;
-		while (num < componentsInChildren.Length)
+		int i = 0;
+		while (i < componentsInChildren.Length)
 		{
-			if (componentsInChildren[num].gameObject.name != "dog_head" && componentsInChildren[num].gameObject.name != "dog_eye")
+			if (componentsInChildren[i].gameObject.name != "dog_head" && componentsInChildren[i].gameObject.name != "dog_eye")
 			{
-				UnityEngine.Texture mainTexture = componentsInChildren[num].sharedMaterial.mainTexture;
+				UnityEngine.Texture mainTexture = componentsInChildren[i].sharedMaterial.mainTexture;
 				// Each body part gets its own copy, keeping its own main texture; the head's pattern
 				// slot takes the shared material, with the body's texture as before.
 				material.SetTexture("_MainTex", mainTexture);
-				componentsInChildren[num].sharedMaterial = new UnityEngine.Material(material);
-				componentsInChildren[num].sharedMaterial.SetTexture("_MainTex", mainTexture);
-				componentsInChildren[num].sharedMaterial.SetTexture("_DecalTex", texture);
-				componentsInChildren[num].sharedMaterial.SetTextureOffset("_DecalTex", decalOffset);
+				componentsInChildren[i].sharedMaterial = new UnityEngine.Material(material);
+				componentsInChildren[i].sharedMaterial.SetTexture("_MainTex", mainTexture);
+				componentsInChildren[i].sharedMaterial.SetTexture("_DecalTex", texture);
+				componentsInChildren[i].sharedMaterial.SetTextureOffset("_DecalTex", decalOffset);
 			}
-			if (componentsInChildren[num].gameObject.name == "dog_head")
+			if (componentsInChildren[i].gameObject.name == "dog_head")
 			{
 				// For these head materials the pattern goes into slot 1 and slot 0 is kept; for
 				// all others the pattern goes into slot 0.
-				if (componentsInChildren[num].sharedMaterials.Length == 2)
+				if (componentsInChildren[i].sharedMaterials.Length == 2)
 				{
-					UnityEngine.Material[] array2 = new UnityEngine.Material[2];
-					if (componentsInChildren[num].sharedMaterial.name == "dog_shih_tzu_a" || componentsInChildren[num].sharedMaterial.name == "dog_tibetanmastiffx_a" || componentsInChildren[num].sharedMaterial.name == "dog_tibetanmastiff_snow_a" || componentsInChildren[num].sharedMaterial.name == "mastiffx_golden_a")
+					UnityEngine.Material[] headMaterials = new UnityEngine.Material[2];
+					if (componentsInChildren[i].sharedMaterial.name == "dog_shih_tzu_a" || componentsInChildren[i].sharedMaterial.name == "dog_tibetanmastiffx_a" || componentsInChildren[i].sharedMaterial.name == "dog_tibetanmastiff_snow_a" || componentsInChildren[i].sharedMaterial.name == "mastiffx_golden_a")
 					{
-						array2[1] = material;
-						array2[0] = componentsInChildren[num].sharedMaterials[0];
+						headMaterials[1] = material;
+						headMaterials[0] = componentsInChildren[i].sharedMaterials[0];
 					}
 					else
 					{
-						array2[0] = material;
-						array2[1] = componentsInChildren[num].sharedMaterials[1];
+						headMaterials[0] = material;
+						headMaterials[1] = componentsInChildren[i].sharedMaterials[1];
 					}
-					componentsInChildren[num].sharedMaterials = array2;
+					componentsInChildren[i].sharedMaterials = headMaterials;
 				}
-				if (componentsInChildren[num].sharedMaterials.Length == 1)
+				if (componentsInChildren[i].sharedMaterials.Length == 1)
 				{
-					componentsInChildren[num].sharedMaterial = material;
+					componentsInChildren[i].sharedMaterial = material;
 				}
 			}
-			num++;
+			i++;
 		}
 	}
 
@@ -985,22 +985,22 @@ public class newGameMain : UnityEngine.MonoBehaviour
 		UnityEngine.Transform[] componentsInChildren = boneRoot.GetComponentsInChildren<UnityEngine.Transform>();
 		string path = "01_GameObject/Dog/" + petModel.name + "_tongue";
 		UnityEngine.GameObject tongueObject = HelperTool.NewGameObject(path);
-		UnityEngine.SkinnedMeshRenderer component = tongueObject.GetComponentInChildren<UnityEngine.SkinnedMeshRenderer>();
-		component.gameObject.transform.parent = petModel.transform;
-		component.gameObject.name = "dog_tongue";
-		UnityEngine.Transform[] array = new UnityEngine.Transform[component.bones.Length];
-		for (int i = 0; i < component.bones.Length; i++)
+		UnityEngine.SkinnedMeshRenderer tongueRenderer = tongueObject.GetComponentInChildren<UnityEngine.SkinnedMeshRenderer>();
+		tongueRenderer.gameObject.transform.parent = petModel.transform;
+		tongueRenderer.gameObject.name = "dog_tongue";
+		UnityEngine.Transform[] boundBones = new UnityEngine.Transform[tongueRenderer.bones.Length];
+		for (int i = 0; i < tongueRenderer.bones.Length; i++)
 		{
 			foreach (UnityEngine.Transform current in componentsInChildren)
 			{
-				if (current.name == component.bones[i].name)
+				if (current.name == tongueRenderer.bones[i].name)
 				{
-					array[i] = current;
+					boundBones[i] = current;
 				}
 			}
 		}
-		component.bones = array;
-		component.updateWhenOffscreen = true;
+		tongueRenderer.bones = boundBones;
+		tongueRenderer.updateWhenOffscreen = true;
 		UnityEngine.Object.Destroy(tongueObject);
 	}
 
@@ -1030,21 +1030,20 @@ public class newGameMain : UnityEngine.MonoBehaviour
 
 	private UnityEngine.GameObject CreateController()
 	{
-		UnityEngine.GameObject controller = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(petControlSource);
-		return controller;
+		return (UnityEngine.GameObject)UnityEngine.Object.Instantiate(petControlSource);
 	}
 
 	private void InitStreetAnimationTemp()
 	{
 		UnityEngine.GameObject animListObject = UnityEngine.GameObject.Find("StreetDogAnimList");
-		UnityEngine.Animation component = animListObject.GetComponent<UnityEngine.Animation>();
+		UnityEngine.Animation streetAnimation = animListObject.GetComponent<UnityEngine.Animation>();
 		UnityEngine.GameObject goldenModel = HelperTool.NewGameObject(GameDefines.petResourcesFile + "/golden");
-		UnityEngine.Animation component2 = goldenModel.GetComponent<UnityEngine.Animation>();
-		foreach (UnityEngine.AnimationState current in component2)
+		UnityEngine.Animation goldenAnimation = goldenModel.GetComponent<UnityEngine.Animation>();
+		foreach (UnityEngine.AnimationState current in goldenAnimation)
 		{
 			if (StreetAnimConfig.isNeedLoad(current.name))
 			{
-				component.AddClip(current.clip, current.name);
+				streetAnimation.AddClip(current.clip, current.name);
 			}
 		}
 		UnityEngine.Object.DestroyImmediate(goldenModel);
@@ -1122,12 +1121,12 @@ public class newGameMain : UnityEngine.MonoBehaviour
 
 	public void AddAnimation(UnityEngine.GameObject target)
 	{
-		UnityEngine.Animation component = target.GetComponent<UnityEngine.Animation>();
+		UnityEngine.Animation targetAnimation = target.GetComponent<UnityEngine.Animation>();
 		UnityEngine.GameObject goldenModel = HelperTool.NewGameObject(GameDefines.petResourcesFile + "/golden");
-		UnityEngine.Animation component2 = goldenModel.GetComponent<UnityEngine.Animation>();
-		foreach (UnityEngine.AnimationState current in component2)
+		UnityEngine.Animation goldenAnimation = goldenModel.GetComponent<UnityEngine.Animation>();
+		foreach (UnityEngine.AnimationState current in goldenAnimation)
 		{
-			component.AddClip(current.clip, current.name);
+			targetAnimation.AddClip(current.clip, current.name);
 		}
 		UnityEngine.Object.DestroyImmediate(goldenModel);
 	}
@@ -1168,10 +1167,10 @@ public class newGameMain : UnityEngine.MonoBehaviour
 
 	public void SetNextDog()
 	{
-		int num;
-		for (num = 0; num < dogList.Count; num++)
+		int index;
+		for (index = 0; index < dogList.Count; index++)
 		{
-			SceneDogs sceneDogs = (SceneDogs)dogList[num];
+			SceneDogs sceneDogs = (SceneDogs)dogList[index];
 			if (sceneDogs.isSelected)
 			{
 				sceneDogs.isSelected = false;
@@ -1180,14 +1179,14 @@ public class newGameMain : UnityEngine.MonoBehaviour
 		}
 		// With no dog selected the loop ends at Count, and (Count + 1) % Count picks index 1, or 0
 		// for a single dog. An empty list divides by zero.
-		num++;
-		num %= dogList.Count;
-		SceneDogs sceneDogs2 = (SceneDogs)dogList[num];
-		sceneDogs2.isSelected = true;
-		selectPetControl = sceneDogs2.petControl;
-		selectPetModel = sceneDogs2.petModel;
+		index++;
+		index %= dogList.Count;
+		SceneDogs nextDog = (SceneDogs)dogList[index];
+		nextDog.isSelected = true;
+		selectPetControl = nextDog.petControl;
+		selectPetModel = nextDog.petModel;
 		DogsCameraContorl.instance.LookAt_Bone = selectPetControl;
-		selectDogManager = sceneDogs2.petManager;
+		selectDogManager = nextDog.petManager;
 	}
 
 	public void SetDogsInitPosi(UnityEngine.GameObject dog)
@@ -1198,38 +1197,38 @@ public class newGameMain : UnityEngine.MonoBehaviour
 		}
 		UnityEngine.Vector2 leftDown = new UnityEngine.Vector2();
 		UnityEngine.Vector2 rightUp = new UnityEngine.Vector2();
-		float num = 0f;
+		float startHeight = 0f;
 		switch (curScene)
 		{
 		case GameScene._GAMEHOUSE:
 			leftDown = DogsGameDefines.HOUSE_DOGS_START_POSI_LEFT_BOTTOM;
 			rightUp = DogsGameDefines.HOUSE_DOGS_START_POSI_RIGHT_TOP;
-			num = DogsGameDefines.FRIENDSHOUSE_DOGS_START_POSI_HIGHT;
+			startHeight = DogsGameDefines.FRIENDSHOUSE_DOGS_START_POSI_HIGHT;
 			break;
 		case GameScene._FRIENDSHOUSE:
 			leftDown = DogsGameDefines.FRIENDSHOUSE_DOGS_START_POSI_LEFT_BOTTOM;
 			rightUp = DogsGameDefines.FRIENDSHOUSE_DOGS_START_POSI_RIGHT_TOP;
-			num = DogsGameDefines.FRIENDSHOUSE_DOGS_START_POSI_HIGHT;
+			startHeight = DogsGameDefines.FRIENDSHOUSE_DOGS_START_POSI_HIGHT;
 			break;
 		case GameScene._GAMEBACKYARD:
 		case GameScene._FRIENDSBACKYARD:
 			leftDown = DogsGameDefines.BACKYARD_DOGS_START_POSI_LEFT_BOTTOM;
 			rightUp = DogsGameDefines.BACKYARD_DOGS_START_POSI_RIGHT_TOP;
-			num = DogsGameDefines.BACKYARD_DOGS_START_POSI_HIGHT;
+			startHeight = DogsGameDefines.BACKYARD_DOGS_START_POSI_HIGHT;
 			break;
 		case GameScene._GAMEKENNEL:
 			return;
 		case GameScene._GAMEPARK:
 			leftDown = DogsGameDefines.PARK_DOGS_START_POSI_LEFT_BOTTOM;
 			rightUp = DogsGameDefines.PARK_DOGS_START_POSI_RIGHT_TOP;
-			num = DogsGameDefines.PARK_DOGS_START_POSI_HIGHT;
+			startHeight = DogsGameDefines.PARK_DOGS_START_POSI_HIGHT;
 			break;
 		case GameScene._GAMESTART:
 		case GameScene._GAMESTREET:
 		case GameScene._GAMEBATHROOM:
 			return;
 		}
-		UnityEngine.Vector3 dogPointPosi = new UnityEngine.Vector3(0f, num, 0f);
+		UnityEngine.Vector3 dogPointPosi = new UnityEngine.Vector3(0f, startHeight, 0f);
 		int i = 0;
 		int attempts = 0;
 		// Tries up to 100 random spots. A spot is taken when no spawned dog is within DOG_SPACE;
@@ -1339,7 +1338,7 @@ public class newGameMain : UnityEngine.MonoBehaviour
 	{
 		if (selectPetModel == null)
 		{
-			Debuger.LogWarning((object)" select dog is null ");
+			Debuger.LogWarning(" select dog is null ");
 			return null;
 		}
 		return selectDogManager;
@@ -1365,7 +1364,7 @@ public class newGameMain : UnityEngine.MonoBehaviour
 
 	public void NetworkInterruptForWaite()
 	{
-		Debuger.Log((object)("NetworkInterruptForWaite : " + NIStartToCheck));
+		Debuger.Log("NetworkInterruptForWaite : " + NIStartToCheck);
 		// Only one interrupt window exists at a time; later calls during the same interrupt, or
 		// once its restart panel is up, do nothing.
 		if (NIStartToCheck || ShowRestart)
@@ -1375,14 +1374,14 @@ public class newGameMain : UnityEngine.MonoBehaviour
 		NetworkInterruptWindow = HelperTool.NewGameObject("New Prefab/MainHouseUI/Network Interrupt");
 		NoticeReStartPanel = NetworkInterruptWindow.transform.FindChild("NoticeReStartPanel").GetComponent<UIPanel>();
 		NoticeWaitePanel = NetworkInterruptWindow.transform.FindChild("NoticeWaitePanel").GetComponent<UIPanel>();
-		UIButton component = NoticeReStartPanel.transform.FindChild("ReStartBtn").GetComponent<UIButton>();
-		component.methodToInvoke = "GameReStartForNI";
-		component.scriptWithMethodToInvoke = this;
-		component.Text = DogsGameDefines.NETWORK_RELOGIN;
-		component = NoticeReStartPanel.transform.FindChild("GameQuitBtn").GetComponent<UIButton>();
-		component.methodToInvoke = "GameQuitForNI";
-		component.scriptWithMethodToInvoke = this;
-		component.Text = DogsGameDefines.ContestQuitShowText;
+		UIButton button = NoticeReStartPanel.transform.FindChild("ReStartBtn").GetComponent<UIButton>();
+		button.methodToInvoke = "GameReStartForNI";
+		button.scriptWithMethodToInvoke = this;
+		button.Text = DogsGameDefines.NETWORK_RELOGIN;
+		button = NoticeReStartPanel.transform.FindChild("GameQuitBtn").GetComponent<UIButton>();
+		button.methodToInvoke = "GameQuitForNI";
+		button.scriptWithMethodToInvoke = this;
+		button.Text = DogsGameDefines.ContestQuitShowText;
 		WaiteReStart = NoticeWaitePanel.transform.FindChild("ReStartBtn").GetComponent<UIButton>();
 		WaiteReStart.methodToInvoke = "GameQuitForNI";
 		WaiteReStart.scriptWithMethodToInvoke = this;
@@ -1429,7 +1428,7 @@ public class newGameMain : UnityEngine.MonoBehaviour
 
 	public void NetworkInterruptForConnect()
 	{
-		Debuger.Log((object)("NetworkInterruptForConnect, start check : " + NIStartToCheck + ", show restart : " + ShowRestart));
+		Debuger.Log("NetworkInterruptForConnect, start check : " + NIStartToCheck + ", show restart : " + ShowRestart);
 		// A reconnect closes the dialog only while the wait panel is showing; after the restart
 		// panel has appeared (ShowRestart), the player has to pick restart or quit.
 		if (NIStartToCheck && !ShowRestart)
@@ -1555,7 +1554,7 @@ public class newGameMain : UnityEngine.MonoBehaviour
 
 	private void ReStartGame()
 	{
-		Debuger.Log((object)"ReStartGame");
+		Debuger.Log("ReStartGame");
 		// Same loading guard as the quick restart; this path goes back to the GameStart level
 		// instead of rebuilding the managers in place.
 		if (!UnityEngine.Application.isLoadingLevel && !(UnityEngine.Application.loadedLevelName != "LoadingLevel"))
@@ -1741,7 +1740,7 @@ public class newGameMain : UnityEngine.MonoBehaviour
 		if (redPoint != null)
 		{
 			redPoint.transform.localPosition = new UnityEngine.Vector3(10000f, redPoint.transform.localPosition.y, redPoint.transform.localPosition.z);
-			if (((object)UILevelUp.LevelupList != null && LevelGiftIsTake(UILevelUp.LevelupList) || (object)UIInvitePeng.InviteGiftList != null && InviteGiftIsTake(UIInvitePeng.InviteGiftList) || (object)UIActivityLogin.ContinuousLoginList != null && LoginGiftIsTake(UIActivityLogin.ContinuousLoginList)) && curScene == GameScene._GAMEHOUSE)
+			if ((UILevelUp.LevelupList != null && LevelGiftIsTake(UILevelUp.LevelupList) || UIInvitePeng.InviteGiftList != null && InviteGiftIsTake(UIInvitePeng.InviteGiftList) || UIActivityLogin.ContinuousLoginList != null && LoginGiftIsTake(UIActivityLogin.ContinuousLoginList)) && curScene == GameScene._GAMEHOUSE)
 			{
 				redPoint.transform.localPosition = new UnityEngine.Vector3(-30f, redPoint.transform.localPosition.y, redPoint.transform.localPosition.z);
 			}
@@ -1757,15 +1756,15 @@ public class newGameMain : UnityEngine.MonoBehaviour
 		levelRedPoint.transform.localPosition = new UnityEngine.Vector3(10000f, levelRedPoint.transform.localPosition.y, levelRedPoint.transform.localPosition.z);
 		loginRedPoint.transform.localPosition = new UnityEngine.Vector3(10000f, loginRedPoint.transform.localPosition.y, loginRedPoint.transform.localPosition.z);
 		inviteRedPoint.transform.localPosition = new UnityEngine.Vector3(10000f, inviteRedPoint.transform.localPosition.y, inviteRedPoint.transform.localPosition.z);
-		if ((object)UILevelUp.LevelupList != null && LevelGiftIsTake(UILevelUp.LevelupList))
+		if (UILevelUp.LevelupList != null && LevelGiftIsTake(UILevelUp.LevelupList))
 		{
 			levelRedPoint.transform.localPosition = new UnityEngine.Vector3(-40f, levelRedPoint.transform.localPosition.y, levelRedPoint.transform.localPosition.z);
 		}
-		if ((object)UIInvitePeng.InviteGiftList != null && InviteGiftIsTake(UIInvitePeng.InviteGiftList))
+		if (UIInvitePeng.InviteGiftList != null && InviteGiftIsTake(UIInvitePeng.InviteGiftList))
 		{
 			inviteRedPoint.transform.localPosition = new UnityEngine.Vector3(-40f, inviteRedPoint.transform.localPosition.y, inviteRedPoint.transform.localPosition.z);
 		}
-		if ((object)UIActivityLogin.ContinuousLoginList != null && LoginGiftIsTake(UIActivityLogin.ContinuousLoginList))
+		if (UIActivityLogin.ContinuousLoginList != null && LoginGiftIsTake(UIActivityLogin.ContinuousLoginList))
 		{
 			loginRedPoint.transform.localPosition = new UnityEngine.Vector3(-40f, loginRedPoint.transform.localPosition.y, loginRedPoint.transform.localPosition.z);
 		}
@@ -1795,12 +1794,12 @@ public class newGameMain : UnityEngine.MonoBehaviour
 	{
 		// Pop-ups show only once the tutorial task is finished, and each type only once per
 		// session.
-		bool flag = true;
+		bool tutorialUnfinished = true;
 		if (UITutorial.instance.CheckTaskFinish())
 		{
-			flag = false;
+			tutorialUnfinished = false;
 		}
-		if ((popType == 1 && m_gamePop1Showed) || (popType == 2 && m_gamePop2Showed) || flag)
+		if ((popType == 1 && m_gamePop1Showed) || (popType == 2 && m_gamePop2Showed) || tutorialUnfinished)
 		{
 			return;
 		}
@@ -1836,10 +1835,10 @@ public class newGameMain : UnityEngine.MonoBehaviour
 		}
 		if (popTransform != null)
 		{
-			GamePop component = popTransform.GetComponent<GamePop>();
-			if (component != null)
+			GamePop gamePop = popTransform.GetComponent<GamePop>();
+			if (gamePop != null)
 			{
-				component.Init(popType);
+				gamePop.Init(popType);
 			}
 		}
 	}
