@@ -224,7 +224,7 @@ public class NetControl : MonoBehaviour
     public void SetIPPath(string serverpath, short port)
     {
         DogsGameDefines.LAST_GAME_NETWORK_IP = serverpath;
-        DogsGameDefines.LAST_GAME_PORT = (short)port;
+        DogsGameDefines.LAST_GAME_PORT = port;
 
         ServerAddAdptionSetting(serverpath);
     }
@@ -234,8 +234,7 @@ public class NetControl : MonoBehaviour
         // The order of the format arguments is swapped: {1} is the scheme chosen for this server,
         // {0} is the host. An example result is
         // "<scheme>://<host>/GameUserAbout/DogPassFetch.aspx".
-        string mUrl = string.Format("{1}://{0}/GameUserAbout/DogPassFetch.aspx", serverpath, DogsGameDefines.ProtocolName(serverpath));
-        DogsGameDefines.LAST_GAME_FINDPASSWORD_PATH = mUrl;
+        DogsGameDefines.LAST_GAME_FINDPASSWORD_PATH = string.Format("{1}://{0}/GameUserAbout/DogPassFetch.aspx", serverpath, DogsGameDefines.ProtocolName(serverpath));
     }
 
     /// <summary>
@@ -252,8 +251,7 @@ public class NetControl : MonoBehaviour
                 checktime = 0;
                 if (Application.internetReachability != NetworkReachability.NotReachable)
                 {
-                    newGameMain.GameScene gamescene = newGameMain.instance.curScene;
-                    switch (gamescene)
+                    switch (newGameMain.instance.curScene)
                     {
                         case newGameMain.GameScene._GAMESTART:
                             GetSeverIP_Port();
@@ -520,8 +518,7 @@ public class NetControl : MonoBehaviour
     {
         WWWForm form = new WWWForm();
         form.AddField("Account", acc);
-        string mUrl = DogsGameDefines.LAST_GAME_FINDPASSWORD_PATH;
-        WWW www = new WWW(mUrl, form);
+        WWW www = new WWW(DogsGameDefines.LAST_GAME_FINDPASSWORD_PATH, form);
         FindPassWord = false;
         yield return www;
         if (www.error == null && www.text != null)

@@ -39,7 +39,7 @@ public class NetTask : ClientRequest.IReceiveRequest
         {
             if (UITutorial.instance != null)
             {
-                UITutorial.instance.HasOneTaskFinished((int)usertask.TaskID);
+                UITutorial.instance.HasOneTaskFinished(usertask.TaskID);
             }
             // Only these scenes use the house task panel.
             switch (newGameMain.instance.curScene)
@@ -89,7 +89,7 @@ public class NetTask : ClientRequest.IReceiveRequest
             // yet.
             for (int i = taskList.Count - 1; i >= 0; i--)
             {
-                protocol.PtCntUserTaskInfo info = (protocol.PtCntUserTaskInfo)taskList[i];
+                protocol.PtCntUserTaskInfo info = taskList[i];
                 if (info.TaskID >= 2038 && info.TaskID <= 2050)
                 {
                     taskList.RemoveAt(i);

@@ -94,7 +94,7 @@ public class NetUpdate : ClientRequest.IReceiveRequest
         // Updates only the first dog whose id matches. An unknown id changes nothing.
         for (int i = 0; i < dogList.Count; i++)
         {
-            dog = (protocol.PtCntUserDogInfo)dogList[i];
+            dog = dogList[i];
             if (dog.UserDogID == userdogid)
             {
                 dog.Bones = bones;
@@ -128,22 +128,22 @@ public class NetUpdate : ClientRequest.IReceiveRequest
         // appended.
         for (int index = 0; index < GameData.instance.RoleInfo.DogList.Count; index++)
         {
-            protocol.PtCntUserDogInfo dogs = (protocol.PtCntUserDogInfo)GameData.instance.RoleInfo.DogList[index];
-            if (dogs.UserDogID == userdogid)
+            protocol.PtCntUserDogInfo dog = GameData.instance.RoleInfo.DogList[index];
+            if (dog.UserDogID == userdogid)
             {
                 int j = 0;
-                for (; j < dogs.MotionList.Count; j++)
+                for (; j < dog.MotionList.Count; j++)
                 {
-                    if (((protocol.PtCntUserDogMotionInfo)dogs.MotionList[j]).MotionID == userdogmotion.MotionID)
+                    if (dog.MotionList[j].MotionID == userdogmotion.MotionID)
                     {
-                        dogs.MotionList[j] = userdogmotion;
-                        GameData.instance.RoleInfo.DogList[index] = dogs;
+                        dog.MotionList[j] = userdogmotion;
+                        GameData.instance.RoleInfo.DogList[index] = dog;
                         return;
                     }
                 }
-                if (j >= dogs.MotionList.Count)
+                if (j >= dog.MotionList.Count)
                 {
-                    dogs.MotionList.Add(userdogmotion);
+                    dog.MotionList.Add(userdogmotion);
                 }
                 return;
             }
@@ -238,7 +238,7 @@ public class NetUpdate : ClientRequest.IReceiveRequest
         bool hasThisGather = false;
         for (int i = 0; i < GameData.instance.RoleInfo.GatherList.Count; i++)
         {
-            if (((protocol.PtCntUserGatherInfo)GameData.instance.RoleInfo.GatherList[i]).GatherItemID == usergather.GatherItemID)
+            if (GameData.instance.RoleInfo.GatherList[i].GatherItemID == usergather.GatherItemID)
             {
                 GameData.instance.RoleInfo.GatherList[i] = usergather;
                 hasThisGather = true;
