@@ -132,20 +132,20 @@ namespace BriviNex
                             continue;
                         }
 
-                        byte[] tmparr1 = System.BitConverter.GetBytes(item.MsgNo);
-                        byte[] tmpfullarr = new byte[item.MsgData.Length + tmparr1.Length];
+                        byte[] msgNoBytes = System.BitConverter.GetBytes(item.MsgNo);
+                        byte[] fullData = new byte[item.MsgData.Length + msgNoBytes.Length];
 
                         for (int j = 0; j < item.MsgData.Length; j++)
                         {
-                            tmpfullarr[j] = item.MsgData[j];
+                            fullData[j] = item.MsgData[j];
                         }
-                        for (int j = 0; j < tmparr1.Length; j++)
+                        for (int j = 0; j < msgNoBytes.Length; j++)
                         {
                             int k = item.MsgData.Length + j;
-                            tmpfullarr[k] = tmparr1[j];
+                            fullData[k] = msgNoBytes[j];
                         }
 
-                        this._pNetLink.SendMsg(sessionid, tmpfullarr);
+                        this._pNetLink.SendMsg(sessionid, fullData);
                     }
                 }
             }
@@ -160,36 +160,36 @@ namespace BriviNex
         {
             if (data.Length > 0 && this._pNetLink != null)
             {
-                byte[] tmp;
+                byte[] payload;
                 if (intenalEncrypt)
                 {
-                    tmp = this.EncryptProtocolByteArr(data, 2); //要加密包，总长度(2bytes)必须加入明文
+                    payload = this.EncryptProtocolByteArr(data, 2); //要加密包，总长度(2bytes)必须加入明文
                 }
                 else
                 {
-                    tmp = data;
+                    payload = data;
                 }
                 //写入CNTMSGNO
                 long cntmsgno = RollCntMsgNo(sessionid);
-                byte[] tmparr1 = System.BitConverter.GetBytes(cntmsgno);
-                byte[] tmpfullarr = new byte[tmp.Length + tmparr1.Length];
+                byte[] msgNoBytes = System.BitConverter.GetBytes(cntmsgno);
+                byte[] fullData = new byte[payload.Length + msgNoBytes.Length];
 
-                for (int i = 0; i < tmp.Length; i++)
+                for (int i = 0; i < payload.Length; i++)
                 {
-                    tmpfullarr[i] = tmp[i];
+                    fullData[i] = payload[i];
                 }
-                for (int i = 0; i < tmparr1.Length; i++)
+                for (int i = 0; i < msgNoBytes.Length; i++)
                 {
-                    int j = tmp.Length + i;
-                    tmpfullarr[j] = tmparr1[i];
+                    int j = payload.Length + i;
+                    fullData[j] = msgNoBytes[i];
                 }
 
                 if (needCacheSendedMsg)
                 {
-                    CacheSendedMsg(sessionid, cntmsgno, tmp);
+                    CacheSendedMsg(sessionid, cntmsgno, payload);
                 }
 
-                return this._pNetLink.SendMsg(sessionid, tmpfullarr);
+                return this._pNetLink.SendMsg(sessionid, fullData);
             }
             return 0;
         }
@@ -277,9 +277,9 @@ namespace BriviNex
 
         public byte[] ConvertPtByteList2ArrForProtocol(ArrayList bytelist)
         {
-            byte[] tmpdata = new byte[bytelist.Count - 2];
-            bytelist.CopyTo(2, tmpdata, 0, tmpdata.Length);
-            return tmpdata;
+            byte[] payload = new byte[bytelist.Count - 2];
+            bytelist.CopyTo(2, payload, 0, payload.Length);
+            return payload;
         }
 
         public void ConvertByteArr2PtByteListForProtocol(byte[] bytearr, ArrayList outbytelist)
@@ -287,11 +287,11 @@ namespace BriviNex
             outbytelist.Clear();
 
             //写入两字节长度(明文)
-            byte[] len = System.BitConverter.GetBytes((short)bytearr.Length);
-            outbytelist.AddRange(len);
+            byte[] lengthBytes = System.BitConverter.GetBytes((short)bytearr.Length);
+            outbytelist.AddRange(lengthBytes);
             //写入加密后的数据包
-            byte[] tmparr = this.EncryptProtocolByteArr(bytearr, 2);
-            outbytelist.AddRange(tmparr);
+            byte[] encrypted = this.EncryptProtocolByteArr(bytearr, 2);
+            outbytelist.AddRange(encrypted);
         }
 
         public void ConvertByteArr2PtByteList(byte[] bytearr, ArrayList outbytelist)
@@ -314,22 +314,22 @@ namespace BriviNex
             for (int i = startpos; i < srcdata.Length; i++)
             {
                 int groupno = i - startpos;
-                byte vorgin = srcdata[i];
+                byte value = srcdata[i];
                 switch (groupno % 3)
                 {
                     case 1:
-                        vorgin = (byte)(vorgin ^ 0x6D);
+                        value = (byte)(value ^ 0x6D);
                         break;
 
                     case 2:
-                        vorgin = (byte)(vorgin ^ 0xB6);
+                        value = (byte)(value ^ 0xB6);
                         break;
 
                     default:
-                        vorgin = (byte)(vorgin ^ 0x35);
+                        value = (byte)(value ^ 0x35);
                         break;
                 }
-                outdata[i] = vorgin;
+                outdata[i] = value;
             }
 
             return outdata;

@@ -25,14 +25,14 @@ namespace BriviNex
         {
             lock (this)
             {
-                ArrayList tmp = new ArrayList();
+                ArrayList sessionIDs = new ArrayList();
                 foreach (int item in this._socketHash.Keys)
                 {
-                    tmp.Add(item);
+                    sessionIDs.Add(item);
                 }
-                for (int i = 0; i < tmp.Count; i++)
+                for (int i = 0; i < sessionIDs.Count; i++)
                 {
-                    int key = (int)tmp[i];
+                    int key = (int)sessionIDs[i];
                     if (this._socketHash.Contains(key))
                     {
                         SocketData socketData = (SocketData)this._socketHash[key];
