@@ -14,11 +14,11 @@ public class GameTimeManager : MonoBehaviour {
     public static GameTimeManager instance {
         get {
             if (sInstance == null) {
-                GameObject _obj;
-                _obj = GameObject.Find("Net_Control");
+                GameObject netControlObject;
+                netControlObject = GameObject.Find("Net_Control");
 
-                if (_obj != null) {
-                    sInstance = _obj.GetComponent<GameTimeManager>();
+                if (netControlObject != null) {
+                    sInstance = netControlObject.GetComponent<GameTimeManager>();
                 }
             }
             return sInstance;
@@ -27,10 +27,9 @@ public class GameTimeManager : MonoBehaviour {
 
     public DateTime Local_Time {
         get {
-            DateTime _t = this.Server_Time;
             // Realtime keeps advancing while timeScale is zero or paused, e.g. server 12:00:00 set
             // at 100s, now 130.5s, gives 12:00:30.5.
-            return _t.AddSeconds((Time.realtimeSinceStartup - this.offect_time));
+            return this.Server_Time.AddSeconds((Time.realtimeSinceStartup - this.offect_time));
         }
     }
 

@@ -57,10 +57,10 @@ public class LoadingLevelControl : MonoBehaviour {
 		get{
 			if(sInstance == null)
 			{
-				GameObject obj = GameObject.Find("LoadingManager");
-				if(obj != null)
+				GameObject loadingManager = GameObject.Find("LoadingManager");
+				if(loadingManager != null)
 				{
-					sInstance = obj.GetComponent<LoadingLevelControl>();
+					sInstance = loadingManager.GetComponent<LoadingLevelControl>();
 				}
 			}
 

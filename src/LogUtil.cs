@@ -21,9 +21,9 @@ public class LogUtil {
 	
 	//向服务器发送日志
 	public static void SendLogToServer(string info){
-		int nTime;
+		int lastSentSecond;
 		//防止同一内容的Log发送多次
-		if(cacheLog.TryGetValue(info, out nTime) && Time.realtimeSinceStartup - nTime < 5){
+		if(cacheLog.TryGetValue(info, out lastSentSecond) && Time.realtimeSinceStartup - lastSentSecond < 5){
 			return;
 		}
 		
@@ -110,12 +110,12 @@ public class LogUtil {
 			// After more than 50 entries, the first key from enumeration is removed; Dictionary
 			// gives no order guarantee, so it may not be the oldest.
 			if(cacheLog.Count > CACHE_COUNT ){
-				string fkey = string.Empty;
+				string firstKey = string.Empty;
 				foreach(string key in cacheLog.Keys){
-					fkey = key;
+					firstKey = key;
 					break;
 				}
-				cacheLog.Remove(fkey);
+				cacheLog.Remove(firstKey);
 			}
 			cacheLog[error] = (int)Time.realtimeSinceStartup;
 		}catch(Exception ex){

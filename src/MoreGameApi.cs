@@ -77,8 +77,8 @@ public class MoreGameApi : MonoBehaviour
         // path a run took can be read back afterwards.
         m_progress = "0";
         m_progress += ">1";
-        byte[] bs = System.Text.Encoding.UTF8.GetBytes("GameCenter");
-        WWW request = new WWW(DogsGameDefines.REQUEST_GAME_UPDATE_URL (), bs);
+        byte[] requestBody = System.Text.Encoding.UTF8.GetBytes("GameCenter");
+        WWW request = new WWW(DogsGameDefines.REQUEST_GAME_UPDATE_URL (), requestBody);
         yield return request;
         m_progress += ">2";
 
@@ -282,10 +282,10 @@ public class MoreGameApi : MonoBehaviour
 
         // Drops anything before the first '<' so LoadXml starts at markup. With no '<' at all,
         // IndexOf gives -1 and the text is kept unchanged for the parser to reject.
-        int lpos = xmlString.IndexOf('<');
-        if (lpos > 0)
+        int markupStart = xmlString.IndexOf('<');
+        if (markupStart > 0)
         {
-            xmlString = xmlString.Substring(lpos);
+            xmlString = xmlString.Substring(markupStart);
         }
         // A failed download with an empty cache ends here, with an empty recommendation.
         if (xmlString.Length == 0)
