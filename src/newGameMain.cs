@@ -1288,11 +1288,11 @@ public class newGameMain : UnityEngine.MonoBehaviour
 			}
 			return;
 		}
-		foreach (protocol.PtCntUserDogInfo current2 in GameData.instance.RoleInfo.DogList)
+		foreach (protocol.PtCntUserDogInfo current in GameData.instance.RoleInfo.DogList)
 		{
-			if (current2.State != 1 && current2.UserDogID != selectDogManager.dog_id)
+			if (current.State != 1 && current.UserDogID != selectDogManager.dog_id)
 			{
-				RemoveDogInScene(current2.UserDogID, GameData.instance.RoleInfo.UserID);
+				RemoveDogInScene(current.UserDogID, GameData.instance.RoleInfo.UserID);
 			}
 		}
 	}
@@ -1321,14 +1321,14 @@ public class newGameMain : UnityEngine.MonoBehaviour
 			}
 			return;
 		}
-		foreach (SceneDogs current2 in dogList)
+		foreach (SceneDogs current in dogList)
 		{
-			if (isall || !current2.isSelected)
+			if (isall || !current.isSelected)
 			{
-				current2.petManager.ChangePetState(AllPetManager._PET_STATE.PET_MOVE_SCREEN);
-				if (current2.petManager.mShadowMaterial != null)
+				current.petManager.ChangePetState(AllPetManager._PET_STATE.PET_MOVE_SCREEN);
+				if (current.petManager.mShadowMaterial != null)
 				{
-					current2.petManager.mShadowMaterial.color = color;
+					current.petManager.mShadowMaterial.color = color;
 				}
 			}
 		}
@@ -1611,11 +1611,11 @@ public class newGameMain : UnityEngine.MonoBehaviour
 		}
 		if (!result)
 		{
-			foreach (SceneDogs current2 in frienddogslist)
+			foreach (SceneDogs current in frienddogslist)
 			{
-				if (current2.user_ID == userID && current2.dog_ID == dogID)
+				if (current.user_ID == userID && current.dog_ID == dogID)
 				{
-					current2.petManager.ChangeDogFetationState(gender, dogsFetationHealth);
+					current.petManager.ChangeDogFetationState(gender, dogsFetationHealth);
 					result = true;
 					break;
 				}
