@@ -128,21 +128,21 @@ public partial class UIHouse : UIBase
         avatar.SetTexture(log_info.RelatedGender == 1 ? Default_Boy_Image : Default_Girl_Iamge);
         avatar.Setup(92f, 92f,
             new Vector2(Default_Girl_Iamge.width, Default_Girl_Iamge.height), new Vector2(Default_Girl_Iamge.width, Default_Girl_Iamge.height));
-        SpriteText lv = HelperTool.FindChildGameObject(go, "Message_Time").GetComponent<SpriteText>();
-        lv.Text = DataAnalysis.GetMessageTime(log_info.LogTime);
-        SpriteText l1 = HelperTool.FindChildGameObject(go, "Message_BG_L1_Text").GetComponent<SpriteText>();
-        l1.Text = log_info.RelatedLevel.ToString();
+        SpriteText time = HelperTool.FindChildGameObject(go, "Message_Time").GetComponent<SpriteText>();
+        time.Text = DataAnalysis.GetMessageTime(log_info.LogTime);
+        SpriteText level = HelperTool.FindChildGameObject(go, "Message_BG_L1_Text").GetComponent<SpriteText>();
+        level.Text = log_info.RelatedLevel.ToString();
         SpriteText message_text = HelperTool.FindChildGameObject(go, "Message_Text").GetComponent<SpriteText>();
 
 
 
-        UIButton l1_btn = HelperTool.FindChildGameObject(go, "Message_BG_L1_Level").GetComponent<UIButton>();
-        l1_btn.scriptWithMethodToInvoke = this;
-        l1_btn.methodToInvoke = "ViewRoleInfoClick";
+        UIButton level_btn = HelperTool.FindChildGameObject(go, "Message_BG_L1_Level").GetComponent<UIButton>();
+        level_btn.scriptWithMethodToInvoke = this;
+        level_btn.methodToInvoke = "ViewRoleInfoClick";
         // The level button carries the related user id, which ViewRoleInfoClick receives through
         // the button.
-        l1_btn.Data = log_info.RelatedUserID;
-        l1_btn.name = MessageDetailWindow.panelName;
+        level_btn.Data = log_info.RelatedUserID;
+        level_btn.name = MessageDetailWindow.panelName;
 
         switch (log_info.LogContext)
         {
@@ -226,17 +226,17 @@ public partial class UIHouse : UIBase
             case EnumGameLogContext.EGLC_QuickFoster:
                 // LogParam is "text|propId". The second part must parse as an integer or int.Parse
                 // throws. Unknown ids are shown as the raw number.
-                string[] tempstrs = log_info.LogParam.Split('|');
+                string[] fosterParts = log_info.LogParam.Split('|');
                 string propInfo = string.Empty;
-                if (tempstrs != null)
+                if (fosterParts != null)
                 {
-                    if (tempstrs.Length > 0)
+                    if (fosterParts.Length > 0)
                     {
-                        propInfo = tempstrs[0];
+                        propInfo = fosterParts[0];
                     }
-                    if (tempstrs.Length > 1)
+                    if (fosterParts.Length > 1)
                     {
-                        switch ((EnumDogProp)(int.Parse(tempstrs[1])))
+                        switch ((EnumDogProp)(int.Parse(fosterParts[1])))
                         {
                             case EnumDogProp.EDP_Charm:
                                 propInfo += ("|" + DogsGameDefines.CharmWord);
@@ -248,7 +248,7 @@ public partial class UIHouse : UIBase
                                 propInfo += ("|" + DogsGameDefines.StaminWord);
                                 break;
                             default:
-                                propInfo += ("|" + tempstrs[1]);
+                                propInfo += ("|" + fosterParts[1]);
                                 break;
                         }                     
                     }
@@ -411,14 +411,14 @@ public partial class UIHouse : UIBase
             no_btn.methodToInvoke = "RefuseProposalRequest";
             // Both buttons carry "CommentMsg|RelatedUserID". The handlers read three numeric
             // fields from it, so CommentMsg itself must hold two numbers separated by '|'.
-            string temp = log_info.CommentMsg + "|" + log_info.RelatedUserID;
-            no_btn.data = temp;
+            string proposalData = log_info.CommentMsg + "|" + log_info.RelatedUserID;
+            no_btn.data = proposalData;
 
             //同意
             UIButton yes_btn = HelperTool.FindChildGameObject(go, "MsgProposalYesBtn").GetComponent<UIButton>();
             yes_btn.scriptWithMethodToInvoke = this;
             yes_btn.methodToInvoke = "AgreeProposalRequest";
-            yes_btn.data = temp;
+            yes_btn.data = proposalData;
         }
         else
         {
@@ -429,19 +429,19 @@ public partial class UIHouse : UIBase
         avatar.SetTexture(log_info.RelatedGender == 1 ? Default_Boy_Image : Default_Girl_Iamge);
         avatar.Setup(92f, 92f,
             new Vector2(Default_Girl_Iamge.width, Default_Girl_Iamge.height), new Vector2(Default_Girl_Iamge.width, Default_Girl_Iamge.height));
-        SpriteText lv = HelperTool.FindChildGameObject(go, "Message_Time").GetComponent<SpriteText>();
-        lv.Text = DataAnalysis.GetMessageTime(log_info.LogTime);
-        SpriteText l1 = HelperTool.FindChildGameObject(go, "Message_BG_L1_Text").GetComponent<SpriteText>();
-        l1.Text = log_info.RelatedLevel.ToString();
+        SpriteText time = HelperTool.FindChildGameObject(go, "Message_Time").GetComponent<SpriteText>();
+        time.Text = DataAnalysis.GetMessageTime(log_info.LogTime);
+        SpriteText level = HelperTool.FindChildGameObject(go, "Message_BG_L1_Text").GetComponent<SpriteText>();
+        level.Text = log_info.RelatedLevel.ToString();
         SpriteText message_text = HelperTool.FindChildGameObject(go, "Message_Text").GetComponent<SpriteText>();
 
 
 
-        UIButton l1_btn = HelperTool.FindChildGameObject(go, "Message_BG_L1_Level").GetComponent<UIButton>();
-        l1_btn.scriptWithMethodToInvoke = this;
-        l1_btn.methodToInvoke = "ViewRoleInfoClick";
-        l1_btn.Data = log_info.RelatedUserID;
-        l1_btn.name = MessageDetailWindow.panelName;
+        UIButton level_btn = HelperTool.FindChildGameObject(go, "Message_BG_L1_Level").GetComponent<UIButton>();
+        level_btn.scriptWithMethodToInvoke = this;
+        level_btn.methodToInvoke = "ViewRoleInfoClick";
+        level_btn.Data = log_info.RelatedUserID;
+        level_btn.name = MessageDetailWindow.panelName;
         // The message text color is RGB 5B2319. It is appended after the white dog description to
         // switch back to it.
         Color tempColor = new Color(0x5b / 255.0f, 0x23 / 255.0f, 0x19 / 255.0f);
@@ -488,15 +488,15 @@ public partial class UIHouse : UIBase
                     log_info.LogParam, false, false, false);
                 break;
             case EnumGameLogContext.EGLC_BirthChild:
-                string[] tempstr = log_info.LogParam.Split('|');
+                string[] birthParts = log_info.LogParam.Split('|');
                 // Only the six-field form carries the dog id (field 3) that is filled into the {0}
                 // slot. Other forms fall back to the plain message. A non-numeric id makes
                 // int.Parse throw.
-                if (tempstr.Length == 6)
+                if (birthParts.Length == 6)
                 {
                     message_text.Text = DataAnalysis.GetMessageText(DogsGameDefines.BirthChildLogInfo,
                     log_info.LogParam, false, false, false);
-                    message_text.Text = string.Format(message_text.Text, Color.white + DogsInfoConfig.instance.GetDogInfo(int.Parse(tempstr[3])).Describe + tempColor);
+                    message_text.Text = string.Format(message_text.Text, Color.white + DogsInfoConfig.instance.GetDogInfo(int.Parse(birthParts[3])).Describe + tempColor);
                 }
                 else
                 {
@@ -505,13 +505,13 @@ public partial class UIHouse : UIBase
                 }                
                 break;
             case EnumGameLogContext.EGLC_MateBirthChild:
-                string[] tempstr1 = log_info.LogParam.Split('|');
+                string[] mateBirthParts = log_info.LogParam.Split('|');
                 // The mate variant has seven fields, with the dog id at field 4.
-                if (tempstr1.Length == 7)
+                if (mateBirthParts.Length == 7)
                 {
                     message_text.Text = DataAnalysis.GetMessageText(DogsGameDefines.MateBirthChildInfo,
                     log_info.LogParam, false, false, false);
-                    message_text.Text = string.Format(message_text.Text, Color.white + DogsInfoConfig.instance.GetDogInfo(int.Parse(tempstr1[4])).Describe + tempColor);
+                    message_text.Text = string.Format(message_text.Text, Color.white + DogsInfoConfig.instance.GetDogInfo(int.Parse(mateBirthParts[4])).Describe + tempColor);
                 }
                 else
                 {
@@ -522,18 +522,18 @@ public partial class UIHouse : UIBase
             case EnumGameLogContext.EGLC_TakeInBabyDog:
                 // No length check is made here, so LogParam must have at least three fields, with
                 // the dog id at index 2.
-                string[] tempstr2 = log_info.LogParam.Split('|');
+                string[] takeInParts = log_info.LogParam.Split('|');
                 message_text.Text = DataAnalysis.GetMessageText(DogsGameDefines.Message_TakeDog,
                     log_info.LogParam, false, false, false);
-                message_text.Text = string.Format(message_text.Text, Color.white + DogsInfoConfig.instance.GetDogInfo(int.Parse(tempstr2[2])).Describe + tempColor);
+                message_text.Text = string.Format(message_text.Text, Color.white + DogsInfoConfig.instance.GetDogInfo(int.Parse(takeInParts[2])).Describe + tempColor);
                 break;
             case EnumGameLogContext.EGLC_ExchangeBabyDog:
-                string[] tempstr3 = log_info.LogParam.Split('|');
+                string[] exchangeParts = log_info.LogParam.Split('|');
                 // The text comes from the related role name, while the dog id is still read from
                 // field 2 of LogParam.
                 message_text.Text = DataAnalysis.GetMessageText(DogsGameDefines.Message_ExchangeDog,
                     log_info.RelatedRoleName, false, false, false);
-                message_text.Text = string.Format(message_text.Text, Color.white + DogsInfoConfig.instance.GetDogInfo(int.Parse(tempstr3[2])).Describe + tempColor);
+                message_text.Text = string.Format(message_text.Text, Color.white + DogsInfoConfig.instance.GetDogInfo(int.Parse(exchangeParts[2])).Describe + tempColor);
                 break;
             case EnumGameLogContext.EGLC_ExchangeDogSoul:
                 message_text.Text = DataAnalysis.GetMessageText(DogsGameDefines.Message_ExchangeDogSoul,
@@ -557,8 +557,8 @@ public partial class UIHouse : UIBase
         // The split data has three parts: CommentMsg's two fields followed by the related user id.
         // The server call passes them in the order 0, 2, 1, and any non-numeric part throws before
         // anything is sent.
-        string[] temp = button.data.ToString().Split('|');
-        NetControl.instance.netbase.AuditMakeProposal(int.Parse(temp[0]), int.Parse(temp[2]), int.Parse(temp[1]), (int)EnumMarriageAuditFlag.EMAF_Agree);
+        string[] parts = button.data.ToString().Split('|');
+        NetControl.instance.netbase.AuditMakeProposal(int.Parse(parts[0]), int.Parse(parts[2]), int.Parse(parts[1]), (int)EnumMarriageAuditFlag.EMAF_Agree);
     }
 
     /// <summary>
@@ -570,8 +570,8 @@ public partial class UIHouse : UIBase
         // Same data layout and argument order as AgreeProposalRequest. Only the audit flag
         // differs.
         UIL2TypeWindow.instance.L2WindowClose();
-        string[] temp = button.data.ToString().Split('|');
-        NetControl.instance.netbase.AuditMakeProposal(int.Parse(temp[0]), int.Parse(temp[2]), int.Parse(temp[1]), (int)EnumMarriageAuditFlag.EMAF_NoAgree);
+        string[] parts = button.data.ToString().Split('|');
+        NetControl.instance.netbase.AuditMakeProposal(int.Parse(parts[0]), int.Parse(parts[2]), int.Parse(parts[1]), (int)EnumMarriageAuditFlag.EMAF_NoAgree);
     }
 
     /// <summary>
@@ -586,15 +586,15 @@ public partial class UIHouse : UIBase
             return;
         // Count × (1 − ScrollPosition) estimates the rows left below the view. For example, 40
         // rows at position 0.9 leaves 4, which is under 6, so loading proceeds.
-        bool flag = MessageScrollList.Count * (1 - MessageScrollList.ScrollPosition) < 6 ? true : false;
+        bool nearBottom = MessageScrollList.Count * (1 - MessageScrollList.ScrollPosition) < 6 ? true : false;
 
-        if (!flag)
+        if (!nearBottom)
            return;
         switch (message_state)
         {
             case MESSAGE_STATE.Message:
                 CreateMessageFunction();
-                if (flag)
+                if (nearBottom)
                     ClientMessageManager.instance.MessageApplyToServer(EnumGameLogType.EGLT_CommentMe);
                 break;
             case MESSAGE_STATE.Event:
@@ -604,30 +604,30 @@ public partial class UIHouse : UIBase
                 {
                     CreateEventFunction(10);
                 }
-                if (flag)
+                if (nearBottom)
                     ClientMessageManager.instance.MessageApplyToServer(EnumGameLogType.EGLT_Event);
                 break;
             case MESSAGE_STATE.Record:
                 CreateRecordFunction();
-                if (flag)
+                if (nearBottom)
                     ClientMessageManager.instance.MessageApplyToServer(EnumGameLogType.EGLT_SelfRec);
                 break;
             case MESSAGE_STATE.Consume:
                 if (addconsume_page_count < 3 && consume_index <= ClientMessageManager.instance.Consume_Message.max_id)
                     CreateConsumeFunction(10);
-                if (flag)
+                if (nearBottom)
                     ClientMessageManager.instance.MessageApplyToServer(EnumGameLogType.EGLT_Expense);
                 break;
             case MESSAGE_STATE.Mate:
                 if (addmate_page_count < 3 && mate_index <= ClientMessageManager.instance.Mate_Message.max_id)
                     CreateMateFunction(10);
-                if (flag)
+                if (nearBottom)
                     ClientMessageManager.instance.MessageApplyToServer(EnumGameLogType.EGLT_RelationShip);
                 break;
             case MESSAGE_STATE.Steal:
                 if (addsteal_page_count < 3 && stole_index <= ClientMessageManager.instance.Steal_Message.max_id)
                     CreateStealFunction(10);
-                if (flag)
+                if (nearBottom)
                     ClientMessageManager.instance.MessageApplyToServer(EnumGameLogType.EGLT_Event);
                 break;
         }
@@ -672,12 +672,12 @@ public partial class UIHouse : UIBase
         note_visiteusrid = visiteduserid;
         note_visitedogid = visiteduserdogid;
 
-        UINoteWindow newgroup = new UINoteWindow();
-        newgroup.note1 = note;
-        newgroup.uinote_style = UINoteWindow.UINoteStyle.Two_Button;
-        newgroup.UINoteWindowComFirmDele += CostDiamondToEnergyAction_DogInteract;
+        UINoteWindow noteWindow = new UINoteWindow();
+        noteWindow.note1 = note;
+        noteWindow.uinote_style = UINoteWindow.UINoteStyle.Two_Button;
+        noteWindow.UINoteWindowComFirmDele += CostDiamondToEnergyAction_DogInteract;
 
-        UINoteWindow.instance.AddOneShowToNoteList(newgroup);
+        UINoteWindow.instance.AddOneShowToNoteList(noteWindow);
     }
 
     void CostDiamondToEnergyAction_DogInteract()
