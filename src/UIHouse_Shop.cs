@@ -387,14 +387,14 @@ public partial class UIHouse : UIBase
             {
 
                 //生成金币道具Prefab
-                GameObject diamond_icon;
+                GameObject gold_icon;
                 // The gold amount decides the icon: bags below 348000, and a box from 348000 up.
                 if (goldinfo.GoldNum < 348000)
-                    diamond_icon = HelperTool.NewGameObject("New Prefab/diamond/" + "Gold_bag");
+                    gold_icon = HelperTool.NewGameObject("New Prefab/diamond/" + "Gold_bag");
                 else
-                    diamond_icon = HelperTool.NewGameObject("New Prefab/diamond/" + "Gold_box");
+                    gold_icon = HelperTool.NewGameObject("New Prefab/diamond/" + "Gold_box");
 
-                if (diamond_icon == null)
+                if (gold_icon == null)
                 {
                     Debuger.Log("AsK Casey for gold icon ");
                     return;
@@ -409,9 +409,9 @@ public partial class UIHouse : UIBase
                 }
 
                 GameObject itembtn = HelperTool.FindChildGameObject(new_shopitem, "ShopItemBuyBtn");
-                diamond_icon.transform.parent = new_shopitem.transform;
-                diamond_icon.transform.localPosition = new Vector3(0, 20f, -5);
-                diamond_icon.layer = 8;
+                gold_icon.transform.parent = new_shopitem.transform;
+                gold_icon.transform.localPosition = new Vector3(0, 20f, -5);
+                gold_icon.layer = 8;
                 UIButton buygoldbtn = (UIButton)itembtn.GetComponent("UIButton");
                 // The button carries the gold amount as Data and the price as its object name.
                 // Only Data is read by BuyGoldCall.
@@ -459,9 +459,9 @@ public partial class UIHouse : UIBase
 
         // 设置分页
         SetPointPageSlider(ShopPointerBtnS);
-        int i3 = shopdiamond_isload[(int)shopdiamond_state];
+        int tileCount = shopdiamond_isload[(int)shopdiamond_state];
         // Pages are rounded up from the tile count. For example, 9 tiles make 2 pages.
-        int pages = i3 % (coluim_num * 4) == 0 ? i3 / (coluim_num * 4) : i3 / (coluim_num * 4) + 1;
+        int pages = tileCount % (coluim_num * 4) == 0 ? tileCount / (coluim_num * 4) : tileCount / (coluim_num * 4) + 1;
         SetPagesShowNum(pages);
     }
 
@@ -838,10 +838,10 @@ public partial class UIHouse : UIBase
             {
                 // The career-bonus icon is copied onto the dialog's BuyItemIcon position. Its
                 // "(Clone)" name is used later by BuyComfirmInfoClear to delete it.
-                GameObject new_shopitem = (GameObject)GameObject.Instantiate(carerbuf1);
+                GameObject carerbufCopy = (GameObject)GameObject.Instantiate(carerbuf1);
                 carerbuf1 = GameObject.Find("BuyItemIcon");
-                new_shopitem.transform.parent = carerbuf1.transform.parent;
-                new_shopitem.transform.localPosition = carerbuf1.transform.localPosition;
+                carerbufCopy.transform.parent = carerbuf1.transform.parent;
+                carerbufCopy.transform.localPosition = carerbuf1.transform.localPosition;
             }
 
             BuyItemName.Text = goodsinfo.Describe;
@@ -928,21 +928,21 @@ public partial class UIHouse : UIBase
         AddDogsProp item_prop = DataAnalysis.DataAnalysis_1(prop);
         // Substring(4) drops a fixed four-character prefix from the enum name. A name shorter than
         // that would throw.
-        string str = System.Enum.GetName(typeof(protocol.EnumDogProp), item_prop.dog_prop).Substring(4);
-        str += " +";
+        string propText = System.Enum.GetName(typeof(protocol.EnumDogProp), item_prop.dog_prop).Substring(4);
+        propText += " +";
         if (item_prop.percent == 0)
         {
-            str += item_prop.value;
+            propText += item_prop.value;
         }
         else
         {
             // When percent is non-zero, value is shown as a percentage. percent / 100 is integer
             // division, so percent below 100 divides by zero, which as a float gives Infinity or
             // NaN.
-            str = str + (item_prop.value / 1.0f / (item_prop.percent / 100)) + "%";
+            propText = propText + (item_prop.value / 1.0f / (item_prop.percent / 100)) + "%";
         }
-        GameObject obj = HelperTool.FindChildGameObject(parent, control);
-        (obj.GetComponent("SpriteText") as SpriteText).Text = str;
+        GameObject labelObj = HelperTool.FindChildGameObject(parent, control);
+        (labelObj.GetComponent("SpriteText") as SpriteText).Text = propText;
     }
 
     #endregion
