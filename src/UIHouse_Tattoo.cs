@@ -77,7 +77,7 @@ public partial class UIHouse : UIBase {
     /// <param name="isshow">true表示显示，否则表示关闭</param>
     private void OpenCloseSpecialRightWidow(bool isshow) {  // 设置右边面板状态
         ShowHideShopItemList(!isshow);
-        ((UIPanelBase)SpecialRightWidow).StartTransition(isshow ? UIPanelManager.SHOW_MODE.SHOW_OVER_HIDE : UIPanelManager.SHOW_MODE.HIDE_OVER_EXT);
+        SpecialRightWidow.StartTransition(isshow ? UIPanelManager.SHOW_MODE.SHOW_OVER_HIDE : UIPanelManager.SHOW_MODE.HIDE_OVER_EXT);
         if (isshow) {
             SetPagesShowNum(0);
         }
@@ -272,7 +272,7 @@ public partial class UIHouse : UIBase {
             UIButton pattern0button = HelperTool.FindChildGameObject(pattern0obj, "pic").GetComponent<UIButton>();
             pattern0button.scriptWithMethodToInvoke = this;
             pattern0button.methodToInvoke = "PatternItemClick";
-            ((AutoSpriteControlBase)pattern0button).data = "pattern_0";
+            pattern0button.data = "pattern_0";
             // Items are cached in PatternItemList even when not shown, so the cache is complete
             // for the next visit.
             PatternItemList.Add(pattern0item);
@@ -281,14 +281,14 @@ public partial class UIHouse : UIBase {
             }
             yield return 1;
             foreach (PtPatternInfoConfig.PatternInfo info in PtPatternInfoConfig.patternInfoList) {
-                GameObject obj = HelperTool.NewGameObject("New Prefab/pattern/" + info.PatternName);
+                GameObject patternIcon = HelperTool.NewGameObject("New Prefab/pattern/" + info.PatternName);
                 yield return 1;
-                GameObject pi = (GameObject)Instantiate(PatternItem);
-                obj.transform.parent = pi.transform;
+                GameObject tile = (GameObject)Instantiate(PatternItem);
+                patternIcon.transform.parent = tile.transform;
                 yield return 1;
-                UIListItemContainer item = pi.GetComponent<UIListItemContainer>();
-                obj.transform.localPosition = new Vector3(0, 20, -15f);
-                Transform[] Children = pi.GetComponentsInChildren<Transform>();
+                UIListItemContainer item = tile.GetComponent<UIListItemContainer>();
+                patternIcon.transform.localPosition = new Vector3(0, 20, -15f);
+                Transform[] Children = tile.GetComponentsInChildren<Transform>();
                 UIButton button = HelperTool.FindChildTransform(Children, "pic").GetComponent<UIButton>();
                 SpriteText txt_p = HelperTool.FindChildTransform(Children, "price").GetComponent<SpriteText>();
                 SpriteText txt_n = HelperTool.FindChildTransform(Children, "name").GetComponent<SpriteText>();
@@ -305,7 +305,7 @@ public partial class UIHouse : UIBase {
                 }
                 button.scriptWithMethodToInvoke = this;
                 button.methodToInvoke = "PatternItemClick";
-                ((AutoSpriteControlBase)button).data = info.PatternName;
+                button.data = info.PatternName;
                 if (cur_showstate == SHOW_STATE.DogTattoo_State) {
                     good_list.AddItem(item);
                 }
@@ -336,13 +336,13 @@ public partial class UIHouse : UIBase {
     /// 清理掉选中的纹身图片
     /// </summary>
     private void ClearPatternBgState() {
-        UIScrollList tmpList = PatternScrollList.GetComponent<UIScrollList>();
+        UIScrollList patternList = PatternScrollList.GetComponent<UIScrollList>();
         // The item count is read once. Items stay in the list; only their toggle state is reset.
-        for (int i = 0, max = tmpList.Count; i < max; ++i) {
-            IUIListObject o = tmpList.GetItem(i);
-            if (o.transform.FindChild("pic").GetComponent<UIStateToggleBtn>().StateNum != 0) {
-                o.gameObject.SetActiveRecursively(true);
-                o.transform.FindChild("pic").GetComponent<UIStateToggleBtn>().SetToggleState(0); // 设置状态
+        for (int i = 0, max = patternList.Count; i < max; ++i) {
+            IUIListObject listItem = patternList.GetItem(i);
+            if (listItem.transform.FindChild("pic").GetComponent<UIStateToggleBtn>().StateNum != 0) {
+                listItem.gameObject.SetActiveRecursively(true);
+                listItem.transform.FindChild("pic").GetComponent<UIStateToggleBtn>().SetToggleState(0); // 设置状态
             }
         }
     }
@@ -463,17 +463,17 @@ public partial class UIHouse : UIBase {
         ColorPaletteBorder cpb = cpb_list[cur_palette];
         // Horizontal sliders (direct true) follow the pointer's x. The Y slider follows the
         // pointer's y.
-        float value_temp = cpb.direct ? posi.x : posi.y;
-        if (value_temp < cpb.min) {
-            value_temp = cpb.min;
+        float pointerCoord = cpb.direct ? posi.x : posi.y;
+        if (pointerCoord < cpb.min) {
+            pointerCoord = cpb.min;
         }
-        else if (value_temp > cpb.max) {
-            value_temp = cpb.max;
+        else if (pointerCoord > cpb.max) {
+            pointerCoord = cpb.max;
         }
         // This maps the clamped pointer coordinate to a slider value from 0 to 1. For example, min
         // 100, len 200 and pointer 150 give 0.25; a pointer left of min gives 0, and one past max
         // gives (max - min) / len.
-        cpb.colorpalette.Value = (value_temp - cpb.min) / cpb.len;
+        cpb.colorpalette.Value = (pointerCoord - cpb.min) / cpb.len;
     }
 
     /// <summary>
@@ -481,17 +481,17 @@ public partial class UIHouse : UIBase {
     /// </summary>
     /// <returns>是否在色板区域的bool值</returns>
     private bool isRayColColorPalette() {
-        Vector3 v = GameInput.mousePosition;
+        Vector3 mouse = GameInput.mousePosition;
         for (int i = 0, max = cpb_list.Count; i < max; ++i) {
             if (cpb_list[i].direct) {
-                if (v.y > cpb_list[i].down && v.y < cpb_list[i].top && v.x > cpb_list[i].left && v.x < cpb_list[i].right) {
+                if (mouse.y > cpb_list[i].down && mouse.y < cpb_list[i].top && mouse.x > cpb_list[i].left && mouse.x < cpb_list[i].right) {
                     // The first matching area in cpb_list order wins if areas overlap.
                     cur_cpb_color = i;
                     return true;
                 }
             }
             else {
-                if (v.x > cpb_list[i].down && v.x < cpb_list[i].top && v.y > cpb_list[i].left && v.y < cpb_list[i].right) {
+                if (mouse.x > cpb_list[i].down && mouse.x < cpb_list[i].top && mouse.y > cpb_list[i].left && mouse.y < cpb_list[i].right) {
                     cur_cpb_color = i;
                     return true;
                 }
@@ -593,14 +593,14 @@ public partial class UIHouse : UIBase {
             CreatePatternSlider();
             Shader shad = Shader.Find("NewDecal");
             patternMaterial = new Material(shad);
-            Texture texture2 = HelperTool.CreateTexture2DRes("01_Arts/pattern/" + button.data);
+            Texture decalTexture = HelperTool.CreateTexture2DRes("01_Arts/pattern/" + button.data);
             SkinnedMeshRenderer[] smrs = newGameMain.instance.selectPetModel.GetComponentsInChildren<SkinnedMeshRenderer>();
             for (int i = 0; i < smrs.Length; ++i) {
                 if (smrs[i].gameObject.name != "dog_head" && smrs[i].gameObject.name != "dog_eye") {
                     Texture texture = smrs[i].sharedMaterial.mainTexture;
                     smrs[i].sharedMaterial = patternMaterial;
                     smrs[i].sharedMaterial.SetTexture("_MainTex", texture);
-                    smrs[i].sharedMaterial.SetTexture("_DecalTex", texture2);
+                    smrs[i].sharedMaterial.SetTexture("_DecalTex", decalTexture);
                 }
                 if (smrs[i].gameObject.name == "dog_head") {
                     if (smrs[i].sharedMaterials.Length == 2) {
