@@ -256,7 +256,7 @@ public partial class UIHouse : UIBase
 		time.Text = DataAnalysis.GetMessageTime(log_info.LogTime);
 		var level = HelperTool.FindChildGameObject(go,"Message_BG_L1_Text").GetComponent<SpriteText>();
 		level.Text = Convert.ToString(log_info.RelatedLevel);
-		var text = HelperTool.FindChildGameObject(go,"Message_Text").GetComponent<SpriteText>();
+		var message_text = HelperTool.FindChildGameObject(go,"Message_Text").GetComponent<SpriteText>();
 		var btn = HelperTool.FindChildGameObject(go,"Message_BG_L1_Level").GetComponent<UIButton>();
 		btn.scriptWithMethodToInvoke = this;
 		btn.methodToInvoke = "ViewRoleInfoClick";
@@ -269,10 +269,10 @@ public partial class UIHouse : UIBase
 		switch (log_info.LogContext)
 		{
 		case EnumGameLogContext.EGLC_Robed:
-			text.Text = DataAnalysis.GetMessageText(DogsGameDefines.Message_Rob, log_info.LogParam, false, false, false);
+			message_text.Text = DataAnalysis.GetMessageText(DogsGameDefines.Message_Rob, log_info.LogParam, false, false, false);
 			break;
 		case EnumGameLogContext.EGLC_TakeGold:
-			text.Text = DataAnalysis.GetMessageText(DogsGameDefines.MESSAGE_Take_Gold, log_info.LogParam, false, false, false);
+			message_text.Text = DataAnalysis.GetMessageText(DogsGameDefines.MESSAGE_Take_Gold, log_info.LogParam, false, false, false);
 			break;
 		}
 		return item;
@@ -363,7 +363,7 @@ public partial class UIHouse : UIBase
 		time.Text = DataAnalysis.GetMessageTime(log_info.LogTime);
 		var level = HelperTool.FindChildGameObject(go,"Message_BG_L1_Text").GetComponent<SpriteText>();
 		level.Text = Convert.ToString(log_info.RelatedLevel);
-		var text = HelperTool.FindChildGameObject(go,"Message_Text").GetComponent<SpriteText>();
+		var message_text = HelperTool.FindChildGameObject(go,"Message_Text").GetComponent<SpriteText>();
 		var btn = HelperTool.FindChildGameObject(go,"Message_BG_L1_Level").GetComponent<UIButton>();
 		btn.scriptWithMethodToInvoke = this;
 		btn.methodToInvoke = "ViewRoleInfoClick";
@@ -373,7 +373,7 @@ public partial class UIHouse : UIBase
 		switch (log_info.LogContext)
 		{
 		case EnumGameLogContext.EGLC_SendCommentMe:
-			text.Text = DataAnalysis.GetMessageText(DogsGameDefines.MESSAGE_Send_Comment_Me, log_info.LogParam, false, false, false);
+			message_text.Text = DataAnalysis.GetMessageText(DogsGameDefines.MESSAGE_Send_Comment_Me, log_info.LogParam, false, false, false);
 			break;
 		}
 		return item;
@@ -389,7 +389,7 @@ public partial class UIHouse : UIBase
 		// the first visit builds it from ClientMessageManager anyway. The item is keyed by the
 		// current start_id, so this expects start_id to already point at the new log; reusing a
 		// key makes Dictionary.Add throw.
-		if(MessageFlag[3]==true)
+		if(MessageFlag[(int)MESSAGE_STATE.Message]==true)
 		{//已经读取过Message Category
 		var item = CreateMessageItem(log_info);
 		item.name = ClientMessageManager.instance.Message_Message.start_id.ToString();
@@ -477,17 +477,17 @@ public partial class UIHouse : UIBase
 		var item = go.GetComponent<UIListItemContainer>();
 		var avatar = HelperTool.FindChildGameObject(go,"Message_PlayerImage").GetComponent<SimpleSprite>();
 		//添加到相应list中
-		List<SimpleSprite> list =new List<SimpleSprite>();
-		list.Add (avatar);
+		List<SimpleSprite> avatars =new List<SimpleSprite>();
+		avatars.Add (avatar);
 		// Event avatars load the player's photo asynchronously into this sprite, sized 86×86, with
 		// gender passed along. The other log types use the fixed boy or girl texture at 92×92.
-		LoadPhotoManager.instance.ApplyPhoto( message_photo_apply_id,log_info.RelatedIcon,list, 86, 86, log_info.RelatedGender);
+		LoadPhotoManager.instance.ApplyPhoto( message_photo_apply_id,log_info.RelatedIcon,avatars, 86, 86, log_info.RelatedGender);
 		
 		var time = HelperTool.FindChildGameObject(go,"Message_Time").GetComponent<SpriteText>();
 		time.Text = DataAnalysis.GetMessageTime(log_info.LogTime);
 		var level = HelperTool.FindChildGameObject(go,"Message_BG_L1_Text").GetComponent<SpriteText>();
 		level.Text = Convert.ToString(log_info.RelatedLevel);
-		var text = HelperTool.FindChildGameObject(go,"Message_Text").GetComponent<SpriteText>();
+		var message_text = HelperTool.FindChildGameObject(go,"Message_Text").GetComponent<SpriteText>();
 		var btn = HelperTool.FindChildGameObject(go,"Message_BG_L1_Level").GetComponent<UIButton>();
 		btn.scriptWithMethodToInvoke = this;
 		btn.methodToInvoke = "ViewRoleInfoClick";
@@ -505,61 +505,61 @@ public partial class UIHouse : UIBase
 			request.transform.localPosition = new Vector3(0,0,-10);
 			HelperTool.FindChildGameObject(request,"FriendsRequestNO").GetComponent<UIButton>().scriptWithMethodToInvoke = this;
 			HelperTool.FindChildGameObject(request,"FriendsRequestYES").GetComponent<UIButton>().scriptWithMethodToInvoke = this;
-			text.Text = DataAnalysis.GetMessageText(DogsGameDefines.MESSAGE_FRIEND_APPLY,log_info.LogParam,false,false,false);
+			message_text.Text = DataAnalysis.GetMessageText(DogsGameDefines.MESSAGE_FRIEND_APPLY,log_info.LogParam,false,false,false);
 			break;
 		case EnumGameLogContext.EGLC_CaressDog:
-			text.Text = DataAnalysis.GetMessageText(DogsGameDefines.MESSAGE_Caress_Dog,log_info.LogParam,false,false,false);
+			message_text.Text = DataAnalysis.GetMessageText(DogsGameDefines.MESSAGE_Caress_Dog,log_info.LogParam,false,false,false);
 			break;
 		case EnumGameLogContext.EGLC_FoodDog:
-			text.Text = DataAnalysis.GetMessageText(DogsGameDefines.MESSAGE_Food_Dog,log_info.LogParam,false,false,false);
+			message_text.Text = DataAnalysis.GetMessageText(DogsGameDefines.MESSAGE_Food_Dog,log_info.LogParam,false,false,false);
 			break;
 		case EnumGameLogContext.EGLC_WaterDog:
-			text.Text = DataAnalysis.GetMessageText(DogsGameDefines.MESSAGE_Water_Dog,log_info.LogParam,false,false,false);
+			message_text.Text = DataAnalysis.GetMessageText(DogsGameDefines.MESSAGE_Water_Dog,log_info.LogParam,false,false,false);
 			break;
 		case EnumGameLogContext.EGLC_WashDog:
-			text.Text = DataAnalysis.GetMessageText(DogsGameDefines.MESSAGE_Wash_Dog,log_info.LogParam,false,false,false);
+			message_text.Text = DataAnalysis.GetMessageText(DogsGameDefines.MESSAGE_Wash_Dog,log_info.LogParam,false,false,false);
 			break;
 		case EnumGameLogContext.EGLC_TakeGold:
-			text.Text = DataAnalysis.GetMessageText(DogsGameDefines.MESSAGE_Take_Gold,log_info.LogParam,false,false,false);
+			message_text.Text = DataAnalysis.GetMessageText(DogsGameDefines.MESSAGE_Take_Gold,log_info.LogParam,false,false,false);
 			break;
 		case EnumGameLogContext.EGLC_PraiseHouse:
 			// This text is built from the role name and a fixed suffix instead of the LogParam
 			// template.
-			text.Text = log_info.RelatedRoleName+ DogsGameDefines.MESSAGE_PraiseHouse;
+			message_text.Text = log_info.RelatedRoleName+ DogsGameDefines.MESSAGE_PraiseHouse;
 			break;
 		case EnumGameLogContext.EGLC_MatchRec:
-			text.Text = DataAnalysis.GetMessageText_Context(log_info.LogParam);
+			message_text.Text = DataAnalysis.GetMessageText_Context(log_info.LogParam);
 			break;
 		case EnumGameLogContext.EGLC_Robed:
-			text.Text = DataAnalysis.GetMessageText(DogsGameDefines.Message_Rob, log_info.LogParam, false, false, false);
+			message_text.Text = DataAnalysis.GetMessageText(DogsGameDefines.Message_Rob, log_info.LogParam, false, false, false);
 			break;
 		case EnumGameLogContext.EGLC_RoomBonusGoods:
-			text.Text = DataAnalysis.GetMessageText(DogsGameDefines.Message_RoomBoundGoods, log_info.LogParam, false, false, false);
+			message_text.Text = DataAnalysis.GetMessageText(DogsGameDefines.Message_RoomBoundGoods, log_info.LogParam, false, false, false);
 			break;
 		case EnumGameLogContext.EGLC_CreateGuild:
-			text.Text = DataAnalysis.GetMessageText(DogsGameDefines.Message_CreatClan, log_info.LogParam, false, false, false);
+			message_text.Text = DataAnalysis.GetMessageText(DogsGameDefines.Message_CreatClan, log_info.LogParam, false, false, false);
 			break;
 		case EnumGameLogContext.EGLC_DisbandGuild:
-			text.Text = DataAnalysis.GetMessageText(DogsGameDefines.Message_DisbandClan, log_info.LogParam, false, false, false);
+			message_text.Text = DataAnalysis.GetMessageText(DogsGameDefines.Message_DisbandClan, log_info.LogParam, false, false, false);
 			break;
 		case EnumGameLogContext.EGLC_JoinGuild:
-			text.Text = DataAnalysis.GetMessageText(DogsGameDefines.Message_JoinClan, log_info.LogParam, false, false, false);
+			message_text.Text = DataAnalysis.GetMessageText(DogsGameDefines.Message_JoinClan, log_info.LogParam, false, false, false);
 			break;
 		case EnumGameLogContext.EGLC_KickoffGuild:
-			text.Text = DataAnalysis.GetMessageText(DogsGameDefines.Message_KickClan, log_info.LogParam, false, false, false);
+			message_text.Text = DataAnalysis.GetMessageText(DogsGameDefines.Message_KickClan, log_info.LogParam, false, false, false);
 			break;
 		case EnumGameLogContext.EGLC_QuitGuild:
-			text.Text = DataAnalysis.GetMessageText(DogsGameDefines.Message_QuitClan, log_info.LogParam, false, false, false);
+			message_text.Text = DataAnalysis.GetMessageText(DogsGameDefines.Message_QuitClan, log_info.LogParam, false, false, false);
 			break;
 		case EnumGameLogContext.EGLC_SpointContribute:
 				Debuger.Log(log_info.LogParam);
-			text.Text = DataAnalysis.GetMessageText(DogsGameDefines.ClanFeed_Message, log_info.LogParam, false, false, false); //使用灵兽粮食!!
+			message_text.Text = DataAnalysis.GetMessageText(DogsGameDefines.ClanFeed_Message, log_info.LogParam, false, false, false); //使用灵兽粮食!!
 			break;
 		case EnumGameLogContext.EGLC_TakeSpointAward:
-			text.Text = DataAnalysis.GetMessageText(DogsGameDefines.Message_TakeSpointAward, log_info.LogParam, false, false, false);
+			message_text.Text = DataAnalysis.GetMessageText(DogsGameDefines.Message_TakeSpointAward, log_info.LogParam, false, false, false);
 			break;
 		case EnumGameLogContext.EGLC_BriritixCardExchanged:
-			text.Text = DataAnalysis.GetMessageText(DogsGameDefines.Message_ExchangeCard, log_info.LogParam, false, false, false);
+			message_text.Text = DataAnalysis.GetMessageText(DogsGameDefines.Message_ExchangeCard, log_info.LogParam, false, false, false);
 			break;
 		case EnumGameLogContext.EGLC_MotionStrength:
 		{
@@ -576,22 +576,22 @@ public partial class UIHouse : UIBase
 				//默认 motionType必然存在, 异常报错
 				string setMsg = DogsGameDefines.MotionStrengthEventResult;
 
-				int indexR = setMsg.IndexOf('[');
-				int indexL = setMsg.IndexOf(']');
+				int indexOpen = setMsg.IndexOf('[');
+				int indexClose = setMsg.IndexOf(']');
 				int indexBar = setMsg.IndexOf('|');
 
 				// The template holds a choice written as "[left|right]". When field 5 is "1", the
 				// "|right]" part and the "[" are removed; otherwise "[left|" and the "]" are
 				// removed. For example, "a[X|Y]b" becomes "aXb" or "aYb".
 				if(arrLogParam[5]=="1"){
-					setMsg = setMsg.Remove(indexBar,indexL-indexBar+1);
-					indexR= setMsg.IndexOf('[');
-					setMsg = setMsg.Remove(indexR,1);
+					setMsg = setMsg.Remove(indexBar,indexClose-indexBar+1);
+					indexOpen= setMsg.IndexOf('[');
+					setMsg = setMsg.Remove(indexOpen,1);
 				}
 				else {
-					setMsg = setMsg.Remove(indexR,indexBar-indexR+1);
-					indexL = setMsg.IndexOf(']');
-					setMsg = setMsg.Remove(indexL,1);
+					setMsg = setMsg.Remove(indexOpen,indexBar-indexOpen+1);
+					indexClose = setMsg.IndexOf(']');
+					setMsg = setMsg.Remove(indexClose,1);
 				}
 
 				setMsg = DataAnalysis.GetMessageText(setMsg, log_info.LogParam, false, false, false);
@@ -600,7 +600,7 @@ public partial class UIHouse : UIBase
 				setMsg = string.Format(setMsg, Color.white+sMotionName+colorTxt);
 
 				//sMotionName 格式为 [00AEFF]goodName 本句含有color格式， 使用系统函数需要注意。
-				text.Text = setMsg;
+				message_text.Text = setMsg;
 			}catch(Exception ex)
 			{
 				Debug.LogError(ex.Message);
@@ -609,7 +609,7 @@ public partial class UIHouse : UIBase
 			break;
 		}
 		case EnumGameLogContext.EGLC_GuildSignIn:
-			text.Text = DataAnalysis.GetMessageText(DogsGameDefines.Event_GuildSignIn, log_info.LogParam, false, false, false);
+			message_text.Text = DataAnalysis.GetMessageText(DogsGameDefines.Event_GuildSignIn, log_info.LogParam, false, false, false);
 			break;
 		case EnumGameLogContext.EGLC_OpenChest:
 			// The param is split on both '|' and '='. Parts 0 and 1 are parsed as item ids (chest,
@@ -620,12 +620,12 @@ public partial class UIHouse : UIBase
 			string itemName = GoodsManager.instance.GetItemName(int.Parse(logParam[1]));
 			if (logParam.Length >= 3)
 			{
-				text.Text = string.Format(DogsGameDefines.OpenChestLogInfo, chestName, logParam[2], itemName);
+				message_text.Text = string.Format(DogsGameDefines.OpenChestLogInfo, chestName, logParam[2], itemName);
 			}
 			break;
 		case EnumGameLogContext.EGLC_OneQuitGuild:
 			// Here the role name, not LogParam, is passed as the text parameter.
-			text.Text = DataAnalysis.GetMessageText(DogsGameDefines.Event_OneQuitGuildMessage, log_info.RelatedRoleName, false, false, false);
+			message_text.Text = DataAnalysis.GetMessageText(DogsGameDefines.Event_OneQuitGuildMessage, log_info.RelatedRoleName, false, false, false);
 			break;
 		}
 		return item;
@@ -715,7 +715,7 @@ public partial class UIHouse : UIBase
 		time.Text = DataAnalysis.GetMessageTime(log_info.LogTime);
 		var level = HelperTool.FindChildGameObject(go,"Message_BG_L1_Text").GetComponent<SpriteText>();
 		level.Text = Convert.ToString(log_info.RelatedLevel);
-		var text = HelperTool.FindChildGameObject(go,"Message_Text").GetComponent<SpriteText>();
+		var message_text = HelperTool.FindChildGameObject(go,"Message_Text").GetComponent<SpriteText>();
 		var btn = HelperTool.FindChildGameObject(go,"Message_BG_L1_Level").GetComponent<UIButton>();
 		btn.scriptWithMethodToInvoke = this;
 		btn.methodToInvoke = "ViewRoleInfoClick";
@@ -729,16 +729,16 @@ public partial class UIHouse : UIBase
 			request.transform.localPosition = new Vector3(0,0,-10);
 			HelperTool.FindChildGameObject(request,"FriendsRequestNO").GetComponent<UIButton>().scriptWithMethodToInvoke = this;
 			HelperTool.FindChildGameObject(request,"FriendsRequestYES").GetComponent<UIButton>().scriptWithMethodToInvoke = this;
-			text.Text = DataAnalysis.GetMessageText(DogsGameDefines.MESSAGE_FRIEND_APPLY,log_info.LogParam,false,false,false);
+			message_text.Text = DataAnalysis.GetMessageText(DogsGameDefines.MESSAGE_FRIEND_APPLY,log_info.LogParam,false,false,false);
 			break;
 		case EnumGameLogContext.EGLC_LoseLbsChallenged:
-			text.Text = DataAnalysis.GetMessageText(DogsGameDefines.MESSAGE_LoseLbsChallenged,log_info.LogParam,false,false,false);
+			message_text.Text = DataAnalysis.GetMessageText(DogsGameDefines.MESSAGE_LoseLbsChallenged,log_info.LogParam,false,false,false);
 			break;
 		case EnumGameLogContext.EGLC_WinLbsChallenged:
-			text.Text = DataAnalysis.GetMessageText(DogsGameDefines.MESSAGE_WinLbsChallenged,log_info.LogParam,false,false,false);
+			message_text.Text = DataAnalysis.GetMessageText(DogsGameDefines.MESSAGE_WinLbsChallenged,log_info.LogParam,false,false,false);
 			break;
 		case EnumGameLogContext.EGLC_DogLevelUp:
-			text.Text = DataAnalysis.GetMessageText(DogsGameDefines.MESSAGE_DogLevelUp,log_info.LogParam,false,false,false);
+			message_text.Text = DataAnalysis.GetMessageText(DogsGameDefines.MESSAGE_DogLevelUp,log_info.LogParam,false,false,false);
 			break;
 		}
 		return item;
