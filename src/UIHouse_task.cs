@@ -171,8 +171,8 @@ public partial class UIHouse : UIBase {
 		
 		// The delegate is only registered on toggle buttons, so this cast holds for TaskAlert and
 		// Singletask. State 0 closes the task panel, state 1 opens it.
-		UIStateToggleBtn taskAlert = (UIStateToggleBtn)obj;
-		switch ( taskAlert.StateNum )
+		UIStateToggleBtn toggleBtn = (UIStateToggleBtn)obj;
+		switch ( toggleBtn.StateNum )
 		{	
 			case 0:
 			{
@@ -308,11 +308,11 @@ public partial class UIHouse : UIBase {
 				{
 					Taskcond.Text = taskCondinfo.CondDesc;
 	
-					float i = Taskcond.Text.Length;
+					float charCount = Taskcond.Text.Length;
 		
 					// Width grows 22 per character on a 70 base, e.g. 10 characters gives 290 by
 					// 45.
-					Singletask.SetSize(70f + i*22f, 45f);
+					Singletask.SetSize(70f + charCount*22f, 45f);
 	
 					break;
 				}
@@ -528,13 +528,13 @@ public partial class UIHouse : UIBase {
 		}
 		else
 		{
-			UINoteWindow temp_note = new UINoteWindow ();
+			UINoteWindow note = new UINoteWindow ();
 			
-			temp_note.note1 = DogsGameDefines.TASK_FINISH_USE_DIS_TILE.Replace("xx", diamondForFinish.ToString());
+			note.note1 = DogsGameDefines.TASK_FINISH_USE_DIS_TILE.Replace("xx", diamondForFinish.ToString());
 			
-			temp_note.UINoteWindowComFirmDele = UseDiamondToFinishTask;
+			note.UINoteWindowComFirmDele = UseDiamondToFinishTask;
 			
-			temp_note.uinote_style = UINoteWindow.UINoteStyle.Two_Button;
+			note.uinote_style = UINoteWindow.UINoteStyle.Two_Button;
 		
 			ComfirmCostDiamondNoteAction = UseDiamondToFinishTask;
 			
@@ -542,7 +542,7 @@ public partial class UIHouse : UIBase {
 			// confirmed.
 			finishtaskid = Convert.ToInt32(btn.name);
 		
-			UINoteWindow.instance.AddOneShowToNoteList(temp_note);
+			UINoteWindow.instance.AddOneShowToNoteList(note);
 			
 		}
 	}
@@ -726,13 +726,13 @@ public partial class UIHouse : UIBase {
 			path = "New Prefab/Collect/" + GoodsManager.instance.Collect_GetDictInfo(goodid).Icon;
 		}
 		
-		GameObject obj = HelperTool.NewGameObject(path);
+		GameObject icon = HelperTool.NewGameObject(path);
 		
-		if (null != obj) {
-			obj.transform.localScale = new Vector3(0.6f, 0.6f);
+		if (null != icon) {
+			icon.transform.localScale = new Vector3(0.6f, 0.6f);
 		}
 
-		return obj;
+		return icon;
 	}
 
 
