@@ -86,9 +86,9 @@ public partial class UIHouse : UIBase
                             // 小图标显示额外赠送的钻石数量
                             if (extra.gameObject.activeSelf)
                             {
-                                for (int i2 = 0; i2 < extra.childCount; i2++)
+                                for (int childIndex = 0; childIndex < extra.childCount; childIndex++)
                                 {
-                                    Transform child = extra.GetChild(i2);
+                                    Transform child = extra.GetChild(childIndex);
                                     // Children of "extra" are named after diamond amounts, and
                                     // only the one whose name equals info.Num stays visible. For
                                     // example, with Num 60 only the child named "60" is shown.
@@ -291,9 +291,9 @@ public partial class UIHouse : UIBase
                         // 小图标显示额外赠送的钻石数量
                         if (extra.gameObject.activeSelf)
                         {
-                            for (int i2 = 0; i2 < extra.childCount; i2++)
+                            for (int childIndex = 0; childIndex < extra.childCount; childIndex++)
                             {
-                                Transform child = extra.GetChild(i2);
+                                Transform child = extra.GetChild(childIndex);
                                 child.gameObject.SetActive(child.name == info.Num.ToString());
                             }
                         }
