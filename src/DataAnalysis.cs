@@ -62,7 +62,7 @@ public class DataAnalysis
 	/// <summary>
 	/// {"TotalDays=3", "PassDays=0"} with '=' gives {TotalDays: 3, PassDays: 0}.
 	/// </summary>
-	public static Dictionary<string, string> ParseInfo_Format2(string[] items, char separator)
+	public static Dictionary<string, string> ParseKeyValues(string[] items, char separator)
 	{
 		return HelperTool.StringSplitReturnDic(string.Join("\n", items), '\n', separator);
 	}
@@ -167,7 +167,7 @@ public class DataAnalysis
 	/// <summary>
 	/// A goods' dog property, "prop|value|percent" (percent optional), e.g. "1|10" is charm +10.
 	/// </summary>
-	public static AddDogsProp DataAnalysis_1(string prop)
+	public static AddDogsProp ParseDogProp(string prop)
 	{
 		string[] fields = prop.Split('|');
 		AddDogsProp result = new AddDogsProp();

@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// Runs network requests one at a time. A request is an iterator: it sends, yields false to wait for
-/// the next answer (OnAnswer fills ReData, IsSucess and Num_1), and yields true or ends when done;
+/// the next answer (OnAnswer fills ReData, IsSucess and AnswerNum), and yields true or ends when done;
 /// then the next queued request starts. A request that no answer reaches within AnswerTimeOut
 /// seconds goes on with IsSucess false and no data.
 /// </summary>
@@ -18,7 +18,7 @@ public class MyRequestChecker
 
 	public object ReData;
 	public bool IsSucess;
-	public int Num_1;
+	public int AnswerNum;
 
 	IEnumerator<bool> steps;
 	float waitSince;

@@ -2659,7 +2659,7 @@ public class NetBase : BriviNex.HtNetLinkWork,
 
 		GameData.instance.RoleSelfInfo.HasFreshCowryTimeSet = hasFreshCowryTimeSet;
 		if (MyRequestChecker.CurRChecker != null)
-			MyRequestChecker.CurRChecker.Num_1 = undrawedCardCount;
+			MyRequestChecker.CurRChecker.AnswerNum = undrawedCardCount;
 		MyRequestChecker.OnAnswer(true, awardItemID);
 	}
 

@@ -67,7 +67,7 @@ public class NetBehavior : protocol.BehaviorProto.ClientRequest.IReceiveRequest
 
 	/// <summary>
 	/// The list asked for by the house's red dot (flag 1) goes to newGameMain; any other goes to
-	/// the waiting request, with the player's invite count in Num_1.
+	/// the waiting request, with the player's invite count in AnswerNum.
 	/// </summary>
 	public void On_LS2C_GetInviteCodeUsedNumResult(int invitecodeusednum, PtInviteValueList invitevaluelist, int sessionID)
 	{
@@ -78,7 +78,7 @@ public class NetBehavior : protocol.BehaviorProto.ClientRequest.IReceiveRequest
 		}
 		if (MyRequestChecker.CurRChecker != null)
 		{
-			MyRequestChecker.CurRChecker.Num_1 = invitecodeusednum;
+			MyRequestChecker.CurRChecker.AnswerNum = invitecodeusednum;
 		}
 		MyRequestChecker.OnAnswer(true, invitevaluelist);
 	}
@@ -104,7 +104,7 @@ public class NetBehavior : protocol.BehaviorProto.ClientRequest.IReceiveRequest
 		}
 		if (MyRequestChecker.CurRChecker != null)
 		{
-			MyRequestChecker.CurRChecker.Num_1 = continuousloginnum;
+			MyRequestChecker.CurRChecker.AnswerNum = continuousloginnum;
 		}
 		MyRequestChecker.OnAnswer(true, loginvaluelist);
 	}

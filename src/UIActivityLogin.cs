@@ -84,7 +84,7 @@ public class UIActivityLogin : BaseUIContent {
         if (check.ReData != null)
         {
             ContinuousLoginList = check.ReData as PtLoginValueList;
-            MyContinuousLoginNum = check.Num_1;
+            MyContinuousLoginNum = check.AnswerNum;
             SetLevelList(ContinuousLoginList);
             SetContinuousLoginNum(MyContinuousLoginNum);
             newGameMain.instance.ActivityRedPoint();
@@ -107,7 +107,7 @@ public class UIActivityLogin : BaseUIContent {
         if (check.ReData != null)
         {
             ContinuousLoginList = check.ReData as PtLoginValueList;
-            MyContinuousLoginNum = check.Num_1;
+            MyContinuousLoginNum = check.AnswerNum;
             SetLevelList(ContinuousLoginList);
             SetContinuousLoginNum(MyContinuousLoginNum);
             newGameMain.instance.ActivityRedPoint();

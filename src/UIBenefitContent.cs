@@ -124,7 +124,7 @@ public class UIBenefitContent : BaseUIContent {
         string total = "0";
 
         //aictiveinfo :TotalDays=3;PassDays=0;
-        Dictionary<string, string> infodic = DataAnalysis.ParseInfo_Format2(aictiveinfo.Split(new char[] { ';' }), '=');
+        Dictionary<string, string> infodic = DataAnalysis.ParseKeyValues(aictiveinfo.Split(new char[] { ';' }), '=');
         if (infodic.ContainsKey("TotalDays"))
         {
             total = infodic["TotalDays"];

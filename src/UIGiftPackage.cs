@@ -100,12 +100,12 @@ public class UIGiftPackage : BaseUIContent
         //发送查看注册送好友礼包
         NetControl.instance.netbase.GetActivityList(5);
         // Yielding false hands control back to the request checker until the server reply fills
-        // check.ReData and Num_1.
+        // check.ReData and AnswerNum.
         yield return false;
         if (check.ReData != null)
         {
             SetLevelList(check.ReData as protocol.PtCntActivityList);
-            SetInviteNum(check.Num_1);
+            SetInviteNum(check.AnswerNum);
         }
         yield return true;
     }

@@ -925,7 +925,7 @@ public partial class UIHouse : UIBase
     #region Select Equip Dog
     void SetItemProp_1(string prop, string control, GameObject parent)
     {
-        AddDogsProp item_prop = DataAnalysis.DataAnalysis_1(prop);
+        AddDogsProp item_prop = DataAnalysis.ParseDogProp(prop);
         // Substring(4) drops a fixed four-character prefix from the enum name. A name shorter than
         // that would throw.
         string propText = System.Enum.GetName(typeof(protocol.EnumDogProp), item_prop.dog_prop).Substring(4);

@@ -192,7 +192,7 @@ public class UIInvitePeng : BaseUIContent
         if (check.ReData != null)
         {
             InviteGiftList = check.ReData as protocol.PtInviteValueList;
-            MyInviteNum = check.Num_1;
+            MyInviteNum = check.AnswerNum;
 			SetLevelList(InviteGiftList);
             SetInviteNum(MyInviteNum);
 		newGameMain.instance.ActivityRedPoint();
@@ -221,7 +221,7 @@ public class UIInvitePeng : BaseUIContent
         if (check.ReData != null)
         {
             InviteGiftList = check.ReData as protocol.PtInviteValueList;
-            MyInviteNum = check.Num_1;
+            MyInviteNum = check.AnswerNum;
 			SetLevelList(InviteGiftList);
             SetInviteNum(MyInviteNum);
 		newGameMain.instance.ActivityRedPoint();
