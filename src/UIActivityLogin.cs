@@ -24,10 +24,10 @@ public class UIActivityLogin : BaseUIContent {
             {
                 // Looked up by object name once and cached; returns null until an object named
                 // ActivityLogin exists.
-                GameObject lobj = GameObject.Find("ActivityLogin");
-                if (lobj != null)
+                GameObject obj = GameObject.Find("ActivityLogin");
+                if (obj != null)
                 {
-                    sInstance = lobj.GetComponent<UIActivityLogin>();
+                    sInstance = obj.GetComponent<UIActivityLogin>();
                 }
             }
             return sInstance;

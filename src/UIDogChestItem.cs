@@ -71,7 +71,7 @@ public class UIDogChestItem : BaseMyListDateItem<SwingDogInfo>
         }
     }
 
-    System.Collections.Generic.IEnumerable<bool> FreshCowryAndReturnBack(MyRequestChecker redata)
+    System.Collections.Generic.IEnumerable<bool> FreshCowryAndReturnBack(MyRequestChecker checker)
     {
         NetControl.instance.netbase.FreshCowry(ShowData.GroupID, 0);
         yield return false;

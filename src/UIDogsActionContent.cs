@@ -22,10 +22,10 @@ public class UIDogsActionContent : BaseUIContent
 		{
 			if (sInstance == null)
 			{
-				UnityEngine.GameObject _daobj = UnityEngine.GameObject.Find("DogsAction");
-				if (_daobj != null)
+				UnityEngine.GameObject obj = UnityEngine.GameObject.Find("DogsAction");
+				if (obj != null)
 				{
-					sInstance = _daobj.GetComponent<UIDogsActionContent>();
+					sInstance = obj.GetComponent<UIDogsActionContent>();
 				}
 			}
 			return sInstance;

@@ -48,9 +48,9 @@ public class UIExchangeDogDetailContent : BaseUIContent
 
     public void ExchangeBriritixCardAward(UIButton btn)
     {
-        string lstring = _ExchangeCodeTextField.Text;
+        string exchangeCode = _ExchangeCodeTextField.Text;
         // Sends the field text as entered.
-        NetControl.instance.netbase.ExchangeBriritixCardAward(lstring);
+        NetControl.instance.netbase.ExchangeBriritixCardAward(exchangeCode);
 
     }
 }
