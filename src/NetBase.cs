@@ -215,7 +215,7 @@ public class NetBase : BriviNex.HtNetLinkWork,
 		byte[] reconnMsg;
 
 		System.String logText = "SendReconnUseXcode msgid=";
-		short msgId = 4026;
+		short msgId = MsgId.C2PS_ReconnUseXcode;
 
 		Debuger.Log(logText + msgId.ToString());
 
