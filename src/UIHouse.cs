@@ -90,9 +90,9 @@ public partial class UIHouse : UIBase
             }
         }
 
-        // A next-page row appears only after the third batch, and only while ids are left after
-        // the last row shown.
-        if (addconsume_page_count >= 3 && consume_index <= ClientMessageManager.instance.Consume_Message.max_id)
+        // A next-page row appears only after the third batch. The max_id + 1 bound admits the
+        // state the loop leaves when it ran to the end of the known ids.
+        if (addconsume_page_count >= 3 && consume_index <= ClientMessageManager.instance.Consume_Message.max_id + 1)
         {
             UIListItemContainer pageitem;
             // The prefab is chosen from the alternating flag so the page row matches the row-color
@@ -375,7 +375,7 @@ public partial class UIHouse : UIBase
             }
         }
 
-        if (addmate_page_count >= 3 && mate_index <= ClientMessageManager.instance.Mate_Message.max_id)
+        if (addmate_page_count >= 3 && mate_index <= ClientMessageManager.instance.Mate_Message.max_id + 1)
         {
             UIListItemContainer pageitem;
             if (addevent_color)

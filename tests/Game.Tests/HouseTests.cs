@@ -279,6 +279,32 @@ public class HouseTests : IDisposable
     }
 
     [Fact]
+    public void PurchasesPastTheThirdBatchAreReachedThroughTheNextPageRow()
+    {
+        // 33 purchase logs, the oldest one of 7 gold: the server sends them ten at a time.
+        for (int i = 0; i < 33; i++)
+            account.GameLogs.Add(new System.Collections.Generic.KeyValuePair<EnumGameLogType, PtCntUserGameLogInfo>(EnumGameLogType.EGLT_Expense,
+                new PtCntUserGameLogInfo { LogContext = EnumGameLogContext.EGLC_BuyGoods, LogParam = "1001|" + (i == 0 ? 7 : 100), LogTime = ServerState.Now(), RelatedUserID = account.UserID, RelatedLevel = 1 }));
+        Tap("UIHouse/MessageWindowOpenBtn");
+        Scenes.Run(1f, 0.2f);
+        Tap("UIL2TypeWindow/Label_Consume");
+        UIScrollList list = GameObject.Find("UIHouse/MessageItem_List").GetComponent<UIScrollList>();
+        foreach (string last in new[] { "MessageItem_List/19/Message_Text", "MessageItem_List/29/Message_Text" })
+        {
+            Assert.True(Run(() => list.Count >= 10));
+            list.ScrollPosition = 1f;
+            Assert.True(Run(() => GameObject.Find(last) != null), last);
+        }
+        Assert.True(Run(() => Text("MessageItem_List/HouseValue PrevPage(Clone)/ChartText_1") == DogsGameDefines.NEXT_PAGE_TEXT), EZGUIHost.Describe());
+        // The row is there before the fourth batch has come; a player taps it once it has.
+        Assert.True(Run(() => ClientMessageManager.instance.Consume_Message.max_id == 32));
+        Tap("MessageItem_List/HouseValue PrevPage(Clone)/ChartMoverBG");
+        string oldest = DogsGameDefines.MESSAGE_BuyGoods.Replace("(0)", GoodsManager.instance.Good_GetDictInfo(1001).GoodsName).Replace("(1)", "7" + DogsGameDefines.GoldName);
+        Assert.True(Run(() => Text("MessageItem_List/32/Message_Text") == oldest), EZGUIHost.Describe());
+        Assert.Equal(DogsGameDefines.PRE_PAGE_TEXT, Text("MessageItem_List/HouseValue PrevPage(Clone)/ChartText_1"));
+    }
+
+    [Fact]
     public void ATattooChosenAndConfirmedIsDrawnOnTheDogAndPaid()
     {
         Tap("UIHouse/HUD/TattooBtn");
